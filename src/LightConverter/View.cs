@@ -1,0 +1,5 @@
+using System.Runtime.CompilerServices;
+using Autodesk.Revit.DB;
+namespace LightConverter
+{
+}

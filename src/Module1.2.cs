@@ -1,0 +1,1096 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using ValvaBex;
+
+internal partial class Module1
+{
+	[SpecialName]
+	internal static unsafe LcNwcAutodeskMaterial* AssignAutodeskMaterial(LcNwcAutodeskMaterial* a, LcNwcAutodeskMaterial* A_0)
+	{
+		// Takes a new reference on the source's native attribute rather than sharing the raw
+		// handle, so both wrappers can later be destroyed independently. The old value in a is
+		// overwritten without release, so a must not hold a live handle yet.
+		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		return a;
+	}
+
+	/// <summary>
+	/// Destructor helper: always releases the native attribute; bit 0 of A_0 also frees the 8-byte
+	/// wrapper itself, so pass 0 for wrappers that live inside other storage and 1 for
+	/// heap-allocated ones.
+	/// </summary>
+	internal static unsafe void* DeleteMaterial(LcNwcMaterial* a, uint A_0)
+	{
+		LiNwcAttributeDestroy(*(long*)(nint)a);
+		if ((A_0 & 1) != 0)
+		{
+			delete(a, 8uL);
+		}
+		return a;
+	}
+
+	[SpecialName]
+	internal static unsafe LcNwcMaterial* AssignMaterial(LcNwcMaterial* a, LcNwcMaterial* A_0)
+	{
+		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		return a;
+	}
+
+	internal static unsafe void* DeleteTransform(LcNwcTransform* a, uint A_0)
+	{
+		LiNwcAttributeDestroy(*(long*)(nint)a);
+		if ((A_0 & 1) != 0)
+		{
+			delete(a, 8uL);
+		}
+		return a;
+	}
+
+	[SpecialName]
+	internal static unsafe LcNwcTransform* AssignTransform(LcNwcTransform* a, LcNwcTransform* A_0)
+	{
+		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		return a;
+	}
+
+	/// <summary>
+	/// Same delete pattern as the attribute wrappers, but guids have their own destroy call and
+	/// must not go through the attribute one.
+	/// </summary>
+	internal static unsafe void* DeleteGuid(GuidNative* a, uint A_0)
+	{
+		LiNwcGuidDestroy(*(long*)(nint)a);
+		if ((A_0 & 1) != 0)
+		{
+			delete(a, 8uL);
+		}
+		return a;
+	}
+
+	internal static unsafe void* DeleteUrlAttribute(LcNwcURLAttribute* a, uint A_0)
+	{
+		LiNwcAttributeDestroy(*(long*)(nint)a);
+		if ((A_0 & 1) != 0)
+		{
+			delete(a, 8uL);
+		}
+		return a;
+	}
+
+	[SpecialName]
+	internal static unsafe LcNwcURLAttribute* AssignUrlAttribute(LcNwcURLAttribute* a, LcNwcURLAttribute* A_0)
+	{
+		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		return a;
+	}
+
+	/// <summary>
+	/// Groups are nodes, so the node destroy call releases them; the 8-byte size matches a wrapper
+	/// that holds one handle.
+	/// </summary>
+	internal static unsafe void* DeleteGroup(GroupNative* a, uint A_0)
+	{
+		LiNwcNodeDestroy(*(long*)(nint)a);
+		if ((A_0 & 1) != 0)
+		{
+			delete(a, 8uL);
+		}
+		return a;
+	}
+
+	[SpecialName]
+	internal static unsafe GroupNative* AssignGroup(GroupNative* a, GroupNative* A_0)
+	{
+		// Copy-assignment for a group that does not yet own a handle; compare ReassignGroup, which
+		// releases the old one first.
+		LcNwcNode__Handle* ptr = *(long*)(nint)A_0;
+		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
+		return a;
+	}
+
+	[SpecialName]
+	internal static unsafe LcNwcPropertyAttribute* AssignPropertyAttribute(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute* A_0)
+	{
+		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		return a;
+	}
+
+	internal static unsafe void ReleaseStorage(std.PropertyStorage* a)
+	{
+		// A zero first word means no block was ever allocated, so an empty storage is freed
+		// without calling the deallocator.
+		ulong num = (ulong)(*(long*)(nint)a);
+		if (num != 0L)
+		{
+			DeallocateBlock(num);
+		}
+	}
+
+	internal static unsafe std.PropertyAllocator* CastIwToBase(std.PropertyVector* a)
+	{
+		return (std.PropertyAllocator*)a;
+	}
+
+	internal static unsafe std.PropertyAllocator* GetAllocatorBase(std.PropertyAllocator* a, std.PropertyAllocator* _Al)
+	{
+		return a;
+	}
+
+	internal static unsafe std.ContainerProxy* AssignContainer(std.ContainerProxy* a, std.ContainerProxy* _Right)
+	{
+		return AssignContainerCore(a, _Right);
+	}
+
+	internal static unsafe std.PropertyAllocator* CastLjToBase(std.PropertyVectorData* a)
+	{
+		return (std.PropertyAllocator*)a;
+	}
+
+	internal static unsafe std.PropertyAllocator* CastIwView(std.PropertyVector* a)
+	{
+		return (std.PropertyAllocator*)a;
+	}
+
+	internal static unsafe LcNwcPropertyAttribute* AllocateBuffer(std.PropertyAllocator* a, ulong _Count)
+	{
+		// 2305843009213693951 is 2^61 - 1, the largest count whose byte size (count * 8) still
+		// fits in 64 bits; above it the multiply would wrap, so a length error is thrown instead.
+		if (_Count > 2305843009213693951L)
+		{
+			ThrowLengthError();
+		}
+		ulong num = _Count * 8;
+		void* result;
+		// Requests of 4096 bytes or more take the large-block allocator. For example 600 entries
+		// (4800 bytes) go there, while 100 entries (800 bytes) use plain new.
+		if (num >= 4096)
+		{
+			result = AllocateLargeBlock(num);
+		}
+		else if (num != 0L)
+		{
+			result = @new(num);
+		}
+		else
+		{
+			// A zero count allocates nothing and returns null, so callers must accept a null
+			// buffer for empty ranges.
+			result = null;
+		}
+		return (LcNwcPropertyAttribute*)result;
+	}
+
+	internal static unsafe std.PropertyAllocator* CastLjView(std.PropertyVectorData* a)
+	{
+		return (std.PropertyAllocator*)a;
+	}
+
+	internal static unsafe void AttachAttributeItem(ValvaBex.TransformHandle from, ValvaBex.GroupHandle to)
+	{
+		// Null or invalid handles on either side make the attach a silent no-op rather than an
+		// error.
+		if (from != null && from.IsValid() && to != null && to.IsValid())
+		{
+			GroupNative* ptr = to.Instance();
+			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
+			LiNwcNodeAddAttribute(*(long*)(nint)ptr, *(long*)(nint)ptr2);
+		}
+	}
+
+	internal static unsafe void AttachPropertyItem(ValvaBex.MaterialHandle from, ValvaBex.GroupHandle to)
+	{
+		if (from != null && from.IsValid() && to != null && to.IsValid())
+		{
+			GroupNative* ptr = to.Instance();
+			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
+			LiNwcNodeAddAttribute(*(long*)(nint)ptr, *(long*)(nint)ptr2);
+		}
+	}
+
+	internal static unsafe void AttachMaterialItem(ValvaBex.AutodeskMaterialHandle from, ValvaBex.GroupHandle to)
+	{
+		if (from != null && from.IsValid() && to != null && to.IsValid())
+		{
+			GroupNative* ptr = to.Instance();
+			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
+			LiNwcNodeAddAttribute(*(long*)(nint)ptr, *(long*)(nint)ptr2);
+		}
+	}
+
+	internal static unsafe void AttachTransformItem(ValvaBex.UrlAttributeHandle from, ValvaBex.GroupHandle to)
+	{
+		if (from != null && from.IsValid() && to != null && to.IsValid())
+		{
+			GroupNative* ptr = to.Instance();
+			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
+			LiNwcNodeAddAttribute(*(long*)(nint)ptr, *(long*)(nint)ptr2);
+		}
+	}
+
+	internal static unsafe LcNwcPropertyAttribute* CopyAttributeRange(std.PropertyVector* a, LcNwcPropertyAttribute* _First, LcNwcPropertyAttribute* _Last, LcNwcPropertyAttribute* _Dest)
+	{
+		return UninitializedCopyAttributes(_First, _Last, _Dest, (std.PropertyAllocator*)a);
+	}
+
+	internal static unsafe std.ContainerProxy* IdentityContainer(std.ContainerProxy* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static ulong ComputeByteSize(ulong _Count)
+	{
+		// Same 2^61 - 1 bound as AllocateBuffer, so size checks and allocations agree; for example
+		// a count of 3 gives 24 bytes.
+		if (_Count > 2305843009213693951L)
+		{
+			ThrowLengthError();
+		}
+		return _Count * 8;
+	}
+
+	internal static unsafe std.PropertyAllocator* IdentityAllocator(std.PropertyAllocator* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe LcNwcPropertyAttribute* IdentityAttributePointer(LcNwcPropertyAttribute* _Ptr)
+	{
+		return _Ptr;
+	}
+
+	/// <summary>
+	/// Releases only the native reference held in the slot; the slot memory itself belongs to the
+	/// caller's buffer.
+	/// </summary>
+	internal static unsafe void DestroyAttribute(std.PropertyAllocator* __unnamed000, LcNwcPropertyAttribute* _Ptr)
+	{
+		LiNwcAttributeDestroy(*(long*)(nint)_Ptr);
+	}
+
+	internal static unsafe LcNwcPropertyAttribute* ForwardAttributePointer(LcNwcPropertyAttribute* _Ptr)
+	{
+		return _Ptr;
+	}
+
+	internal static unsafe LcNwcPropertyAttribute* ForwardAttributeArg(LcNwcPropertyAttribute* _Arg)
+	{
+		return _Arg;
+	}
+
+	/// <summary>
+	/// Builds the slot with its own reference, so the source element stays valid and must still be
+	/// released by its owner.
+	/// </summary>
+	internal static unsafe void ConstructAttribute(std.PropertyAllocator* __unnamed000, LcNwcPropertyAttribute* _Ptr, LcNwcPropertyAttribute* a)
+	{
+		LcNwcAttribute__Handle* ptr = *(long*)(nint)a;
+		*(long*)(nint)_Ptr = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+	}
+
+	internal static unsafe LcNwcURLAttribute__Handle* GetUrlAttributeHandle(LcNwcURLAttribute* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe LcNwcTransform__Handle* GetTransformHandle(LcNwcTransform* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe LcNwcAutodeskMaterial__Handle* GetAutodeskMaterialHandle(LcNwcAutodeskMaterial* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	[SpecialName]
+	internal static unsafe LcNwcAttribute* AssignAttribute(LcNwcAttribute* a, LcNwcAttribute* other)
+	{
+		LcNwcAttribute__Handle* ptr = *(long*)(nint)other;
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		return a;
+	}
+
+	internal static unsafe LcNwcPropertyAttribute* CreatePropertyAttribute(LcNwcPropertyAttribute* a)
+	{
+		*(long*)(nint)a = (long)((ulong)LiNwcPropertyAttributeCreate());
+		return a;
+	}
+
+	/// <summary>
+	/// Stores the handle without taking a reference, so the wrapper takes over the caller's
+	/// reference; the bool argument is ignored.
+	/// </summary>
+	internal static unsafe NodeNative* WrapNodeHandleOwned(NodeNative* a, LcNwcNode__Handle* handle, [MarshalAs(UnmanagedType.U1)] bool __unnamed001)
+	{
+		*(long*)(nint)a = (long)handle;
+		return a;
+	}
+
+	internal static unsafe GroupNative* CreateGroup(GroupNative* a)
+	{
+		*(long*)(nint)a = (long)((ulong)LiNwcGroupCreate());
+		return a;
+	}
+
+	[SpecialName]
+	internal static unsafe GuidNative* AssignGuid(GuidNative* a, GuidNative* other)
+	{
+		// Guids are copied through a dedicated copy call, not reference-counted, so each wrapper
+		// owns its own native guid.
+		LcNwcGuid__Handle* ptr = *(long*)(nint)other;
+		*(long*)(nint)a = (long)((ulong)LiNwcGuidCreateCopy(ptr));
+		return a;
+	}
+
+	internal static unsafe LcNwcGuid__Handle* GetGuidHandle(GuidNative* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe LcNwcGuid__Handle* PeekGuidHandle(GuidNative* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe void SetNodeName(NodeNative* a, char* name)
+	{
+		LiNwcNodeSetName(*(long*)(nint)a, name);
+	}
+
+	internal static unsafe void SetNat64StableId(LcNwcNat64Attribute* a, [MarshalAs(UnmanagedType.U1)] bool b)
+	{
+		LiNwcNat64AttributeSetStableId(*(long*)(nint)a, b);
+	}
+
+	internal static unsafe LcNwcNat64Attribute__Handle* GetNat64AttributeHandle(LcNwcNat64Attribute* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe void SetNat64Value(LcNwcNat64Attribute* a, ulong value)
+	{
+		LiNwcNat64AttributeSetValue(*(long*)(nint)a, value);
+	}
+
+	internal static unsafe LcNwcNat64Attribute* CreateNat64Attribute(LcNwcNat64Attribute* a)
+	{
+		*(long*)(nint)a = (long)((ulong)LiNwcNat64AttributeCreate());
+		return a;
+	}
+
+	internal static unsafe void SetNodeClassName(NodeNative* a, char* user_name, sbyte* internal_name)
+	{
+		LiNwcNodeSetClassName(*(long*)(nint)a, user_name, internal_name);
+	}
+
+	internal static unsafe void SetGroupInsert(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
+	{
+		LiNwcGroupSetInsert(*(long*)(nint)a, b);
+	}
+
+	internal static unsafe void SetGroupComposite(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
+	{
+		LiNwcGroupSetComposite(*(long*)(nint)a, b);
+	}
+
+	internal static unsafe int GetGroupChildCount(GroupNative* a)
+	{
+		return LiNwcGroupGetNumChildren(*(long*)(nint)a);
+	}
+
+	internal static unsafe LcNwcNode__Handle* GetNodeHandle(NodeNative* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe LcNwcGroup__Handle* GetGroupHandle(GroupNative* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe void AddNodeToGroup(GroupNative* a, LcNwcNode__Handle* node)
+	{
+		LiNwcGroupAddNode(*(long*)(nint)a, node);
+	}
+
+	/// <summary>
+	/// Takes a fresh reference on the given handle; the caller keeps its own reference and is still
+	/// responsible for releasing it.
+	/// </summary>
+	internal static unsafe NodeNative* CreateNodeFromHandle(NodeNative* a, LcNwcNode__Handle* handle)
+	{
+		*(long*)(nint)a = (long)LiNwcNodeCreateRef(handle);
+		return a;
+	}
+
+	/// <summary>
+	/// A group handle is treated as a node handle for the reference count, so the group and node
+	/// views share one count.
+	/// </summary>
+	internal static unsafe GroupNative* CreateGroupFromHandle(GroupNative* a, LcNwcGroup__Handle* handle)
+	{
+		*(long*)(nint)a = (long)LiNwcNodeCreateRef((LcNwcNode__Handle*)handle);
+		return a;
+	}
+
+	internal static unsafe void AddTriangleVertex(LcNwcGeometryStream* a, double x, double y, double z)
+	{
+		LiNwcGeometryStreamTriangleVertex(*(long*)(nint)a, x, y, z);
+	}
+
+	internal static unsafe void SetMaterialDiffuseColor(LcNwcMaterial* a, double r, double g, double b)
+	{
+		LiNwcMaterialSetDiffuseColor(*(long*)(nint)a, r, g, b);
+	}
+
+	internal static unsafe void SetMaterialTransparency(LcNwcMaterial* a, double t)
+	{
+		LiNwcMaterialSetTransparency(*(long*)(nint)a, t);
+	}
+
+	internal static unsafe LcNwcMaterial* CreateMaterial(LcNwcMaterial* a)
+	{
+		*(long*)(nint)a = (long)((ulong)LiNwcMaterialCreate());
+		return a;
+	}
+
+	internal static unsafe LcNwcMaterial* CreateMaterialFromHandle(LcNwcMaterial* a, LcNwcMaterial__Handle* handle)
+	{
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef((LcNwcAttribute__Handle*)handle));
+		return a;
+	}
+
+	internal static unsafe LcNwcAutodeskMaterial* CreateAutodeskMaterialFromHandle(LcNwcAutodeskMaterial* a, LcNwcAutodeskMaterial__Handle* handle)
+	{
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef((LcNwcAttribute__Handle*)handle));
+		return a;
+	}
+
+	internal static unsafe LcNwcAttribute* CreateAttributeFromHandle(LcNwcAttribute* a, LcNwcAttribute__Handle* handle)
+	{
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(handle));
+		return a;
+	}
+
+	internal static unsafe LcNwcPropertyAttribute* CreatePropertyAttributeFromHandle(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute__Handle* handle)
+	{
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef((LcNwcAttribute__Handle*)handle));
+		return a;
+	}
+
+	internal static unsafe void SetDataNameEnum(DataNative* a, char* user_name, sbyte* type_name, int value)
+	{
+		LiNwcDataSetNameEnum(*(long*)(nint)a, user_name, type_name, value);
+	}
+
+	internal static unsafe void AddPropertyToAttribute(LcNwcPropertyAttribute* a, char* user_name, sbyte* internal_name, LcNwcData__Handle* property)
+	{
+		LiNwcPropertyAttributeAddProperty(*(long*)(nint)a, user_name, internal_name, property);
+	}
+
+	internal static unsafe void SetDataWideString(DataNative* a, char* value)
+	{
+		LiNwcDataSetWideString(*(long*)(nint)a, value);
+	}
+
+	internal static unsafe void SetDataBoolean(DataNative* a, [MarshalAs(UnmanagedType.U1)] bool value)
+	{
+		LiNwcDataSetBoolean(*(long*)(nint)a, value);
+	}
+
+	internal static unsafe void SetDataInt32(DataNative* a, int value)
+	{
+		LiNwcDataSetInt32(*(long*)(nint)a, value);
+	}
+
+	internal static unsafe void SetDataFloat(DataNative* a, double value)
+	{
+		LiNwcDataSetFloat(*(long*)(nint)a, value);
+	}
+
+	internal static unsafe void SetAttributeClassName(LcNwcAttribute* a, char* user_name, sbyte* internal_name)
+	{
+		LiNwcAttributeSetClassName(*(long*)(nint)a, user_name, internal_name);
+	}
+
+	internal static unsafe void DestroyGuid(GuidNative* a)
+	{
+		LiNwcGuidDestroy(*(long*)(nint)a);
+	}
+
+	internal static unsafe GuidNative* CreateGuidCopy(GuidNative* a, LcNwcGuid__Handle* handle)
+	{
+		*(long*)(nint)a = (long)LiNwcGuidCreateCopy(handle);
+		return a;
+	}
+
+	/// <summary>
+	/// Like WrapNodeHandleOwned, this adopts the given handle without adding a reference, and the
+	/// bool is unused.
+	/// </summary>
+	internal static unsafe LcNwcAttribute* WrapAttributeHandle(LcNwcAttribute* a, LcNwcAttribute__Handle* handle, [MarshalAs(UnmanagedType.U1)] bool __unnamed001)
+	{
+		*(long*)(nint)a = (long)handle;
+		return a;
+	}
+
+	internal static unsafe LcNwcTransform* CreateAffineTransform(LcNwcTransform* a, double* matrix, [MarshalAs(UnmanagedType.U1)] bool reverses)
+	{
+		*(long*)(nint)a = (long)LiNwcTransformCreateAffine(matrix, reverses);
+		return a;
+	}
+
+	internal static unsafe LcNwcAttribute__Handle* GetAttributeHandle(LcNwcAttribute* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe void AddAttributeToNode(NodeNative* a, LcNwcAttribute__Handle* attrib)
+	{
+		LiNwcNodeAddAttribute(*(long*)(nint)a, attrib);
+	}
+
+	internal static unsafe LcNwcPropertyAttribute__Handle* GetPropertyAttributeHandle(LcNwcPropertyAttribute* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe int GetPropertyAttributeSize(LcNwcPropertyAttribute* a)
+	{
+		return LiNwcPropertyAttributeSize(*(long*)(nint)a);
+	}
+
+	internal static unsafe LcNwcData__Handle* GetDataHandle(DataNative* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe void AddSavedSetToScene(SceneNative* a, LcNwcSavedSet__Handle* set)
+	{
+		LiNwcSceneAddSavedSet(*(long*)(nint)a, set);
+	}
+
+	internal static unsafe char* GetDataWideString(DataNative* a)
+	{
+		return LiNwcDataGetWideString(*(long*)(nint)a);
+	}
+
+	internal static unsafe void SetGroupLayer(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
+	{
+		LiNwcGroupSetLayer(*(long*)(nint)a, b);
+	}
+
+	internal static unsafe void AddNodeToScene(SceneNative* a, LcNwcNode__Handle* node)
+	{
+		LiNwcSceneAddNode(*(long*)(nint)a, node);
+	}
+
+	internal static unsafe LcNwcGroup__Handle* GetGroupNodeHandle(GroupNative* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	/// <summary>
+	/// These casts rely on each vector or colour type storing its components as consecutive doubles
+	/// with no header.
+	/// </summary>
+	internal static unsafe double* AsDoublePtrVec2Base(LcLBaseVec2f* a)
+	{
+		return (double*)a;
+	}
+
+	internal static unsafe double* AsDoublePtrPos2(LcLPos2f* a)
+	{
+		return (double*)a;
+	}
+
+	internal static unsafe double* AsDoublePtrVec3Base(LcLBaseVec3f* a)
+	{
+		return (double*)a;
+	}
+
+	internal static unsafe double* AsDoublePtrVec3(LcLVec3f* a)
+	{
+		return (double*)a;
+	}
+
+	internal static unsafe void ClearColor3(LcLColor3f* a)
+	{
+	}
+
+	internal static unsafe double* AsDoublePtrColor3(LcLColor3f* a)
+	{
+		return (double*)a;
+	}
+
+	internal static unsafe double* AsDoublePtrPos3(LcLPos3f* a)
+	{
+		return (double*)a;
+	}
+
+	internal static unsafe LcLMatrix4f* SetMatrix4Elements(LcLMatrix4f* a, double e00, double e01, double e02, double e03, double e10, double e11, double e12, double e13, double e20, double e21, double e22, double e23, double e30, double e31, double e32, double e33)
+	{
+		AssignMatrix4Elements(a, e00, e01, e02, e03, e10, e11, e12, e13, e20, e21, e22, e23, e30, e31, e32, e33);
+		return a;
+	}
+
+	/// <summary>
+	/// The old handle is released before the new reference is taken, so assigning a wrapper to
+	/// itself could destroy the handle before it is copied if that release drops the last
+	/// reference.
+	/// </summary>
+	internal static unsafe GroupNative* ReassignGroup(GroupNative* a, GroupNative* A_0)
+	{
+		LiNwcNodeDestroy(*(long*)(nint)a);
+		LcNwcNode__Handle* ptr = *(long*)(nint)A_0;
+		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
+		return a;
+	}
+
+	internal static unsafe GroupNative* CopyGroupNode(GroupNative* a, GroupNative* A_0)
+	{
+		LcNwcNode__Handle* ptr = *(long*)(nint)A_0;
+		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
+		return a;
+	}
+
+	internal static unsafe LcNwcGridSystem__Handle* GetGridSystemHandle(GridSystemNative* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe void AddGridSystemToScene(SceneNative* a, LcNwcGridSystem__Handle* system)
+	{
+		LiNwcSceneAddGridSystem(*(long*)(nint)a, system);
+	}
+
+	internal static unsafe LcNwcGridLine__Handle* GetGridLineHandle(LcNwcGridLine* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe void AddGridLineToSystem(GridSystemNative* a, LcNwcGridLine__Handle* line)
+	{
+		LiNwcGridSystemAddGridLine(*(long*)(nint)a, line);
+	}
+
+	internal static unsafe void AddLinearSegment(LcNwcGridLine* a, double* start, double* end)
+	{
+		LiNwcGridLineAddLinearSegment(*(long*)(nint)a, start, end);
+	}
+
+	internal static unsafe void AddArcSegment(LcNwcGridLine* a, double* centre, double* start, double* end)
+	{
+		LiNwcGridLineAddArcSegment(*(long*)(nint)a, centre, start, end);
+	}
+
+	internal static unsafe void SetVerticalExtents(LcNwcGridLine* a, double min_elevation, double max_elevation)
+	{
+		LiNwcGridLineSetVerticalExtents(*(long*)(nint)a, min_elevation, max_elevation);
+	}
+
+	internal static unsafe void DestroyGridLine(LcNwcGridLine* a)
+	{
+		LiNwcGridLineDestroy(*(long*)(nint)a);
+	}
+
+	internal static unsafe LcNwcGridLine* CreateGridLine(LcNwcGridLine* a, char* label)
+	{
+		*(long*)(nint)a = (long)LiNwcGridLineCreate(label);
+		return a;
+	}
+
+	internal static unsafe LcNwcGridLevel__Handle* GetGridLevelHandle(GridLevelNative* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe void AddGridLevelToSystem(GridSystemNative* a, LcNwcGridLevel__Handle* level)
+	{
+		LiNwcGridSystemAddGridLevel(*(long*)(nint)a, level);
+	}
+
+	internal static unsafe void DestroyGridLevel(GridLevelNative* a)
+	{
+		LiNwcGridLevelDestroy(*(long*)(nint)a);
+	}
+
+	internal static unsafe GridLevelNative* CreateGridLevel(GridLevelNative* a, char* label, double elevation)
+	{
+		*(long*)(nint)a = (long)LiNwcGridLevelCreate(label, elevation);
+		return a;
+	}
+
+	internal static unsafe void DestroyGridSystem(GridSystemNative* a)
+	{
+		LiNwcGridSystemDestroy(*(long*)(nint)a);
+	}
+
+	internal static unsafe GridSystemNative* CreateGridSystem(GridSystemNative* a, char* label, double* origin, double* x_axis, double* y_axis)
+	{
+		*(long*)(nint)a = (long)LiNwcGridSystemCreate(label, origin, x_axis, y_axis);
+		return a;
+	}
+
+	internal static unsafe void SetDataLinearFloat(DataNative* a, double value)
+	{
+		LiNwcDataSetLinearFloat(*(long*)(nint)a, value);
+	}
+
+	internal static unsafe void SetAttributeName(LcNwcAttribute* a, char* name)
+	{
+		LiNwcAttributeSetName(*(long*)(nint)a, name);
+	}
+
+	internal static unsafe void AddAttributeToScene(SceneNative* a, LcNwcAttribute__Handle* attribute)
+	{
+		LiNwcSceneAddAttribute(*(long*)(nint)a, attribute);
+	}
+
+	internal static unsafe void SetGroupCollection(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
+	{
+		LiNwcGroupSetCollection(*(long*)(nint)a, b);
+	}
+
+	internal static unsafe void SetGraduatedBackground(SceneNative* a, double* colour1, double* colour2)
+	{
+		LiNwcSceneSetGraduatedBackground(*(long*)(nint)a, colour1, colour2);
+	}
+
+	internal static unsafe LcNwcView__Handle* GetViewHandle(ViewNative* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe void SetSceneCurrentView(SceneNative* a, LcNwcView__Handle* view)
+	{
+		LiNwcSceneSetCurrentView(*(long*)(nint)a, view);
+	}
+
+	internal static unsafe void SetViewRenderStyle(ViewNative* a, LtNwcRenderStyle__tag style)
+	{
+		LiNwcViewSetRenderStyle(*(long*)(nint)a, style);
+	}
+
+	internal static unsafe LcNwcSavedView__Handle* GetSavedViewHandle(SavedViewNative* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe LcNwcView__Handle* PeekViewHandle(ViewNative* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe void SetViewWorldUpVector(ViewNative* a, double x, double y, double z)
+	{
+		LiNwcViewSetWorldUpVector(*(long*)(nint)a, x, y, z);
+	}
+
+	internal static unsafe void DescribeSceneXRef(SceneNative* a, char* xref_name, char* resolved_name)
+	{
+		LiNwcSceneDescribeXRef(*(long*)(nint)a, xref_name, resolved_name);
+	}
+
+	/// <summary>
+	/// Same release-then-reference order as ReassignGroup, with the same self-assignment caveat.
+	/// </summary>
+	internal static unsafe NodeNative* AssignNode(NodeNative* a, NodeNative* other)
+	{
+		LiNwcNodeDestroy(*(long*)(nint)a);
+		LcNwcNode__Handle* ptr = *(long*)(nint)other;
+		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
+		return a;
+	}
+
+	internal static unsafe LcNwcTransform__Handle* PeekTransformHandle(LcNwcTransform* a)
+	{
+		return *(long*)(nint)a;
+	}
+
+	internal static unsafe void ApplySceneTransform(SceneNative* a, LcNwcTransform__Handle* transform)
+	{
+		LiNwcSceneApplyTransform(*(long*)(nint)a, transform);
+	}
+
+	internal static unsafe void SetSceneLinearUnits(SceneNative* a, LtNwcLinearUnits__tag units)
+	{
+		LiNwcSceneSetLinearUnits(*(long*)(nint)a, units);
+	}
+
+	internal static unsafe void SetSceneWorldUpVector(SceneNative* a, double x, double y, double z)
+	{
+		LiNwcSceneSetWorldUpVector(*(long*)(nint)a, x, y, z);
+	}
+
+	internal static unsafe void FreeMemory(void* p)
+	{
+		// Blocks freed here must have come from the 16-byte-aligned allocator; freeing other
+		// memory with this call is undefined.
+		FreeAligned(p, 16uL, LcUMemory.Alignment.A16);
+	}
+
+	/// <summary>
+	/// Same order as ReassignGroup: the old attribute is released first, then the source is
+	/// referenced.
+	/// </summary>
+	internal static unsafe LcNwcPropertyAttribute* ReassignPropertyAttribute(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute* A_0)
+	{
+		LiNwcAttributeDestroy(*(long*)(nint)a);
+		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		return a;
+	}
+
+	internal static unsafe LcNwcAutodeskMaterial* ReassignAutodeskMaterial(LcNwcAutodeskMaterial* a, LcNwcAutodeskMaterial* A_0)
+	{
+		LiNwcAttributeDestroy(*(long*)(nint)a);
+		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		return a;
+	}
+
+	internal static unsafe std.StringAdapter* AssignStringAdapter(std.StringAdapter* a, std.StringAdapter* _Right)
+	{
+		return AssignStringAdapterCore(a, _Right);
+	}
+
+	internal static unsafe LcNwcAutodeskMaterial* CreateAutodeskMaterial(LcNwcAutodeskMaterial* a)
+	{
+		*(long*)(nint)a = (long)((ulong)LiNwcAutodeskMaterialCreate());
+		return a;
+	}
+
+	internal static unsafe LcNwcAttribute* ReassignAttribute(LcNwcAttribute* a, LcNwcAttribute* other)
+	{
+		LiNwcAttributeDestroy(*(long*)(nint)a);
+		LcNwcAttribute__Handle* ptr = *(long*)(nint)other;
+		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		return a;
+	}
+
+	internal static unsafe void SetMaterialAsset(LcNwcAutodeskMaterial* a, LcNwcAutodeskAsset__Handle* asset)
+	{
+		LiNwcAutodeskMaterialSetMaterialAsset(*(long*)(nint)a, asset);
+	}
+
+	internal static unsafe void SetMaterialEmissiveColor(LcNwcMaterial* a, double r, double g, double b)
+	{
+		LiNwcMaterialSetEmissiveColor(*(long*)(nint)a, r, g, b);
+	}
+
+	internal static unsafe void SetMaterialShininess(LcNwcMaterial* a, double t)
+	{
+		LiNwcMaterialSetShininess(*(long*)(nint)a, t);
+	}
+
+	internal static unsafe void SetMaterialAmbientColor(LcNwcMaterial* a, double r, double g, double b)
+	{
+		LiNwcMaterialSetAmbientColor(*(long*)(nint)a, r, g, b);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TryConvertToWide(sbyte* str, LcUWideStringBuffer* buf)
+	{
+		// -1 tells the converter that the input is zero-terminated, so str must end with a zero
+		// byte.
+		return ConvertToWideString(str, -1, buf);
+	}
+
+	internal static unsafe void SetDataName(DataNative* a, char* user_name, sbyte* internal_name)
+	{
+		LiNwcDataSetName(*(long*)(nint)a, user_name, internal_name);
+	}
+
+	internal static unsafe void SetDataVolumeFloat(DataNative* a, double value)
+	{
+		LiNwcDataSetVolumeFloat(*(long*)(nint)a, value);
+	}
+
+	internal static unsafe void SetDataAreaFloat(DataNative* a, double value)
+	{
+		LiNwcDataSetAreaFloat(*(long*)(nint)a, value);
+	}
+
+	internal static unsafe ValvaBex.TimingTracker* StartTimingTracker(ValvaBex.TimingTracker* a, char* message)
+	{
+		// Copies the wide string at once, so the caller's buffer is not needed after this call
+		// returns.
+		TimingReporter.Start(new string(message));
+		return a;
+	}
+
+	internal static unsafe void StopTimingTracker(ValvaBex.TimingTracker* a)
+	{
+		TimingReporter.Stop();
+	}
+
+	internal static unsafe double ReadVec3FirstValue(LcLVec3f* a)
+	{
+		// Reads only the first double of the vector, which is its x component if the layout is x,
+		// y, z.
+		return *(double*)(nint)a;
+	}
+
+	internal static unsafe double ReadPos3FirstValue(LcLPos3f* a)
+	{
+		return *(double*)(nint)a;
+	}
+
+	internal static unsafe LcLMatrix3f* SetMatrix3Rotation(LcLMatrix3f* a, LcLRotation3f* rotation)
+	{
+		AssignMatrix3Rotation(a, rotation);
+		return a;
+	}
+
+	internal static unsafe LcNvCamera.Projection GetCameraProjection(LcNvCamera* a)
+	{
+		// The projection is read from the first 4 bytes of the camera object, which ties this to
+		// that field's layout.
+		return (LcNvCamera.Projection)(*(int*)(nint)a);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ReportExportProgress(double progressVal, void* user_data)
+	{
+		// Called from native code during export; returning false tells the exporter to stop, which
+		// is how a user cancel reaches it.
+		RevitProgress progress = ExporterStates.GetProgress();
+		progress.SetProgress(progressVal);
+		return progress.GetKeepGoing();
+	}
+
+	internal static unsafe void RegisterExitHandlerOne()
+	{
+		_atexit_m(&ExitHandlerOne);
+	}
+
+	internal static void ExitHandlerOne()
+	{
+	}
+
+	internal static unsafe void RegisterExitHandlerTwo()
+	{
+		_atexit_m(&ExitHandlerTwo);
+	}
+
+	internal static void ExitHandlerTwo()
+	{
+	}
+
+	internal static unsafe void RegisterExitHandlerThree()
+	{
+		_atexit_m(&ExitHandlerThree);
+	}
+
+	internal static void ExitHandlerThree()
+	{
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe global::Autodesk.Revit.UI.ExternalEvent GetExternalEventFromHandle(ExternalEventHandle* a)
+	{
+		// The cast throws if the target is not an ExternalEvent, and gives null when the handle
+		// was allocated without a target.
+		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (global::Autodesk.Revit.UI.ExternalEvent)gCHandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe global::Autodesk.Revit.UI.ExternalEvent ReadExternalEventHandle(ExternalEventHandle* a)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (global::Autodesk.Revit.UI.ExternalEvent)gCHandle.Target;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe ExternalEventHandle* SetExternalEventHandle(ExternalEventHandle* a, global::Autodesk.Revit.UI.ExternalEvent t)
+	{
+		// Retargets the existing handle instead of allocating a new one, so the slot must already
+		// hold a live handle from AllocExternalEventHandle.
+		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Target = t;
+		return a;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void FreeExternalEventHandle(ExternalEventHandle* a)
+	{
+		// The stored value is the GCHandle's IntPtr form, so it converts straight back to the
+		// handle; calling this twice on the same slot, or on a zero slot, fails because the handle
+		// is no longer allocated.
+		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Free();
+		*(long*)(nint)a = 0L;
+	}
+
+	/// <summary>
+	/// Allocates a normal (strong) handle, so the event object stays alive until
+	/// FreeExternalEventHandle runs; every Alloc needs exactly one matching Free or the object
+	/// leaks for the life of the process.
+	/// </summary>
+	internal static unsafe ExternalEventHandle* AllocExternalEventHandle(ExternalEventHandle* a, global::Autodesk.Revit.UI.ExternalEvent t)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(t);
+		*(long*)(nint)a = (long)intPtr.ToPointer();
+		return a;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe global::Autodesk.Revit.UI.UIApplication GetUIApplicationFromHandle(UIApplicationHandle* a)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (global::Autodesk.Revit.UI.UIApplication)gCHandle.Target;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe UIApplicationHandle* SetUIApplicationHandle(UIApplicationHandle* a, global::Autodesk.Revit.UI.UIApplication t)
+	{
+		// Requires a slot filled by AllocUIApplicationHandle; the handle value is kept and only
+		// its target changes.
+		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Target = t;
+		return a;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe void FreeUIApplicationHandle(UIApplicationHandle* a)
+	{
+		// Same rule as the event handle: free once, then zero the slot so later reads see zero
+		// rather than a stale handle value.
+		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Free();
+		*(long*)(nint)a = 0L;
+	}
+
+	[SecuritySafeCritical]
+	[DebuggerStepThrough]
+	internal static unsafe UIApplicationHandle* AllocUIApplicationHandle(UIApplicationHandle* a)
+	{
+		// The handle is allocated with a null target so the slot exists before any application
+		// object is known; SetUIApplicationHandle later fills it in, and
+		// GetUIApplicationFromHandle returns null until then.
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+		*(long*)(nint)a = (long)intPtr.ToPointer();
+		return a;
+	}
+}

@@ -1,0 +1,978 @@
+using System;
+using System.Runtime.InteropServices;
+
+partial class Module1
+{
+    /// <summary>
+    /// Moves the stored wide-char pointer by _Off characters, not bytes: each char is 2 bytes, so
+    /// an offset of 3 advances the address by 6 and an offset of -1 moves it back by 2.
+    /// </summary>
+    internal unsafe static std.mo* OffsetWideCharPointer(std.mo* self, long _Off)
+    {
+        *(long*)self = *(long*)self + _Off * 2L;
+        return self;
+    }
+
+    /// <summary>
+    /// Stores only the char pointer; _Pstring is not read or recorded.
+    /// </summary>
+    internal unsafe static std.mo* SetWideCharPointer(
+      std.mo* self,
+      char* _Parg,
+      std._Container_base0* _Pstring)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    /// <summary>
+    /// Same 2-bytes-per-char step as OffsetWideCharPointer; an offset of 5 moves the stored address
+    /// by 10.
+    /// </summary>
+    internal unsafe static std.mj* OffsetIteratorPointer(std.mj* self, long _Off)
+    {
+        *(long*)self = *(long*)self + _Off * 2L;
+        return self;
+    }
+
+    /// <summary>
+    /// _Pstring is ignored; only the raw address is kept.
+    /// </summary>
+    internal unsafe static std.mj* SetIteratorPointer(
+      std.mj* self,
+      char* _Parg,
+      std._Container_base0* _Pstring)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal unsafe static char* GetCharPointer(char* _Ptr) => _Ptr;
+
+    /// <summary>
+    /// Does nothing with the range; it exists only for the calling pattern.
+    /// </summary>
+    internal unsafe static void ReleaseIteratorRange(std.mj* _First, std.mj* _Last)
+    {
+    }
+
+    internal unsafe static char* CopyCharPointer(char* _Ptr) => _Ptr;
+
+    /// <summary>
+    /// Compares one 16-bit char only, not whole strings.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool AreCharsEqual(char* _Left, char* _Right) => (int)*(ushort*) _Left == (int)*(ushort*) _Right;
+
+    internal unsafe static char* AsCharPointer(char* _Ptr) => _Ptr;
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool IsNullOrEmptyString(char* s)
+    {
+      int num;
+      if (s != null && (int)*(ushort*) s != 0)
+        num = 0;
+      else
+        num = 1;
+      return num != 0;
+    }
+
+    internal unsafe static int GetSceneChildCount(SceneNative* self) => Module1.LiNwcSceneGetNumChildren((long)*(ulong*) self);
+
+    /// <summary>
+    /// The slot is zeroed before crr fills it, so crr never sees leftover memory as a string
+    /// pointer.
+    /// </summary>
+    internal unsafe static LcUWideString* ConstructWideString(LcUWideString* self, char* s)
+    {
+      *(long*) self = 0L;
+      Module1.crr(self, s);
+      return self;
+    }
+
+    /// <summary>
+    /// Same as AllocateAligned with alignment 1.
+    /// </summary>
+    internal unsafe static void* AllocateMemory(ulong size) => Module1.ens(size, (LcUMemory.Alignment) 1, false);
+
+    internal unsafe static long SendMessage(HWND__* hWnd, uint Msg, ulong wParam, long lParam) => Module1.SendMessageW(hWnd, Msg, wParam, lParam);
+
+    internal unsafe static void ReleaseCharPointerRange(char** _First, char** _Last)
+    {
+    }
+
+    internal unsafe static void* AllocateAligned(ulong size, LcUMemory.Alignment alignment) => Module1.ens(size, alignment, false);
+
+    internal unsafe static void** GetVoidPointerData(LcUVoidPtrVector* self) => *(void***) self;
+
+    internal unsafe static LcUWeakReferenceTarget* ResetWeakReferenceTarget(LcUWeakReferenceTarget* self)
+    {
+      *(long*) self = 0L;
+      return self;
+    }
+
+    internal unsafe static void ClearVoidPtrVector(mw* self) => Module1.elx((LcUVoidPtrVector*) self);
+
+    internal unsafe static void ClearVoidPtrVectorStorage(mx* self) => Module1.elx((LcUVoidPtrVector*) self);
+
+    /// <summary>
+    /// Passes a fixed size of 16 to emo whatever block is freed.
+    /// </summary>
+    internal unsafe static void FreeMemoryBlock(void* p) => Module1.emo(p, 16UL, (LcUMemory.Alignment) 1);
+
+    internal unsafe static LcOaPathLinkImplicitFragPathIt*
+      ResetPathIterator(LcOaPathLinkImplicitFragPathIt* self)
+    {
+      *(long*) self = 0L;
+      return self;
+    }
+
+    /// <summary>
+    /// Releases the node reference this wrapper holds; the stored handle is not cleared.
+    /// </summary>
+    internal unsafe static void DestroyGeometry(LcNwcGeometry* self) => Module1.LiNwcNodeDestroy((long)*(ulong*) self);
+
+    /// <summary>
+    /// Releases the node this wrapper already holds before taking a new reference to the other
+    /// node, so the old node's reference count is not left raised.
+    /// </summary>
+    internal unsafe static LcNwcGeometry* AssignGeometry(LcNwcGeometry* self, LcNwcGeometry* other)
+    {
+      Module1.LiNwcNodeDestroy((long)*(ulong*) self);
+      LcNwcNode__Handle* nwcNodeHandle = (LcNwcNode__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcNodeCreateRef(nwcNodeHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcGeometry* CastToGeometry(NativeGeometry* self) => (LcNwcGeometry*) self;
+
+    internal unsafe static mw* AssignVoidPtrVector(mw* self, mw* x)
+    {
+      Module1.csl((LcUVoidPtrVector*) self, (LcUVoidPtrVector*) x);
+      return self;
+    }
+
+    internal unsafe static void AddSchemaField(nc* self, LcUSchemaField* x) => Module1.eny((LcUVoidPtrVector*) self, (void*) Module1.ent(x));
+
+    internal unsafe static LcUSchemaField** GetSchemaFieldBegin(nc* self) => *(LcUSchemaField***) self;
+
+    internal unsafe static LcUSchemaField** GetSchemaFieldStart(nc* self) => *(LcUSchemaField***) self;
+
+    internal unsafe static LcUWideString** GetWideStringBegin(dr* self) => *(LcUWideString***) self;
+
+    /// <summary>
+    /// Appends a heap copy of x's string to the vector, which then holds the new 8-byte wrapper.
+    /// </summary>
+    internal unsafe static void AddWideString(dr* self, LcUWideString* x)
+    {
+      LcUWideString* allocated = (LcUWideString*) Module1.ens(8UL, (LcUMemory.Alignment) 1, false);
+      bool flag = false;
+      LcUWideString* u;
+      try
+      {
+        // If the allocation returned null, a null entry is still appended to the vector.
+        if (allocated != null)
+        {
+          *(long*) allocated = 0L;
+          Module1.crr(allocated, (char*) *(ulong*) x);
+          u = allocated;
+        }
+        else
+          u = (LcUWideString*) 0;
+        // Set only after construction finishes; the finally block relies on this flag.
+        flag = true;
+      }
+      finally
+      {
+        // Reached only when crr threw: the half-built wrapper is handed to crm through the unwind
+        // helper so the 8 bytes are released before the exception propagates.
+        if (!flag)
+          Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>) &Module1.crm, (void*) allocated);
+      }
+      // Runs only on the success path, so the vector never receives a partly built wrapper.
+      Module1.eny((LcUVoidPtrVector*) self, (void*) u);
+    }
+
+    internal unsafe static LcNwcGeomStream__Handle* GetGeometryStreamHandle(LcNwcGeometryStream* self) => *(LcNwcGeomStream__Handle**) self;
+
+    /// <summary>
+    /// The stream must come from OpenGeometryStream on this same geometry.
+    /// </summary>
+    internal unsafe static void
+      CloseGeometryStream(LcNwcGeometry* self, LcNwcGeomStream__Handle* stream)
+    {
+      Module1.LiNwcGeometryCloseStream((long)*(ulong*) self, stream);
+    }
+
+    internal unsafe static LcNwcGeometry__Handle* GetGeometryHandle(LcNwcGeometry* self) => *(LcNwcGeometry__Handle**) self;
+
+    internal unsafe static LcNwcGeomStream__Handle* OpenGeometryStream(LcNwcGeometry* self) => Module1.LiNwcGeometryOpenStream((long)*(ulong*) self);
+
+    /// <summary>
+    /// Takes a new reference on the handle rather than storing it raw, so this wrapper owns its own
+    /// reference.
+    /// </summary>
+    internal unsafe static LcNwcGeometry*
+      SetGeometryHandleRef(LcNwcGeometry* self, LcNwcGeometry__Handle* handle)
+    {
+      *(long*) self = Module1.LiNwcNodeCreateRef((LcNwcNode__Handle*) handle);
+      return self;
+    }
+
+    internal unsafe static LcNwcGeomStream__Handle* GetGeomStreamHandle(LcNwcGeometryStream* self) => *(LcNwcGeomStream__Handle**) self;
+
+    /// <summary>
+    /// Stores the stream handle as is, with no reference taken; the stream wrapper does not own a
+    /// count.
+    /// </summary>
+    internal unsafe static LcNwcGeometryStream*
+      SetGeometryStreamHandle(LcNwcGeometryStream* self, LcNwcGeomStream__Handle* handle)
+    {
+      *(long*) self = (long) handle;
+      return self;
+    }
+
+    internal unsafe static LcNwcGeometry* CreateGeometry(LcNwcGeometry* self)
+    {
+      *(long*) self = Module1.LiNwcGeometryCreate();
+      return self;
+    }
+
+    internal unsafe static void PushPropertyAttribute(
+      PropertyVector* self,
+      LcNwcPropertyAttribute* _Val)
+    {
+      Module1.dse(self, _Val);
+    }
+
+    /// <summary>
+    /// Takes no action on the range, so it releases no attribute references.
+    /// </summary>
+    internal unsafe static void ReleasePropertyAttributeRange(
+      PropertyVector* self,
+      LcNwcPropertyAttribute* _First,
+      LcNwcPropertyAttribute* _Last)
+    {
+    }
+
+    internal unsafe static std.fa* PassThroughFaPointer(std.df* self, std.fa* value) => value;
+
+    internal unsafe static LcNwcPropertyAttribute* PassThroughPropertyAttribute(LcNwcPropertyAttribute* _Arg) => _Arg;
+
+    /// <summary>
+    /// The new slot gets its own reference to the source attribute, so both entries must be
+    /// released separately.
+    /// </summary>
+    internal unsafe static void ConstructPropertyAttribute(
+      std.lh* allocator,
+      LcNwcPropertyAttribute* _Ptr,
+      LcNwcPropertyAttribute* source)
+    {
+      LcNwcAttribute__Handle* nwcAttributeHandle = (LcNwcAttribute__Handle*) *(ulong*) source;
+      *(long*) _Ptr = Module1.LiNwcAttributeCreateRef(nwcAttributeHandle);
+    }
+
+    internal unsafe static std.lh* PassThroughAllocator(std.lh* _Arg) => _Arg;
+
+    /// <summary>
+    /// The vector itself is passed as the allocator argument.
+    /// </summary>
+    internal unsafe static void MoveAttributeRange(
+      PropertyVector* self,
+      LcNwcPropertyAttribute* _First,
+      LcNwcPropertyAttribute* _Last,
+      LcNwcPropertyAttribute* _Dest)
+    {
+      Module1.dil(_First, _Last, _Dest, (std.lh*) self);
+    }
+
+    internal unsafe static LcNwcPropertyAttribute*
+      MoveAttributeRangeResult(
+        PropertyVector* self,
+        LcNwcPropertyAttribute* _First,
+        LcNwcPropertyAttribute* _Last,
+        LcNwcPropertyAttribute* _Dest)
+    {
+      return Module1.dtd(_First, _Last, _Dest, (std.lh*) self);
+    }
+
+    /// <summary>
+    /// 2305843009213693951 is 2^61 - 1, the largest 64-bit count of 8-byte elements: (2^64 - 1) / 8
+    /// rounded down.
+    /// </summary>
+    internal unsafe static ulong GetMaxAttributeCount(PropertyVector* self) => 2305843009213693951UL;
+
+    internal unsafe static std.lh* PassThroughAllocatorRef(std.lh* self) => self;
+
+    /// <summary>
+    /// The tag argument only selects this overload; the move is the same as MoveAttributeRange.
+    /// </summary>
+    internal unsafe static void
+      MoveAttributeRangeWithAllocator(
+        PropertyVector* self,
+        LcNwcPropertyAttribute* _First,
+        LcNwcPropertyAttribute* _Last,
+        LcNwcPropertyAttribute* _Dest,
+        std.ci tag)
+    {
+      Module1.dil(_First, _Last, _Dest, (std.lh*) self);
+    }
+
+    /// <summary>
+    /// Same 2^61 - 1 limit as GetMaxAttributeCount; the allocator argument does not affect it.
+    /// </summary>
+    internal unsafe static ulong GetMaxAttributeSize(std.lh* allocator) => 2305843009213693951UL;
+
+    internal unsafe static LcNwcPropertyAttribute* PassThroughAttribute(LcNwcPropertyAttribute* _Arg) => _Arg;
+
+    internal unsafe static LcNwcPropertyAttribute* ForwardAttribute(LcNwcPropertyAttribute* _Arg) => _Arg;
+
+    /// <summary>
+    /// Same as ConstructPropertyAttribute: the copy takes a fresh reference on the source's handle.
+    /// </summary>
+    internal unsafe static void CopyConstructAttribute(
+      std.lh* allocator,
+      LcNwcPropertyAttribute* _Ptr,
+      LcNwcPropertyAttribute* source)
+    {
+      LcNwcAttribute__Handle* nwcAttributeHandle = (LcNwcAttribute__Handle*) *(ulong*) source;
+      *(long*) _Ptr = Module1.LiNwcAttributeCreateRef(nwcAttributeHandle);
+    }
+
+    /// <summary>
+    /// Overwrites self without releasing any handle it already held; use it only on a slot that
+    /// holds no reference.
+    /// </summary>
+    internal unsafe static LcNwcPropertyAttribute*
+      CopyAttributeFromHandle(LcNwcPropertyAttribute* self, LcNwcPropertyAttribute* source)
+    {
+      LcNwcAttribute__Handle* nwcAttributeHandle = (LcNwcAttribute__Handle*) *(ulong*) source;
+      *(long*) self = Module1.LiNwcAttributeCreateRef(nwcAttributeHandle);
+      return self;
+    }
+
+    internal unsafe static void ReleaseContainerBase(std._Container_base0* self, std._Container_base0* other)
+    {
+    }
+
+    internal unsafe static std.fa* PassThroughFaArg(std.fa* _Arg) => _Arg;
+
+    internal unsafe static void SetAngularFloat(DataNative* self, double value) => Module1.LiNwcDataSetAngularFloat((long)*(ulong*) self, value);
+
+    /// <summary>
+    /// Writes a new reference over self without destroying the one it held; the same holds for the
+    /// other Assign helpers below that call CreateRef.
+    /// </summary>
+    internal unsafe static LcNwcCommonLight*
+      AssignCommonLight(LcNwcCommonLight* self, LcNwcCommonLight* other)
+    {
+      LcNwcCommonLight__Handle* nwcCommonLightHandle = (LcNwcCommonLight__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcCommonLightCreateRef(nwcCommonLightHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcCommonLight__Handle* GetCommonLightHandle(LcNwcCommonLight* self) => *(LcNwcCommonLight__Handle**) self;
+
+    internal unsafe static LcNwcImageHeader__Handle* GetImageHeaderHandle(LcNwcImageHeader* self) => *(LcNwcImageHeader__Handle**) self;
+
+    internal unsafe static LcNwcPresenterData__Handle* GetPresenterDataHandle(LcNwcPresenterData* self) => *(LcNwcPresenterData__Handle**) self;
+
+    internal unsafe static LcNwcAutodeskAssetData__Handle*
+      GetAutodeskAssetDataHandle(LcNwcAutodeskAssetData* self)
+    {
+      return *(LcNwcAutodeskAssetData__Handle**) self;
+    }
+
+    internal unsafe static LcNwcOptionSet*
+      AssignOptionSet(LcNwcOptionSet* self, LcNwcOptionSet* other)
+    {
+      LcNwcOptionSet__Handle* nwcOptionSetHandle = (LcNwcOptionSet__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcOptionSetCreateRef(nwcOptionSetHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcOptionSet__Handle* GetOptionSetHandle(LcNwcOptionSet* self) => *(LcNwcOptionSet__Handle**) self;
+
+    internal unsafe static LcNwcCurve*
+      AssignCurve(LcNwcCurve* self, LcNwcCurve* other)
+    {
+      LcNwcCurve__Handle* nwcCurveHandle = (LcNwcCurve__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcCurveCreateRef(nwcCurveHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcCurve__Handle* GetCurveHandle(LcNwcCurve* self) => *(LcNwcCurve__Handle**) self;
+
+    internal unsafe static LcNwcCurve2d*
+      AssignCurve2d(LcNwcCurve2d* self, LcNwcCurve2d* other)
+    {
+      LcNwcCurve2d__Handle* nwcCurve2dHandle = (LcNwcCurve2d__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcCurve2dCreateRef(nwcCurve2dHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcCurve2d__Handle* GetCurve2dHandle(LcNwcCurve2d* self) => *(LcNwcCurve2d__Handle**) self;
+
+    internal unsafe static LcNwcSurface*
+      AssignSurface(LcNwcSurface* self, LcNwcSurface* other)
+    {
+      LcNwcSurface__Handle* nwcSurfaceHandle = (LcNwcSurface__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcSurfaceCreateRef(nwcSurfaceHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcSurface__Handle* GetSurfaceHandle(LcNwcSurface* self) => *(LcNwcSurface__Handle**) self;
+
+    internal unsafe static LcNwcBRepEntity*
+      AssignBRepEntity(LcNwcBRepEntity* self, LcNwcBRepEntity* other)
+    {
+      LcNwcBRepEntity__Handle* nwcBrepEntityHandle = (LcNwcBRepEntity__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcBRepEntityCreateRef(nwcBrepEntityHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcBRepEntity__Handle* GetBRepEntityHandle(LcNwcBRepEntity* self) => *(LcNwcBRepEntity__Handle**) self;
+
+    internal unsafe static LcNwcPlotFontStyle*
+      AssignPlotFontStyle(LcNwcPlotFontStyle* self, LcNwcPlotFontStyle* other)
+    {
+      LcNwcPlotFontStyle__Handle* plotFontStyleHandle = (LcNwcPlotFontStyle__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotFontStyleCreateRef(plotFontStyleHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotFontStyle__Handle*
+      GetPlotFontStyleHandle(LcNwcPlotFontStyle* self)
+    {
+      return *(LcNwcPlotFontStyle__Handle**) self;
+    }
+
+    internal unsafe static LcNwcPlotPathStreamStyle*
+      AssignPlotPathStreamStyle(
+        LcNwcPlotPathStreamStyle* self,
+        LcNwcPlotPathStreamStyle* other)
+    {
+      LcNwcPlotPathStreamStyle__Handle* streamStyleHandle = (LcNwcPlotPathStreamStyle__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotPathStreamStyleCreateRef(streamStyleHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotPathStreamStyle__Handle*
+      GetPlotPathStreamStyleHandle(LcNwcPlotPathStreamStyle* self)
+    {
+      return *(LcNwcPlotPathStreamStyle__Handle**) self;
+    }
+
+    internal unsafe static LcNwcPlotArcSegment*
+      AssignPlotArcSegment(LcNwcPlotArcSegment* self, LcNwcPlotArcSegment* other)
+    {
+      LcNwcPlotArcSegment__Handle* arcSegmentHandle = (LcNwcPlotArcSegment__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotArcSegmentCreateRef(arcSegmentHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotArcSegment__Handle* GetPlotArcSegmentHandle(LcNwcPlotArcSegment* self) => *(LcNwcPlotArcSegment__Handle**) self;
+
+    internal unsafe static LcNwcPlotCircleSegment*
+      AssignPlotCircleSegment(
+        LcNwcPlotCircleSegment* self,
+        LcNwcPlotCircleSegment* other)
+    {
+      LcNwcPlotCircleSegment__Handle* circleSegmentHandle = (LcNwcPlotCircleSegment__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotCircleSegmentCreateRef(circleSegmentHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotCircleSegment__Handle* GetPlotCircleSegmentHandle(LcNwcPlotCircleSegment* self) => *(LcNwcPlotCircleSegment__Handle**) self;
+
+    internal unsafe static LcNwcPlotEllipseSegment*
+      AssignPlotEllipseSegment(
+        LcNwcPlotEllipseSegment* self,
+        LcNwcPlotEllipseSegment* other)
+    {
+      LcNwcPlotEllipseSegment__Handle* ellipseSegmentHandle = (LcNwcPlotEllipseSegment__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotEllipseSegmentCreateRef(ellipseSegmentHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotEllipseSegment__Handle*
+      GetPlotEllipseSegmentHandle(LcNwcPlotEllipseSegment* self)
+    {
+      return *(LcNwcPlotEllipseSegment__Handle**) self;
+    }
+
+    internal unsafe static LcNwcPlotCanvasStyle*
+      AssignPlotCanvasStyle(LcNwcPlotCanvasStyle* self, LcNwcPlotCanvasStyle* other)
+    {
+      LcNwcPlotCanvasStyle__Handle* canvasStyleHandle = (LcNwcPlotCanvasStyle__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotCanvasStyleCreateRef(canvasStyleHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotCanvasStyle__Handle* GetPlotCanvasStyleHandle(LcNwcPlotCanvasStyle* self) => *(LcNwcPlotCanvasStyle__Handle**) self;
+
+    internal unsafe static LcNwcPlotEmbeddedFont*
+      AssignPlotEmbeddedFont(
+        LcNwcPlotEmbeddedFont* self,
+        LcNwcPlotEmbeddedFont* other)
+    {
+      LcNwcPlotEmbeddedFont__Handle* plotEmbeddedFontHandle = (LcNwcPlotEmbeddedFont__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotEmbeddedFontCreateRef(plotEmbeddedFontHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotEmbeddedFont__Handle*
+      GetPlotEmbeddedFontHandle(LcNwcPlotEmbeddedFont* self)
+    {
+      return *(LcNwcPlotEmbeddedFont__Handle**) self;
+    }
+
+    internal unsafe static LcNwcPlotBrush*
+      AssignPlotBrush(LcNwcPlotBrush* self, LcNwcPlotBrush* other)
+    {
+      LtNwcPlotBrush__Handle* plotBrushHandle = (LtNwcPlotBrush__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotBrushCreateRef(plotBrushHandle);
+      return self;
+    }
+
+    internal unsafe static LtNwcPlotBrush__Handle* GetPlotBrushHandle(LcNwcPlotBrush* self) => *(LtNwcPlotBrush__Handle**) self;
+
+    internal unsafe static LcNwcPlotPathFigureStyle*
+      AssignPlotPathFigureStyle(
+        LcNwcPlotPathFigureStyle* self,
+        LcNwcPlotPathFigureStyle* other)
+    {
+      LcNwcPlotPathFigureStyle__Handle* figureStyleHandle = (LcNwcPlotPathFigureStyle__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotPathFigureStyleCreateRef(figureStyleHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotPathFigureStyle__Handle*
+      GetPlotPathFigureStyleHandle(LcNwcPlotPathFigureStyle* self)
+    {
+      return *(LcNwcPlotPathFigureStyle__Handle**) self;
+    }
+
+    internal unsafe static LcNwcPlotPathStyle*
+      AssignPlotPathStyle(LcNwcPlotPathStyle* self, LcNwcPlotPathStyle* other)
+    {
+      LcNwcPlotPathStyle__Handle* pathStyleHandle = (LcNwcPlotPathStyle__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotPathStyleCreateRef(pathStyleHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotPathStyle__Handle* GetPlotPathStyleHandle(LcNwcPlotPathStyle* self) => *(LcNwcPlotPathStyle__Handle**) self;
+
+    internal unsafe static LcNwcPlotStroke*
+      AssignPlotStroke(LcNwcPlotStroke* self, LcNwcPlotStroke* other)
+    {
+      LcNwcPlotStroke__Handle* plotStrokeHandle = (LcNwcPlotStroke__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotStrokeCreateRef(plotStrokeHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotStroke__Handle* GetPlotStrokeHandle(LcNwcPlotStroke* self) => *(LcNwcPlotStroke__Handle**) self;
+
+    internal unsafe static LcNwcPlotTextStyle*
+      AssignPlotTextStyle(LcNwcPlotTextStyle* self, LcNwcPlotTextStyle* other)
+    {
+      LcNwcPlotTextStyle__Handle* plotTextStyleHandle = (LcNwcPlotTextStyle__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotTextStyleCreateRef(plotTextStyleHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotTextStyle__Handle*
+      GetPlotTextStyleHandle(LcNwcPlotTextStyle* self)
+    {
+      return *(LcNwcPlotTextStyle__Handle**) self;
+    }
+
+    internal unsafe static LcNwcPlotViewportStyle*
+      AssignPlotViewportStyle(
+        LcNwcPlotViewportStyle* self,
+        LcNwcPlotViewportStyle* other)
+    {
+      LcNwcPlotViewportStyle__Handle* viewportStyleHandle = (LcNwcPlotViewportStyle__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotViewportStyleCreateRef(viewportStyleHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotViewportStyle__Handle* GetPlotViewportStyleHandle(LcNwcPlotViewportStyle* self) => *(LcNwcPlotViewportStyle__Handle**) self;
+
+    internal unsafe static LcNwcPlotPaperStyle*
+      AssignPlotPaperStyle(
+        LcNwcPlotPaperStyle* self,
+        LcNwcPlotPaperStyle* other)
+    {
+      LcNwcPlotPaperStyle__Handle* plotPaperStyleHandle = (LcNwcPlotPaperStyle__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcPlotPaperStyleCreateRef(plotPaperStyleHandle);
+      return self;
+    }
+
+    internal unsafe static LcNwcPlotPaperStyle__Handle* GetPlotPaperStyleHandle(LcNwcPlotPaperStyle* self) => *(LcNwcPlotPaperStyle__Handle**) self;
+
+    internal unsafe static LcNwcGridLine*
+      AssignGridLine(LcNwcGridLine* self, LcNwcGridLine* other)
+    {
+      LcNwcGridLine__Handle* nwcGridLineHandle = (LcNwcGridLine__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcGridLineCreateRef(nwcGridLineHandle);
+      return self;
+    }
+
+    internal unsafe static GridLevelNative*
+      AssignGridLevel(GridLevelNative* self, GridLevelNative* other)
+    {
+      LcNwcGridLevel__Handle* nwcGridLevelHandle = (LcNwcGridLevel__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcGridLevelCreateRef(nwcGridLevelHandle);
+      return self;
+    }
+
+    internal unsafe static GridSystemNative*
+      AssignGridSystem(GridSystemNative* self, GridSystemNative* other)
+    {
+      LcNwcGridSystem__Handle* nwcGridSystemHandle = (LcNwcGridSystem__Handle*) *(ulong*) other;
+      *(long*) self = Module1.LiNwcGridSystemCreateRef(nwcGridSystemHandle);
+      return self;
+    }
+
+    /// <summary>
+    /// Copies the raw value only; unlike the other Assign helpers no CreateRef call is made, so
+    /// both wrappers hold the same handle without an added reference.
+    /// </summary>
+    internal unsafe static LcNwcSchema* AssignSchema(LcNwcSchema* self, LcNwcSchema* other)
+    {
+      *(long*) self = *(long*) other;
+      return self;
+    }
+
+    internal unsafe static LcNwcSchemaBuilder__Handle* GetSchemaBuilderHandle(LcNwcSchemaBuilder* self) => *(LcNwcSchemaBuilder__Handle**) self;
+
+    internal unsafe static LcNwcSchemaField__Handle* GetSchemaFieldHandle(LcNwcSchemaField* self) => *(LcNwcSchemaField__Handle**) self;
+
+    /// <summary>
+    /// Always true; the parameters are not read.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool IsExportEnabled(ValvaBex.RevitExportParameters* self) => true;
+
+    /// <summary>
+    /// Always false; the parameters are not read.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool IsExportSkipped(ValvaBex.RevitExportParameters* self) => false;
+
+    /// <summary>
+    /// Returns option 1 for every className.
+    /// </summary>
+    internal unsafe static ValvaBex.eHiddenObjectOption
+      GetHiddenObjectOption(ValvaBex.RevitExportParameters* self, char* className)
+    {
+      return (ValvaBex.eHiddenObjectOption) 1;
+    }
+
+    internal unsafe static double GetDataFloat(DataNative* self) => Module1.LiNwcDataGetFloat((long)*(ulong*) self);
+
+    internal unsafe static int GetDataInt32(DataNative* self) => Module1.LiNwcDataGetInt32((long)*(ulong*) self);
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool GetDataBoolean(DataNative* self) => Module1.LiNwcDataGetBoolean((long)*(ulong*) self);
+
+    internal unsafe static LtNwcDataType__tag GetDataType(DataNative* self) => Module1.LiNwcDataGetType((long)*(ulong*) self);
+
+    internal unsafe static char* PassThroughCharValue(char* _Val) => _Val;
+
+    /// <summary>
+    /// Sentinel value that ReplaceSentinelWithZero turns into 0.
+    /// </summary>
+    internal static ushort GetInvalidCharValue() => 65535;
+
+    /// <summary>
+    /// 65535 (see GetInvalidCharValue) is the sentinel; it reads back as 0, and any other value
+    /// comes back unchanged, e.g. 65 stays 65.
+    /// </summary>
+    internal unsafe static ushort ReplaceSentinelWithZero(ushort* _Meta)
+    {
+      ushort num1 = *_Meta;
+      ushort num2;
+      if ((int) num1 == (int) ushort.MaxValue)
+        num2 = (ushort) 0;
+      else
+        num2 = num1;
+      ushort num3 = num2;
+      return num3;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool AreUshortsEqual(ushort* _Left, ushort* _Right) => (int)*_Left == (int)*_Right;
+
+    internal unsafe static ushort GetCharCode(char* _Ch) => *(ushort*) _Ch;
+
+    [return: MarshalAs(UnmanagedType.U2)]
+    internal unsafe static char ToCharFromUshort(ushort* _Meta) => (char) *_Meta;
+
+    /// <summary>
+    /// Maps _Mode bits to another bit set: bit 1 clear gives 4, bit 2 clear gives 2, bit 8 carries
+    /// over as 8, and bit 4 becomes 16. Examples: 1 gives 2, 2 gives 4, 3 gives 0, 8 gives 14, 4
+    /// gives 22.
+    /// </summary>
+    internal static int ComputeOpenModeFlags(int _Mode)
+    {
+      int num1 = 0;
+      int num2;
+      if ((_Mode & 1) != 0)
+        num2 = num1;
+      else
+        num2 = 4;
+      int num3 = num2;
+      int num4 = num1 | num3;
+      if ((_Mode & 2) == 0)
+        num4 |= 2;
+      if ((_Mode & 8) != 0)
+        num4 |= 8;
+      if ((_Mode & 4) != 0)
+        num4 |= 16;
+      return num4;
+    }
+
+    /// <summary>
+    /// Compares the pointers the two arguments point to; on a tie the left one is returned.
+    /// </summary>
+    internal unsafe static char** MaxPointerPair(char** _Left, char** _Right) => *(ulong*) _Left >= *(ulong*) _Right ? _Left : _Right;
+
+    internal unsafe static std.nt* PassThroughStdNt(std.nt* _Val) => _Val;
+
+    internal unsafe static char* PassThroughCharPointer(char* _Val) => _Val;
+
+    /// <summary>
+    /// True only when the value epd returns equals nComparand.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool CompareExchangeInt64(long* pDest, long nValue, long nComparand) => Module1.epd(pDest, nValue, nComparand) == nComparand;
+
+    internal unsafe static ulong LoadUInt64(ulong* pDest) => (ulong) Module1.dyk((long*) pDest);
+
+    internal unsafe static ulong LoadUInt64Volatile(ulong* pDest) => (ulong) Module1.dyl((long*) pDest);
+
+    /// <summary>
+    /// Same test as CompareExchangeInt64; the unsigned values are passed through as the same 64
+    /// bits.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool
+      CompareExchangeUInt64(ulong* pDest, ulong nValue, ulong nComparand)
+    {
+      return Module1.epd((long*) pDest, (long) nValue, (long) nComparand) == (long) nComparand;
+    }
+
+    /// <summary>
+    /// Picks the name handed to dzg: the string value of the "BaseSchema" property when the asset
+    /// has one, otherwise the asset's own name.
+    /// </summary>
+    internal unsafe static LcOglProteinAsset*
+      CreateProteinAssetFromAsset(Autodesk.Revit.DB.Visual.Asset asset)
+    {
+      string assetName = asset.Name;
+      // An asset with no properties skips the lookup and keeps its own name.
+      if (asset.Size != 0)
+      {
+        // A NullReferenceException or a Revit InternalException during the lookup is swallowed, so
+        // the asset's own name is used instead.
+        try
+        {
+          if (asset.FindByName("BaseSchema") is Autodesk.Revit.DB.Visual.AssetPropertyString propertyByName)
+            assetName = propertyByName.Value;
+        }
+        catch (NullReferenceException)
+        {
+        }
+        catch (Autodesk.Revit.Exceptions.InternalException)
+        {
+        }
+      }
+      return Module1.dzg(asset, assetName);
+    }
+
+    /// <summary>
+    /// The schema name is fixed, whatever the asset contains.
+    /// </summary>
+    internal unsafe static LcOglProteinAsset* CreatePhotometricLightAsset(Autodesk.Revit.DB.Visual.Asset asset) => Module1.dzg(asset, "GenericPhotometricLightSchema");
+
+    /// <summary>
+    /// Point, spot and distant lights are all released through the common-light destroy call.
+    /// </summary>
+    internal unsafe static void DestroyPointLight(LcNwcPointLight* self) => Module1.LiNwcCommonLightDestroy((long)*(ulong*) self);
+
+    internal unsafe static void DestroySpotLight(LcNwcSpotLight* self) => Module1.LiNwcCommonLightDestroy((long)*(ulong*) self);
+
+    internal unsafe static void DestroyDistantLight(LcNwcDistantLight* self) => Module1.LiNwcCommonLightDestroy((long)*(ulong*) self);
+
+    /// <summary>
+    /// Leaves *value unchanged when the property is missing or is not a Choice, so callers must set
+    /// a default first.
+    /// </summary>
+    internal unsafe static void
+      TryGetChoiceProperty(LcOglProteinAsset* oglasset, char* name, int* value)
+    {
+      LcOglProteinProperty* oglPropertyPtr = Module1.eqn(oglasset, name);
+      if (oglPropertyPtr == null || Module1.eqb((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Choice)
+        return;
+      // The first int stored in the choice list is taken as the value.
+      LcOglProteinProperty.LcOglProteinChoiceList* oglProteinChoiceListPtr = Module1.epj((LcOglProteinProperty*) oglPropertyPtr);
+      *value = *(int*) oglProteinChoiceListPtr;
+    }
+
+    /// <summary>
+    /// *value is written only for an Integer property; otherwise it keeps what the caller set.
+    /// </summary>
+    internal unsafe static void
+      TryGetIntProperty(LcOglProteinAsset* oglasset, char* name, int* value)
+    {
+      LcOglProteinProperty* oglPropertyPtr = Module1.eqn(oglasset, name);
+      if (oglPropertyPtr == null || Module1.eqb((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Integer)
+        return;
+      *value = Module1.epi((LcOglProteinProperty*) oglPropertyPtr);
+    }
+
+    /// <summary>
+    /// *value is written only for a Scalar property; otherwise it keeps what the caller set.
+    /// </summary>
+    internal unsafe static void
+      TryGetDoubleProperty(LcOglProteinAsset* oglasset, char* name, double* value)
+    {
+      LcOglProteinProperty* oglPropertyPtr = Module1.eqn(oglasset, name);
+      if (oglPropertyPtr == null || Module1.eqb((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Scalar)
+        return;
+      *value = Module1.eph((LcOglProteinProperty*) oglPropertyPtr);
+    }
+
+    /// <summary>
+    /// *value is written only for a Boolean property; otherwise it keeps what the caller set.
+    /// </summary>
+    internal unsafe static void
+      TryGetBoolProperty(LcOglProteinAsset* oglasset, char* name, bool* value)
+    {
+      LcOglProteinProperty* oglPropertyPtr = Module1.eqn(oglasset, name);
+      if (oglPropertyPtr == null || Module1.eqb((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Boolean)
+        return;
+      *value = Module1.epe((LcOglProteinProperty*) oglPropertyPtr);
+    }
+
+    internal unsafe static LcNwcDistantLight__Handle* GetDistantLightHandle(LcNwcDistantLight* self) => *(LcNwcDistantLight__Handle**) self;
+
+    internal unsafe static void
+      SetDistantLightDirection(LcNwcDistantLight* self, double x, double y, double z)
+    {
+      Module1.LiNwcDistantLightSetDirection((long)*(ulong*) self, x, y, z);
+    }
+
+    internal unsafe static LcNwcDistantLight* CreateDistantLight(LcNwcDistantLight* self)
+    {
+      *(long*) self = Module1.LiNwcDistantLightCreate();
+      return self;
+    }
+
+    internal unsafe static void
+      SetSpotLightDirection(LcNwcSpotLight* self, double x, double y, double z)
+    {
+      Module1.LiNwcSpotLightSetDirection((long)*(ulong*) self, x, y, z);
+    }
+
+    internal unsafe static void
+      SetSpotLightPosition(LcNwcSpotLight* self, double x, double y, double z)
+    {
+      Module1.LiNwcSpotLightSetPosition((long)*(ulong*) self, x, y, z);
+    }
+
+    internal unsafe static void
+      SetSpotLightAttenuation(LcNwcSpotLight* self, double Kc, double Kl, double Kq)
+    {
+      Module1.LiNwcSpotLightSetAttenuation((long)*(ulong*) self, Kc, Kl, Kq);
+    }
+
+    internal unsafe static void
+      SetSpotLightCutOffAngle(LcNwcSpotLight* self, double radians)
+    {
+      Module1.LiNwcSpotLightSetCutOffAngle((long)*(ulong*) self, radians);
+    }
+
+    internal unsafe static LcNwcSpotLight__Handle* GetSpotLightHandle(LcNwcSpotLight* self) => *(LcNwcSpotLight__Handle**) self;
+
+    internal unsafe static void
+      SetSpotLightDropOffRate(LcNwcSpotLight* self, double rate)
+    {
+      Module1.LiNwcSpotLightSetDropOffRate((long)*(ulong*) self, rate);
+    }
+
+    internal unsafe static LcNwcSpotLight* CreateSpotLight(LcNwcSpotLight* self)
+    {
+      *(long*) self = Module1.LiNwcSpotLightCreate();
+      return self;
+    }
+
+    internal unsafe static void
+      AddLightToScene(SceneNative* self, LcNwcCommonLight__Handle* light)
+    {
+      Module1.LiNwcSceneAddLight((long)*(ulong*) self, light);
+    }
+
+    internal unsafe static void
+      SetCommonLightAutodeskLight(LcNwcCommonLight* self, LcNwcAutodeskAsset__Handle* lasset)
+    {
+      Module1.LiNwcCommonLightSetAutodeskLight((long)*(ulong*) self, lasset);
+    }
+
+    internal unsafe static LcNwcPointLight__Handle* GetPointLightHandle(LcNwcPointLight* self) => *(LcNwcPointLight__Handle**) self;
+
+    internal unsafe static void
+      SetPointLightPosition(LcNwcPointLight* self, double x, double y, double z)
+    {
+      Module1.LiNwcPointLightSetPosition((long)*(ulong*) self, x, y, z);
+    }
+
+    internal unsafe static void
+      SetCommonLightEye(LcNwcCommonLight* self, [MarshalAs(UnmanagedType.U1)] bool value)
+    {
+      Module1.LiNwcCommonLightSetEye((long)*(ulong*) self, value);
+    }
+
+    internal unsafe static void
+      SetCommonLightSpecularColor(LcNwcCommonLight* self, double r, double g, double b)
+    {
+      Module1.LiNwcCommonLightSetSpecularColor((long)*(ulong*) self, r, g, b);
+    }
+
+    internal unsafe static void
+      SetCommonLightAmbientColor(LcNwcCommonLight* self, double r, double g, double b)
+    {
+      Module1.LiNwcCommonLightSetAmbientColor((long)*(ulong*) self, r, g, b);
+    }
+
+    internal unsafe static void
+      SetCommonLightDiffuseColor(LcNwcCommonLight* self, double r, double g, double b)
+    {
+      Module1.LiNwcCommonLightSetDiffuseColor((long)*(ulong*) self, r, g, b);
+    }
+
+    internal unsafe static LcNwcCommonLight__Handle* GetLightHandle(LcNwcCommonLight* self) => *(LcNwcCommonLight__Handle**) self;
+
+    internal unsafe static void
+      SetCommonLightOn(LcNwcCommonLight* self, [MarshalAs(UnmanagedType.U1)] bool value)
+    {
+      Module1.LiNwcCommonLightSetOn((long)*(ulong*) self, value);
+    }
+
+    /// <summary>
+    /// Stores the handle directly with no CreateRef; the flag argument is not used.
+    /// </summary>
+    internal unsafe static LcNwcCommonLight*
+      WrapCommonLightHandle(
+        LcNwcCommonLight* self,
+        LcNwcCommonLight__Handle* handle,
+        [MarshalAs(UnmanagedType.U1)] bool flag)
+    {
+      *(long*) self = (long) handle;
+      return self;
+    }
+
+    internal unsafe static void DestroyCommonLight(LcNwcCommonLight* self) => Module1.LiNwcCommonLightDestroy((long)*(ulong*) self);
+}

@@ -1,0 +1,1527 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using ValvaBex;
+using f;
+using std;
+
+internal unsafe partial class Module1
+{
+    /// <summary>
+    /// The size is ignored; the caller's storage is returned as the placement target.
+    /// </summary>
+    internal static void* PlaceAt(ulong _Size, void* _Where)
+    {
+        return _Where;
+    }
+
+    [SpecialName]
+    internal static LcURawArena* RawArenaAssign(LcURawArena* a, LcURawArena* A_0)
+    {
+        return a;
+    }
+
+    [SpecialName]
+    internal static LcUFastArena* FastArenaAssign(LcUFastArena* a, LcUFastArena* A_0)
+    {
+        return a;
+    }
+
+    internal static long MaxLongValue()
+    {
+        return long.MaxValue;
+    }
+
+    internal static void DestroyExceptionPtr(exception_ptr* a)
+    {
+        __ExceptionPtrDestroy((void*)a);
+    }
+
+    [SpecialName]
+    internal static exception_ptr* CopyExceptionPtr(exception_ptr* a, exception_ptr* _Rhs)
+    {
+        __ExceptionPtrCopy((void*)a, (void*)_Rhs);
+        return a;
+    }
+
+    internal static void* AllocateBytes(ulong _Bytes)
+    {
+        return @new(_Bytes);
+    }
+
+    internal static void ResetContainerBase(_Container_base0* a)
+    {
+    }
+
+    /// <summary>
+    /// A null parent leaves the iterator holding zero instead of a copied value.
+    /// </summary>
+    internal static void SetIteratorToParent(_Iterator_base12* a, _Container_base12* _Parent)
+    {
+        if (_Parent != null)
+            *(long*)a = *(long*)_Parent;
+        else
+        {
+            *(long*)a = 0L;
+        }
+    }
+
+    internal static _Fake_proxy_ptr_impl* InitFakeProxyPtr(_Fake_proxy_ptr_impl* a, _Fake_allocator* A_0, 
+        _Container_base0* A_1)
+    {
+        return a;
+    }
+
+    internal static void DestroyFakeProxyPtr(_Fake_proxy_ptr_impl* a)
+    {
+    }
+
+    [SpecialName]
+    internal static PrimaryBuffer* AssignPrimaryBuffer(PrimaryBuffer* a, PrimaryBuffer* A_0)
+    {
+        return a;
+    }
+
+    internal static LcUString* ClearString(LcUString* a)
+    {
+        *(long*)a = 0L;
+        return a;
+    }
+
+    /// <summary>
+    /// The destination is zeroed before crg, so crg starts from an empty value rather than from
+    /// whatever bytes the target held. AssignString skips this step and hands crg the existing
+    /// value.
+    /// </summary>
+    [SpecialName]
+    internal static LcUString* CopyString(LcUString* a, LcUString* s)
+    {
+        *(long*)a = 0L;
+        crg(a, *(long*)s);
+        return a;
+    }
+
+    internal static void ReleaseString(LcUString* a)
+    {
+        elv(*(long*)a);
+    }
+
+    internal static sbyte* GetStringChars(LcUString* a)
+    {
+        return (sbyte*)*(long*)a;
+    }
+
+    internal static void AssignString(LcUString* a, LcUString* s)
+    {
+        crg(a, *(long*)s);
+    }
+
+    internal static LcUStringBuffer* InitStringBuffer(LcUStringBuffer* a)
+    {
+        emb(a);
+        return a;
+    }
+
+    internal static LcUStringBuffer* InitStringBufferFrom(LcUStringBuffer* a, sbyte* s)
+    {
+        crl(a, s);
+        return a;
+    }
+
+    internal static sbyte* GetStringBufferChars(LcUStringBuffer* a)
+    {
+        return (sbyte*)*(long*)a;
+    }
+
+    /// <summary>
+    /// Frees with the same 8 and x64_LargePage arguments that DestroyWideString uses when bit 4 is
+    /// clear.
+    /// </summary>
+    internal static void FreeRawMemory(void* p)
+    {
+        emo(p, 8UL, LcUMemory.Alignment.x64_LargePage);
+    }
+
+    internal static LcUWideString* ClearWideString(LcUWideString* a)
+    {
+        *(long*)a = 0L;
+        return a;
+    }
+
+    /// <summary>
+    /// Works like CopyString for wide strings: the destination is zeroed first, then crr runs.
+    /// </summary>
+    [SpecialName]
+    internal static LcUWideString* CopyWideString(LcUWideString* a, LcUWideString* s)
+    {
+        *(long*)a = 0L;
+        crr(a, *(long*)s);
+        return a;
+    }
+
+    internal static void ReleaseWideString(LcUWideString* a)
+    {
+        emf(*(long*)a);
+    }
+
+    internal static char* GetWideChars(LcUWideString* a)
+    {
+        return (char*)*(long*)a;
+    }
+
+    internal static void AssignWideString(LcUWideString* a, LcUWideString* s)
+    {
+        crr(a, *(long*)s);
+    }
+
+    internal static LcUWideStringBuffer* InitWideStringBuffer(LcUWideStringBuffer* a)
+    {
+        ems(a);
+        return a;
+    }
+
+    internal static LcUWideStringBuffer* InitWideStringBufferFrom(LcUWideStringBuffer* a, char* s)
+    {
+        crw(a, s);
+        return a;
+    }
+
+    internal static char* GetWideStringBufferChars(LcUWideStringBuffer* a)
+    {
+        return (char*)*(long*)a;
+    }
+
+    internal static void AppendToWideStringBuffer(LcUWideStringBuffer* a, sbyte* s)
+    {
+        emr(a, s);
+    }
+
+    internal static void** GetVoidPtrVectorData(LcUVoidPtrVector* a)
+    {
+        return (void**)*(long*)a;
+    }
+
+    /// <summary>
+    /// Only the first eight bytes are copied, so both objects then hold the same value there.
+    /// </summary>
+    [SpecialName]
+    internal static LcUAutoCriticalSection* CopyCriticalSection(LcUAutoCriticalSection* a, 
+        LcUAutoCriticalSection* other)
+    {
+        *(long*)a = *(long*)other;
+        return a;
+    }
+
+    /// <summary>
+    /// The source is ignored; the new condition is set up by emw alone.
+    /// </summary>
+    [SpecialName]
+    internal static LcUCondition* CreateConditionFrom(LcUCondition* a, LcUCondition* A_0)
+    {
+        emw((LcUSysCondition*)a);
+        return a;
+    }
+
+    /// <summary>
+    /// The source is ignored; the new semaphore is set up by emg alone.
+    /// </summary>
+    [SpecialName]
+    internal static LcUSemaphore* CreateSemaphoreFrom(LcUSemaphore* a, LcUSemaphore* A_0)
+    {
+        emg((LcUSysSemaphore*)a);
+        return a;
+    }
+
+    [SpecialName]
+    internal static LcUStreamBlockStore* MoveBlockStore(LcUStreamBlockStore* a, 
+        LcUStreamBlockStore* store)
+    {
+        emy(a, store);
+        return a;
+    }
+
+    /// <summary>
+    /// Unlike the move helpers, this leaves the source untouched. The new value comes from emh(it)
+    /// rather than a raw copy.
+    /// </summary>
+    [SpecialName]
+    internal static LcUVoidPtrDictIt* CopyVoidPtrDictIterator(LcUVoidPtrDictIt* a, 
+        LcUVoidPtrDictIt* it)
+    {
+        *(long*)a = (long)emh(it);
+        return a;
+    }
+
+    /// <summary>
+    /// Moves the iterator value and then zeroes the source, so afterwards only the destination
+    /// holds it.
+    /// </summary>
+    [SpecialName]
+    internal static LcUStrVoidPtrDictIt* MoveStrVoidPtrDictIterator(LcUStrVoidPtrDictIt* a, 
+        LcUStrVoidPtrDictIt* it)
+    {
+        *(long*)a = *(long*)it;
+        *(long*)it = 0L;
+        return a;
+    }
+
+    /// <summary>
+    /// Follows the same move rule: the destination takes the value and the source is zeroed.
+    /// </summary>
+    [SpecialName]
+    internal static LcUWideStrVoidPtrDictIt* MoveWideStrVoidPtrDictIterator(
+        LcUWideStrVoidPtrDictIt* a, LcUWideStrVoidPtrDictIt* it)
+    {
+        *(long*)a = *(long*)it;
+        *(long*)it = 0L;
+        return a;
+    }
+
+    /// <summary>
+    /// Follows the same move rule: the destination takes the value and the source is zeroed.
+    /// </summary>
+    [SpecialName]
+    internal static LcUNameVoidPtrDictIt* MoveNameVoidPtrDictIterator(
+        LcUNameVoidPtrDictIt* a, LcUNameVoidPtrDictIt* it)
+    {
+        *(long*)a = *(long*)it;
+        *(long*)it = 0L;
+        return a;
+    }
+
+    /// <summary>
+    /// The first int of the destination is zeroed before emk receives the source.
+    /// </summary>
+    [SpecialName]
+    internal static LcUData* CopyData(LcUData* a, LcUData* data)
+    {
+        *(int*)a = 0;
+        emk(a, data);
+        return a;
+    }
+
+    internal static LcLBaseVec2f* InitBaseVec2f(LcLBaseVec2f* a)
+    {
+        return a;
+    }
+
+    internal static void DestroyBaseVec2f(LcLBaseVec2f* a)
+    {
+    }
+
+    internal static LcLVec2f* InitVec2f(LcLVec2f* a)
+    {
+        return a;
+    }
+
+    internal static void DestroyVec2f(LcLVec2f* a)
+    {
+    }
+
+    internal static LcLUnitVec2f* InitUnitVec2f(LcLUnitVec2f* a)
+    {
+        return a;
+    }
+
+    internal static void DestroyUnitVec2f(LcLUnitVec2f* a)
+    {
+    }
+
+    internal static LcLPos2f* InitPos2f(LcLPos2f* a)
+    {
+        return a;
+    }
+
+    internal static void DestroyPos2f(LcLPos2f* a)
+    {
+    }
+
+    internal static LcLBaseVec3f* InitBaseVec3f(LcLBaseVec3f* a)
+    {
+        return a;
+    }
+
+    internal static void DestroyBaseVec3f(LcLBaseVec3f* a)
+    {
+    }
+
+    internal static LcLVec3f* InitVec3f(LcLVec3f* a)
+    {
+        return a;
+    }
+
+    internal static void DestroyVec3f(LcLVec3f* a)
+    {
+    }
+
+    internal static LcLUnitVec3f* InitUnitVec3f(LcLUnitVec3f* a)
+    {
+        return a;
+    }
+
+    internal static void DestroyUnitVec3f(LcLUnitVec3f* a)
+    {
+    }
+
+    internal static LcLPos3f* InitPos3f(LcLPos3f* a)
+    {
+        return a;
+    }
+
+    internal static void DestroyPos3f(LcLPos3f* a)
+    {
+    }
+
+    internal static LcLBaseVec4f* InitBaseVec4f(LcLBaseVec4f* a)
+    {
+        return a;
+    }
+
+    internal static void DestroyBaseVec4f(LcLBaseVec4f* a)
+    {
+    }
+
+    internal static LcLVec3f* PosToVec3f(LcLPos3f* a)
+    {
+        return (LcLVec3f*)a;
+    }
+
+    [SpecialName]
+    internal static LcLRotation3f* CopyRotation3f(LcLRotation3f* a, LcLRotation3f* r)
+    {
+        cvq(a, (double*)r);
+        return a;
+    }
+
+    internal static void DestroyRotation3f(LcLRotation3f* a)
+    {
+    }
+
+    internal static LcLMatrix2f* InitMatrix2f(LcLMatrix2f* a)
+    {
+        return a;
+    }
+
+    [SpecialName]
+    internal static LcLMatrix2f* CopyMatrix2f(LcLMatrix2f* a, LcLMatrix2f* m)
+    {
+        cvu(a, m);
+        return a;
+    }
+
+    internal static LcLMatrix2f* AssignMatrix2f(LcLMatrix2f* a, LcLMatrix2f* r)
+    {
+        cvu(a, r);
+        return a;
+    }
+
+    internal static LcLMatrix3f* InitMatrix3f(LcLMatrix3f* a)
+    {
+        emj(a);
+        return a;
+    }
+
+    [SpecialName]
+    internal static LcLMatrix3f* CopyMatrix3f(LcLMatrix3f* b, LcLMatrix3f* a)
+    {
+        cvx(b, (Matrix3fData*)a);
+        return b;
+    }
+
+    internal static LcLMatrix3f* AssignMatrix3f(LcLMatrix3f* b, LcLMatrix3f* a)
+    {
+        cvx(b, (Matrix3fData*)a);
+        return b;
+    }
+
+    internal static void CopyMatrix3fData(LcLMatrix3f* b, LcLMatrix3f* a)
+    {
+        cvx(b, (Matrix3fData*)a);
+    }
+
+    internal static LcLMatrix4f* InitMatrix4f(LcLMatrix4f* a)
+    {
+        return a;
+    }
+
+    [SpecialName]
+    internal static LcLMatrix4f* CopyMatrix4f(LcLMatrix4f* b, LcLMatrix4f* a)
+    {
+        cvz(b, (Matrix4fData*)a);
+        return b;
+    }
+
+    internal static void CopyMatrix4fData(LcLMatrix4f* b, LcLMatrix4f* a)
+    {
+        cvz(b, (Matrix4fData*)a);
+    }
+
+    /// <summary>
+    /// The copy starts with a zero value and takes nothing from the source.
+    /// </summary>
+    [SpecialName]
+    internal static LcUWeakReferenceTarget* CopyWeakReferenceTarget(
+        LcUWeakReferenceTarget* a, 
+        LcUWeakReferenceTarget* A_0)
+    {
+        *(long*)a = 0L;
+        return a;
+    }
+
+    [SpecialName]
+    internal static LcUAnonWeakReference* CopyAnonWeakReference(
+        LcUAnonWeakReference* a, 
+        LcUAnonWeakReference* x)
+    {
+        emc((LcUBaseWeakReference*)a, (LcUBaseWeakReference*)x);
+        return a;
+    }
+
+    [SpecialName]
+    internal static LcLTransform3f* CopyTransform3f(LcLTransform3f* a, LcLTransform3f* transform)
+    {
+        emd(a, transform);
+        return a;
+    }
+
+    internal static void DestroyBox3f(LcLBox3f* a)
+    {
+    }
+
+    /// <summary>
+    /// The emv result plus one must be at most 261. Anything longer copies nothing and returns
+    /// false. For example, 260 from emv gives 261 and is accepted, while 261 gives 262 and is
+    /// rejected.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool TryCopyTrackBackFile(LcOmWin32TrackBackData* a, char* file)
+    {
+        ulong length = emv(file) + 1UL;
+        if (length > 261UL)
+        {
+            return false;
+        }
+
+        emu((char*)a, 261UL, file, length);
+        return true;
+    }
+
+    internal static void DestroyCamera(LcNvCamera* a)
+    {
+    }
+
+    internal static void DestroyErrorTag(ErrorTag* a)
+    {
+    }
+
+    internal static void DestroyExceptionBlock(ExceptionBlock* a)
+    {
+    }
+
+    internal static LcUWideString** GetDrPointer(DrHandle* a)
+    {
+        return (LcUWideString**)*(long*)a;
+    }
+
+    internal static AllocatorCore* DeToAllocatorCore(DeBlock* a)
+    {
+        return (AllocatorCore*)a;
+    }
+
+    internal static AllocatorCore* DeAsAllocatorCore(DeBlock* a)
+    {
+        return (AllocatorCore*)a;
+    }
+
+    internal static ulong GetDeMaxSize(DeBlock* a)
+    {
+        return 9223372036854775807UL;
+    }
+
+    /// <summary>
+    /// On a tie this returns _Left.
+    /// </summary>
+    internal static ulong* MaxULongPointer(ulong* _Left, ulong* _Right)
+    {
+        ulong* _Val;
+        if (*_Left >= *_Right)
+            _Val = _Left;
+        else
+            _Val = _Right;
+        return _Val;
+    }
+
+    internal static void DestroyExceptionBoxed(ExceptionBoxed* a)
+    {
+    }
+
+    internal static AllocatorCore* InitAllocatorCoreFrom(AllocatorCore* a, AllocatorCore* _Al)
+    {
+        return a;
+    }
+
+    internal static sbyte* AllocateAllocatorCoreBuffer(AllocatorCore* _Al, ulong _Count)
+    {
+        void* _Ptr;
+        if (_Count >= 4096UL)
+            _Ptr = cys(_Count);
+        else if (_Count != 0UL)
+            _Ptr = @new(_Count);
+        else
+        {
+            _Ptr = null;
+        }
+
+        return (sbyte*)_Ptr;
+    }
+
+    internal static AllocatorCore* ErrorTagAsAllocatorCore(ErrorTag* a)
+    {
+        return (AllocatorCore*)a;
+    }
+
+    internal static AllocatorCore* ErrorTagAsAllocatorCoreAlt(ErrorTag* a)
+    {
+        return (AllocatorCore*)a;
+    }
+
+    internal static ulong GetAllocatorCoreMaxSize(AllocatorCore* A_0)
+    {
+        return ulong.MaxValue;
+    }
+
+    internal static void CopyByte(sbyte* _Left, sbyte* _Right)
+    {
+        *_Left = *_Right;
+    }
+
+    /// <summary>
+    /// On a tie this also returns _Left, so with equal values the min and max helpers both give the
+    /// left pointer.
+    /// </summary>
+    internal static ulong* MinULongPointer(ulong* _Left, ulong* _Right)
+    {
+        ulong* _Val;
+        if (*_Right >= *_Left)
+            _Val = _Left;
+        else
+            _Val = _Right;
+        return _Val;
+    }
+
+    internal static sbyte* IdentityBytePointer(sbyte* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static void DestroyBytePointerRef(sbyte** _Obj)
+    {
+    }
+
+    internal static void AssignBytePointer(sbyte** _Obj, sbyte** a)
+    {
+        *(long*)_Obj = *(long*)a;
+    }
+
+    internal static ulong IdentityCount(ulong _Count)
+    {
+        return _Count;
+    }
+
+    internal static void* AllocateBytesOrHeap(ulong _Bytes)
+    {
+        if (_Bytes >= 4096UL)
+            return cys(_Bytes);
+        if (_Bytes != 0UL)
+            return @new(_Bytes);
+        return null;
+    }
+
+    /// <summary>
+    /// The native string is released first. The wrapper is freed only when bit 1 of _Flags is set,
+    /// and then bit 4 picks how. With bit 4 clear it uses emo with 8 and x64_LargePage, as
+    /// FreeRawMemory does. With bit 4 set it uses delete with the 8-byte size. Flags of 0 leave the
+    /// wrapper memory in place.
+    /// </summary>
+    internal static void* DestroyWideString(LcUWideString* a, uint _Flags)
+    {
+        emf(*(long*)a);
+        if ((_Flags & 1u) != 0u)
+        {
+            if ((_Flags & 4u) == 0u)
+                emo((void*)a, 8UL, LcUMemory.Alignment.x64_LargePage);
+            else
+                delete((void*)a, 8UL);
+        }
+
+        return (void*)a;
+    }
+
+    internal static ExceptionBoxed* IdentityExceptionBoxed(ExceptionBoxed* a)
+    {
+        return a;
+    }
+
+    internal static AllocatorCore* IdentityAllocatorCore(AllocatorCore* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static sbyte** IdentityBytePointerRef(sbyte** _Val)
+    {
+        return _Val;
+    }
+
+    internal static sbyte** IdentityBytePointerArg(sbyte** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static DfBlock* IdentityDfBlock(DfBlock* _Val)
+    {
+        return _Val;
+    }
+
+    internal static DeBlock* IdentityDeBlock(DeBlock* _Val)
+    {
+        return _Val;
+    }
+
+    internal static void SwapChunks(Chunk* _Left, Chunk* _Right)
+    {
+    }
+
+    internal static void SwapAllocatorCores(AllocatorCore* _Left, AllocatorCore* _Right)
+    {
+    }
+
+    internal static AllocatorCore* IdentityAllocatorCoreArg(AllocatorCore* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Chunk* IdentityChunk(Chunk* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static ExceptionBlock* IdentityExceptionBlock(ExceptionBlock* _Val)
+    {
+        return _Val;
+    }
+
+    internal static ExceptionBlock* IdentityExceptionBlockVal(ExceptionBlock* _Val)
+    {
+        return _Val;
+    }
+
+    /// <summary>
+    /// _Count is in bytes. memmove allows the source and destination to overlap.
+    /// </summary>
+    internal static sbyte* MoveBytes(sbyte* _First1, sbyte* _First2, ulong _Count)
+    {
+        return (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
+    }
+
+    internal static EwBlock* IdentityEwBlock(EwBlock* _Val)
+    {
+        return _Val;
+    }
+
+    internal static EwBlock* IdentityEwBlockVal(EwBlock* _Val)
+    {
+        return _Val;
+    }
+
+    internal static ulong IdentityLength(ulong _Len)
+    {
+        return _Len;
+    }
+
+    /// <summary>
+    /// _N counts 2-byte chars and is doubled into bytes, so 10 chars move 20 bytes. memmove allows
+    /// the ranges to overlap.
+    /// </summary>
+    internal static char* wmemmove(char* _S1, char* _S2, ulong _N)
+    {
+        return (char*)memmove((void*)_S1, (void*)_S2, _N * 2UL);
+    }
+
+    /// <summary>
+    /// _Count is in chars, not bytes; 4 chars move 8 bytes.
+    /// </summary>
+    internal static char* MoveWideCharsRange(char* _First1, char* _First2, ulong _Count)
+    {
+        return (char*)memmove((void*)_First1, (void*)_First2, _Count * 2UL);
+    }
+
+    internal static ulong GetChunkMaxSize(Chunk* A_0)
+    {
+        return 9223372036854775807UL;
+    }
+
+    internal static Chunk* EsBlockAsChunk(EsBlock* a)
+    {
+        return (Chunk*)a;
+    }
+
+    internal static Chunk* DfBlockAsChunk(DfBlock* a)
+    {
+        return (Chunk*)a;
+    }
+
+    internal static ulong GetDfBlockMaxSize(DfBlock* a)
+    {
+        return 9223372036854775806UL;
+    }
+
+    /// <summary>
+    /// Only counts up to long.MaxValue are doubled, because that is the largest count whose double
+    /// still fits in a ulong. 5 chars give 10 bytes.
+    /// </summary>
+    internal static ulong WideByteCount(ulong _Count)
+    {
+        if (_Count > 9223372036854775807UL)
+        {
+            cqt();
+        }
+
+        return _Count * 2UL;
+    }
+
+    internal static char* AllocateWideChars(Chunk* _Al, ulong _Count)
+    {
+        if (_Count > 9223372036854775807UL)
+        {
+            cqt();
+        }
+
+        ulong _Bytes = _Count * 2UL;
+
+        void* _Ptr;
+        if (_Bytes >= 4096UL)
+            _Ptr = cys(_Bytes);
+        else if (_Bytes != 0UL)
+            _Ptr = @new(_Bytes);
+        else
+        {
+            _Ptr = null;
+        }
+
+        return (char*)_Ptr;
+    }
+
+    internal static char** IdentityWideCharPointerRef(char** _Val)
+    {
+        return _Val;
+    }
+
+    internal static char** IdentityWideCharPointerArg(char** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static void AssignWideCharPointer(char** _Obj, char** a)
+    {
+        *(long*)_Obj = *(long*)a;
+    }
+
+    internal static AllocatorCore* IdentityAllocatorCorePointer(AllocatorCore* a)
+    {
+        return a;
+    }
+
+    internal static void InitContainerBase(_Container_base0* a, _Fake_allocator* A_0)
+    {
+    }
+
+    internal static Chunk* IdentityChunkPointer(Chunk* a)
+    {
+        return a;
+    }
+
+    internal static EwBoxed* IdentityEwBoxed(EwBoxed* a)
+    {
+        return a;
+    }
+
+    internal static void DestroyEwBoxed(EwBoxed* a)
+    {
+    }
+
+    internal static void DestroyEwBlock(EwBlock* a)
+    {
+    }
+
+    internal static void DestroyEsBlock(EsBlock* a)
+    {
+    }
+
+    internal static Chunk* EsBlockAsChunkAlt(EsBlock* a)
+    {
+        return (Chunk*)a;
+    }
+
+    internal static Chunk* DfBlockAsChunkAlt(DfBlock* a)
+    {
+        return (Chunk*)a;
+    }
+
+    internal static void DestroyWideCharPointerRef(char** _Obj)
+    {
+    }
+
+    internal static void CopyWideChar(char* _Left, char* _Right)
+    {
+        *(ushort*)_Left = *(ushort*)_Right;
+    }
+
+    internal static char* IdentityWideChar(char* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    /// <summary>
+    /// The native attribute is always destroyed. The 8-byte wrapper is deleted only when bit 1 of
+    /// _Flags is set, and the pointer is returned either way.
+    /// </summary>
+    internal static void* DestroyPropertyAttribute(LcNwcPropertyAttribute* a, uint _Flags)
+    {
+        LiNwcAttributeDestroy(*(long*)a);
+        if ((_Flags & 1u) != 0u)
+            delete((void*)a, 8UL);
+        return (void*)a;
+    }
+
+    internal static void ReleasePropertyAttribute(LcNwcPropertyAttribute* a)
+    {
+        LiNwcAttributeDestroy(*(long*)a);
+    }
+
+    internal static void ReleaseAttribute(LcNwcAttribute* a)
+    {
+        LiNwcAttributeDestroy(*(long*)a);
+    }
+
+    internal static void AddLineStripVertex(LcNwcGeometryStream* a, double x, double y, 
+        double z)
+    {
+        LiNwcGeometryStreamLineStripVertex(*(long*)a, x, y, z);
+    }
+
+    /// <summary>
+    /// Returns a default-initialised stream with nothing set.
+    /// </summary>
+    internal static LcUErrorLogStream CreateErrorLogStream()
+    {
+        LcUErrorLogStream _temp = default(LcUErrorLogStream);
+        return _temp;
+    }
+
+    /// <summary>
+    /// a is not passed on. The text goes to ena whichever stream is given, and a is returned only
+    /// so calls can be chained.
+    /// </summary>
+    internal static LcUErrorLogStream* LogErrorText(LcUErrorLogStream* a, sbyte* s)
+    {
+        ena(s);
+        return a;
+    }
+
+    /// <summary>
+    /// The wide text goes to enb regardless of a; a is returned for chaining.
+    /// </summary>
+    internal static LcUErrorLogStream* LogErrorWideText(LcUErrorLogStream* a, char* s)
+    {
+        enb(s);
+        return a;
+    }
+
+    /// <summary>
+    /// The code goes to enc regardless of a; a is returned for chaining.
+    /// </summary>
+    internal static LcUErrorLogStream* LogErrorCode(LcUErrorLogStream* a, int d)
+    {
+        enc(d);
+        return a;
+    }
+
+    internal static void AddLineVertex(LcNwcGeometryStream* a, double x, double y, 
+        double z)
+    {
+        LiNwcGeometryStreamLineVertex(*(long*)a, x, y, z);
+    }
+
+    internal static void SetStreamColor(LcNwcGeometryStream* c, double r, double g, double b, 
+        double a)
+    {
+        LiNwcGeometryStreamColor(*(long*)c, r, g, b, a);
+    }
+
+    internal static void EndGeometryStream(LcNwcGeometryStream* a)
+    {
+        LiNwcGeometryStreamEnd(*(long*)a);
+    }
+
+    internal static void AddTriangleIndex(LcNwcGeometryStream* a, int index)
+    {
+        LiNwcGeometryStreamTriangleIndex(*(long*)a, index);
+    }
+
+    internal static void AddNormal(LcNwcGeometryStream* a, double x, double y, double z)
+    {
+        LiNwcGeometryStreamNormal(*(long*)a, x, y, z);
+    }
+
+    internal static int AddIndexedVertex(LcNwcGeometryStream* a, double x, double y, 
+        double z)
+    {
+        return LiNwcGeometryStreamIndexedVertex(*(long*)a, x, y, z);
+    }
+
+    /// <summary>
+    /// Every geometry-stream helper passes the first eight bytes of the stream object as its native
+    /// handle, so the object must be set up before any call.
+    /// </summary>
+    internal static void BeginGeometryStream(LcNwcGeometryStream* a, uint vertex_properties)
+    {
+        LiNwcGeometryStreamBegin(*(long*)a, vertex_properties);
+    }
+
+    internal static LcNwcScene__Handle* GetSceneHandle(SceneNative* a)
+    {
+        return (LcNwcScene__Handle*)*(long*)a;
+    }
+
+    internal static void AddAutodeskEnvironment(SceneNative* a, LcNwcAutodeskAsset__Handle* asset)
+    {
+        LiNwcSceneAddAutodeskEnvironment(*(long*)a, asset);
+    }
+
+    internal static LcNwcAttribute__Handle* GetAttributeHandle2(LcNwcAttribute* a)
+    {
+        return (LcNwcAttribute__Handle*)*(long*)a;
+    }
+
+    internal static LcNwcMaterial__Handle* GetMaterialHandle(LcNwcMaterial* a)
+    {
+        return (LcNwcMaterial__Handle*)*(long*)a;
+    }
+
+    /// <summary>
+    /// The same pointer is passed as both the list and the allocator.
+    /// </summary>
+    internal static void DestroyTreeRoot(TreeRoot* a)
+    {
+        ddl((TreeList*)a, (TreeAllocator*)a);
+    }
+
+    /// <summary>
+    /// drf runs before any free. Bit 1 of _Flags deletes the wrapper with a 16-byte size, unlike
+    /// the 8-byte wrappers around attributes and nodes.
+    /// </summary>
+    internal static void* DestroyNwGeom(NativeGeometry* a, uint _Flags)
+    {
+        drf(a);
+        if ((_Flags & 1u) != 0u)
+            delete((void*)a, 16UL);
+        return (void*)a;
+    }
+
+    internal static TreeIterator* ResetTreeIterator(TreeIterator* a)
+    {
+        ddd((TreeSentinel*)a);
+        return a;
+    }
+
+    /// <summary>
+    /// The key sits 32 bytes into the node the iterator points at; a node at address 1000 has its
+    /// key at 1032.
+    /// </summary>
+    internal static TreeKey* GetTreeKeyAddress(TreeIterator* a)
+    {
+        return (TreeKey*)(*(long*)a + 32L);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool NotEqualNodeIterator(NodeIterator* a, NodeIterator* _Right)
+    {
+        return *(long*)a != *(long*)_Right;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool EqualNodeIterator(NodeIterator* a, NodeIterator* _Right)
+    {
+        return *(long*)a == *(long*)_Right;
+    }
+
+    internal static TreeIterator* FindTreeKeyed(TreeHead* a, TreeIterator* b, int* _Keyval)
+    {
+        *(long*)b = (long)ddk(a, _Keyval);
+        return b;
+    }
+
+    internal static TreeIterator* CopyTreeIterator(TreeHead* a, TreeIterator* b)
+    {
+        *(long*)b = *(long*)a;
+        return b;
+    }
+
+    /// <summary>
+    /// Passes the head as both list and allocator, as DestroyTreeRoot does.
+    /// </summary>
+    internal static void ClearTreeHead(TreeHead* a)
+    {
+        ddl((TreeList*)a, (TreeAllocator*)a);
+    }
+
+    /// <summary>
+    /// The native node is always destroyed. The 8-byte wrapper is deleted only when bit 1 of _Flags
+    /// is set.
+    /// </summary>
+    internal static void* DestroyNode(NodeNative* a, uint _Flags)
+    {
+        LiNwcNodeDestroy(*(long*)a);
+        if ((_Flags & 1u) != 0u)
+            delete((void*)a, 8UL);
+        return (void*)a;
+    }
+
+    internal static TreeKey* IdentityTreeKey(TreeKey* _Val)
+    {
+        return _Val;
+    }
+
+    /// <summary>
+    /// Uses the same 32-byte key offset as GetTreeKeyAddress.
+    /// </summary>
+    internal static TreeKey* GetTreeIteratorKeyAddress(TreeIterator* a)
+    {
+        return (TreeKey*)(*(long*)a + 32L);
+    }
+
+    /// <summary>
+    /// _Plist is not stored; only the node pointer is kept.
+    /// </summary>
+    internal static TreeIterator* InitTreeIterator(TreeIterator* a, TreeNode* _Pnode, TreeList* _Plist)
+    {
+        *(long*)a = (long)_Pnode;
+        return a;
+    }
+
+    internal static NodeIterator* ResetNodeIterator(NodeIterator* a)
+    {
+        ddd((TreeSentinel*)a);
+        return a;
+    }
+
+    internal static TreeList* TreeHeadAsList(TreeHead* a)
+    {
+        return (TreeList*)a;
+    }
+
+    internal static TreeAllocator* TreeHeadAsAllocator(TreeHead* a)
+    {
+        return (TreeAllocator*)a;
+    }
+
+    internal static Chunk* CopyChunk(Chunk* a, Chunk* _Al)
+    {
+        return a;
+    }
+
+    /// <summary>
+    /// Uses the same 32-byte key offset for node iterators.
+    /// </summary>
+    internal static TreeKey* GetNodeIteratorKeyAddress(NodeIterator* a)
+    {
+        return (TreeKey*)(*(long*)a + 32L);
+    }
+
+    internal static NodeIterator* InitNodeIterator(NodeIterator* a, TreeNode* _Pnode, TreeList* _Plist)
+    {
+        *(long*)a = (long)_Pnode;
+        return a;
+    }
+
+    internal static TreeAllocator* TreeAllocatorRefAsAllocator(TreeAllocatorRef* a)
+    {
+        return (TreeAllocator*)a;
+    }
+
+    /// <summary>
+    /// The head's first eight bytes are replaced with the ddp result.
+    /// </summary>
+    internal static void ResetTreeHeadLink(TreeHead* a)
+    {
+        *(long*)a = (long)ddp((TreeAllocator*)a);
+    }
+
+    internal static TreeSentinel* InitSentinel(TreeSentinel* a, TreeNode* _Pnode, TreeList* _Plist)
+    {
+        *(long*)a = (long)_Pnode;
+        return a;
+    }
+
+    internal static TreeKey* IdentityTreeKeyVal(TreeKey* _Val)
+    {
+        return _Val;
+    }
+
+    internal static TreeList* IdentityTreeList(TreeList* _Val)
+    {
+        return _Val;
+    }
+
+    internal static TreeList* TreeHeadAsListAlt(TreeHead* a)
+    {
+        return (TreeList*)a;
+    }
+
+    internal static TreeNode* AllocateTreeNodes(TreeAllocator* a, ulong _Count)
+    {
+        if (_Count > 384307168202282325UL)
+        {
+            cqt();
+        }
+
+        ulong _Bytes = _Count * 48UL;
+
+        void* _Ptr;
+        if (_Bytes >= 4096UL)
+            _Ptr = cys(_Bytes);
+        else if (_Bytes != 0UL)
+            _Ptr = @new(_Bytes);
+        else
+        {
+            _Ptr = null;
+        }
+
+        return (TreeNode*)_Ptr;
+    }
+
+    internal static int* IdentityIntPointer(int* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static NativeGeometry** IdentityNwGeomPointerRef(NativeGeometry** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static TreeKey* IdentityTreeKeyArg(TreeKey* _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Frees with the 48-byte size of a single node.
+    /// </summary>
+    internal static void DeallocateTreeNode(TreeAllocator* _Al, TreeNode* _Ptr)
+    {
+        delete((void*)_Ptr, 48UL);
+    }
+
+    internal static TreeCompare* IdentityTreeCompare(TreeCompare* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static _Zero_then_variadic_args_t* IdentityZeroThenVariadicTag(_Zero_then_variadic_args_t* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static void AssignTreeNodePointer(TreeNode** _Obj, TreeNode** a)
+    {
+        *(long*)_Obj = *(long*)a;
+    }
+
+    internal static TreeList* IdentityTreeListVal(TreeList* _Val)
+    {
+        return _Val;
+    }
+
+    /// <summary>
+    /// Uses the same 48-byte node size and the same limit as AllocateTreeNodes; 3 nodes give 144
+    /// bytes.
+    /// </summary>
+    internal static ulong TreeNodeBytesFor(ulong _Count)
+    {
+        if (_Count > 384307168202282325UL)
+        {
+            cqt();
+        }
+
+        return _Count * 48UL;
+    }
+
+    internal static int* TreeKeyAsIntPointer(TreeKey* _Val)
+    {
+        return (int*)_Val;
+    }
+
+    internal static void DestroyKdTree(KdTree* a)
+    {
+        der((KeTree*)a);
+    }
+
+    /// <summary>
+    /// This is a strict ordering: equal keys compare false in both directions, so the tree treats
+    /// them as equivalent.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool LessIntPointer(TreeCompare* a, int* _Left, int* _Right)
+    {
+        return *_Left < *_Right;
+    }
+
+    internal static TreeCompare* TreeHeadAsCompare(TreeHead* a)
+    {
+        return (TreeCompare*)a;
+    }
+
+    internal static TreeAllocator* IdentityTreeAllocator(TreeAllocator* a)
+    {
+        return a;
+    }
+
+    internal static void DestroyKgTree(KgTree* a)
+    {
+        der((KeTree*)a);
+    }
+
+    internal static TreeCompare* TreeComparerAsCompare(TreeComparer* a)
+    {
+        return (TreeCompare*)a;
+    }
+
+    internal static ulong TreeHeadMaxSize(TreeHead* a)
+    {
+        return 384307168202282325UL;
+    }
+
+    internal static TreeAllocator* TreeHeadAsAllocatorAlt(TreeHead* a)
+    {
+        return (TreeAllocator*)a;
+    }
+
+    internal static ulong TreeAllocatorMaxSize(TreeAllocator* A_0)
+    {
+        return 384307168202282325UL;
+    }
+
+    internal static TreeAllocator* TreeAllocatorRefAsAllocatorAlt(TreeAllocatorRef* a)
+    {
+        return (TreeAllocator*)a;
+    }
+
+    internal static TreeKey* IdentityTreeKeyArg2(TreeKey* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static TreeIterator* IdentityTreeIterator(TreeIterator* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static bool* IdentityBoolPointer(bool* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static int* TreeKeyAsIntPointerAlt(TreeKey* _Val)
+    {
+        return (int*)_Val;
+    }
+
+    /// <summary>
+    /// Returns the old pointer after storing the new one, so the caller still has what was
+    /// replaced.
+    /// </summary>
+    internal static TreeNode* ExchangeTreeNodePointer(TreeNode** _Val, TreeNode** _New_val)
+    {
+        long old = *(long*)_Val;
+        *(long*)_Val = *(long*)_New_val;
+        return (TreeNode*)old;
+    }
+
+    internal static void DeallocateTreeNodeAlt(TreeAllocator* _Al, TreeNode* _Ptr)
+    {
+        delete((void*)_Ptr, 48UL);
+    }
+
+    internal static void DestroyTreeNodePointerRef(TreeNode** _Obj)
+    {
+    }
+
+    internal static TreeNode** IdentityTreeNodePointerRef(TreeNode** _Val)
+    {
+        return _Val;
+    }
+
+    internal static TreeNode** IdentityTreeNodePointerArg(TreeNode** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static void NoOpAllocatorKey(TreeAllocator* __unnamed000, TreeKey* _Ptr)
+    {
+    }
+
+    /// <summary>
+    /// Uses the same exchange rule as ExchangeTreeNodePointer, with the new value read through a
+    /// void pointer.
+    /// </summary>
+    internal static TreeNode* ExchangeTreeNodeVoidPointer(TreeNode** _Val, void** _New_val)
+    {
+        long old = *(long*)_Val;
+        *(long*)_Val = *(long*)_New_val;
+        return (TreeNode*)old;
+    }
+
+    internal static TreeNode** IdentityTreeNodePointerArg2(TreeNode** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static bool* IdentityBoolArg(bool* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static void AssignTreeNodePointerAlt(TreeNode** _Obj, TreeNode** a)
+    {
+        *(long*)_Obj = *(long*)a;
+    }
+
+    internal static TreeNode** IdentityTreeNodePointerArg3(TreeNode** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static void NoOpIteratorBase(_Iterator_base0* a, void* A_0)
+    {
+    }
+
+    internal static void ReleaseNode(NodeNative* a)
+    {
+        LiNwcNodeDestroy(*(long*)a);
+    }
+
+    internal static Chunk* IdentityChunkArg(Chunk* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static LcNwcNode__Handle* GetNodeHandle2(NodeNative* a)
+    {
+        return (LcNwcNode__Handle*)*(long*)a;
+    }
+
+    /// <summary>
+    /// The copy takes its handle from LiNwcNodeCreateRef called on the source handle. It does not
+    /// copy the handle bits the way the iterator and pointer helpers do.
+    /// </summary>
+    [SpecialName]
+    internal static NodeNative* CopyNode(NodeNative* a, NodeNative* other)
+    {
+        LcNwcNode__Handle* handle = (LcNwcNode__Handle*)*(long*)other;
+        *(long*)a = (long)LiNwcNodeCreateRef(handle);
+        return a;
+    }
+
+    /// <summary>
+    /// Nothing is attached unless both handles are non-null and valid and the property attribute
+    /// has a non-zero size, so an empty property set never reaches the group. There is no return
+    /// value, so a skipped attach is not reported to the caller.
+    /// </summary>
+    internal static void AddAttributeToNode(PropertyAttributeHandle from, GroupHandle to)
+    {
+        if (from != null && from.IsValid() && LiNwcPropertyAttributeSize(*(long*)from.Instance()) != 0 
+            && to != null && to.IsValid())
+        {
+            GroupNative* group = to.Instance();
+            LcNwcAttribute* attribute = (LcNwcAttribute*)from.Instance();
+            // Both arguments are the native handles held in the first eight bytes of each wrapper.
+            LiNwcNodeAddAttribute(*(long*)group, *(long*)attribute);
+        }
+    }
+
+    /// <summary>
+    /// An empty or null side is dropped rather than leaving a stray separator. For example,
+    /// ("Export failed", "disk full") gives "Export failed: disk full", (null, "disk full") gives
+    /// "disk full", and ("Export failed", "") gives "Export failed". When first is empty, second is
+    /// returned as it is, which can itself be null.
+    /// </summary>
+    internal static string JoinMessages(string first, string second)
+    {
+        if (string.IsNullOrEmpty(first))
+            return second;
+        if (string.IsNullOrEmpty(second))
+            return first;
+        return string.Concat(first + ": ", second);
+    }
+
+    internal static void ReleaseTransform(LcNwcTransform* a)
+    {
+        LiNwcAttributeDestroy(*(long*)a);
+    }
+
+    internal static void ReleaseUrlAttribute(LcNwcURLAttribute* a)
+    {
+        LiNwcAttributeDestroy(*(long*)a);
+    }
+
+    internal static void ReleaseAutodeskMaterial(LcNwcAutodeskMaterial* a)
+    {
+        LiNwcAttributeDestroy(*(long*)a);
+    }
+
+    internal static void ReleaseMaterial(LcNwcMaterial* a)
+    {
+        LiNwcAttributeDestroy(*(long*)a);
+    }
+
+    internal static void ReleaseGroup(GroupNative* a)
+    {
+        LiNwcNodeDestroy(*(long*)a);
+    }
+
+    internal static void ReleaseNat64Attribute(LcNwcNat64Attribute* a)
+    {
+        LiNwcAttributeDestroy(*(long*)a);
+    }
+
+    /// <summary>
+    /// There is no bounds check. The address is the data pointer plus 8 bytes per position, so
+    /// position 3 lands 24 bytes past the start.
+    /// </summary>
+    internal static LcNwcPropertyAttribute* ElementAt(PropertyVector* a, ulong _Pos)
+    {
+        return (LcNwcPropertyAttribute*)((long)(_Pos * 8UL) + *(long*)a);
+    }
+
+    internal static LcNwcPropertyAttribute* GetIwData(PropertyVector* a)
+    {
+        return (LcNwcPropertyAttribute*)*(long*)a;
+    }
+
+    internal static void ClearIwVector(PropertyVector* a)
+    {
+        dhk(a);
+    }
+
+    /// <summary>
+    /// Follows the same flag rule as DestroyPropertyAttribute: destroy always, delete the 8-byte
+    /// wrapper only on bit 1.
+    /// </summary>
+    internal static void* DestroyAutodeskMaterial(LcNwcAutodeskMaterial* a, uint _Flags)
+    {
+        LiNwcAttributeDestroy(*(long*)a);
+        if ((_Flags & 1u) != 0u)
+            delete((void*)a, 8UL);
+        return (void*)a;
+    }
+}

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace ValvaBex
+{
+    public class Field
+    {
+        public string m_name;
+        public MethodInfo m_method;
+        public LtNwcDataType__tag m_type;
+    }
+
+    internal class FieldsProperties
+    {
+        /// <summary>
+        /// Field lists are cached per runtime type. The list is added to the cache before it is
+        /// filled, so a failure part-way leaves a partial list cached.
+        /// </summary>
+        public List<Field> GetFields(object type)
+        {
+            List<Field> fields = null;
+            Type type2 = type.GetType();
+            fields = null;
+            if (!m_cache.TryGetValue(type2, out fields))
+            {
+                fields = (new List<Field>());
+                m_cache.Add(type2, fields);
+                GetFieldsI(type2, fields);
+            }
+            return fields;
+        }
+
+        private readonly Dictionary<System.Type, List<Field>> m_cache = new Dictionary<Type, List<Field>>();
+
+        private void GetFieldsI(System.Type type, List<Field> into)
+        {
+            PropertyInfo[] properties = type.GetProperties(BindingFlags.Instance | BindingFlags.Public);
+            foreach (PropertyInfo propertyInfo in properties)
+            {
+                // Only readable public instance properties with a parameterless concrete getter
+                // are kept. Indexers are dropped because their getters take arguments.
+                if (!propertyInfo.CanRead)
+                    continue;
+                switch (propertyInfo.Name)
+                {
+                    case "IsReadOnly":
+                        continue;
+                    case "Pinned":
+                        continue;
+                    case "IsValidObject":
+                        continue;
+                }
+                if(propertyInfo.Name.StartsWith("Parameters"))
+                    continue;
+                MethodInfo getMethod = propertyInfo.GetGetMethod();
+                if (getMethod == null || getMethod.IsAbstract || getMethod.GetParameters().Length != 0)
+                    continue;
+                LtNwcDataType__tag type2 = default(LtNwcDataType__tag);
+                Type propertyType = propertyInfo.PropertyType;
+                if (propertyType == typeof(bool))
+                {
+                    type2 = LtNwcDataType__tag.LT_NWC_DATA_TYPE_BOOL;
+                }
+                else if (propertyType == typeof(int))
+                {
+                    type2 = LtNwcDataType__tag.LT_NWC_DATA_TYPE_I32;
+                }
+                else if (propertyType == typeof(double))
+                {
+                    type2 = LtNwcDataType__tag.LT_NWC_DATA_TYPE_R64;
+                }
+                else if (propertyType == typeof(string))
+                {
+                    type2 = LtNwcDataType__tag.LT_NWC_DATA_TYPE_STRING;
+                }
+                else if (!propertyType.IsClass)
+                {
+                    Type baseType = propertyType.BaseType;
+                    if (!(baseType != null) || !(baseType == typeof(Enum)))
+                        continue;
+                    type2 = LtNwcDataType__tag.LT_NWC_DATA_TYPE_ENUM;
+                }
+                Field item = new Field
+                {
+                    m_name = propertyInfo.Name,
+                    m_method = getMethod,
+                    m_type = type2
+                };
+                into.Add(item);
+            }
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Windows.Forms;
+using Autodesk.Revit;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.UI;
+namespace ValvaBex
+{
+	[Transaction(TransactionMode.Manual)]
+	public partial class LcActivateSwitchBack : IExternalCommand, IDisposable
+	{
+		/// <summary>
+		/// Module1.doz runs before the API terminate check; keep that order.
+		/// </summary>
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				Module1.doz();
+				if (Module1.bhp)
+				{
+					Module1.LiNwcApiTerminate();
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+
+	public class LcSwitchBackHandler : IExternalEventHandler, IDisposable
+	{
+		/// <summary>
+		/// Called by the host on its API thread when the external event is raised, so Module1.dow
+		/// runs in a valid API context.
+		/// </summary>
+		public virtual void Execute(UIApplication uiApp)
+		{
+			Module1.dow(uiApp);
+		}
+
+		public virtual string GetName()
+		{
+			string text = 2022.ToString();
+			return "Pelvotor SwitchBack " + text;
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

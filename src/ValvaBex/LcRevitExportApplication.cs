@@ -1,0 +1,56 @@
+using System;
+using System.Windows.Forms;
+using Autodesk.Revit;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Events;
+namespace ValvaBex
+{
+	[Transaction(TransactionMode.Manual)]
+	public partial class LcRevitExportApplication : IExternalApplication, IDisposable
+	{
+		public virtual Result OnShutdown(UIControlledApplication application)
+		{
+			return Result.Succeeded;
+		}
+
+		/// <summary>
+		/// Runs the same UI export as the command, using the sender as the UIApplication; a null
+		/// filename selects the interactive path.
+		/// </summary>
+		private static void Executed(object sender, ExecutedEventArgs e)
+		{
+			LcRevitUIExport lcRevitUIExport = new LcRevitUIExport();
+			try
+			{
+				UIApplication uIApplication = sender as UIApplication;
+				string text = null;
+				ElementSet elementSet = new ElementSet();
+				lcRevitUIExport.Execute(uIApplication, ref text, elementSet, null);
+			}
+			finally
+			{
+				((IDisposable)lcRevitUIExport).Dispose();
+			}
+		}
+
+		/// <summary>
+		/// The command is always enabled, whatever document or view is active.
+		/// </summary>
+		private static void CanExecute(object sender, CanExecuteEventArgs e)
+		{
+			e.CanExecute = true;
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

@@ -1,0 +1,1275 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace ValvaBex
+{
+	public unsafe class AutodeskMaterialHandle : IDisposable
+	{
+		private unsafe LcNwcAutodeskMaterial* m_data;
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.Release();
+            }
+            else
+            {
+                this.Release();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+		/// <summary>
+		/// Wraps a new native reference to obj's attribute, taking its own 8-byte slot so it never
+		/// shares ownership with obj. Release destroys the reference and frees the slot. When
+		/// allocation fails, m_data stays null, and IsValid would then dereference null.
+		/// </summary>
+		public unsafe AutodeskMaterialHandle(LcNwcAutodeskMaterial* obj)
+		{
+			LcNwcAutodeskMaterial* ptr = (LcNwcAutodeskMaterial*)Module1.@new(8UL);
+			bool flag = false;
+			LcNwcAutodeskMaterial* ptr2;
+			try
+			{
+				if (ptr != null)
+				{
+					*(LcNwcAttribute__Handle**)ptr = Module1.LiNwcAttributeCreateRef(*(LcNwcAttribute__Handle**)obj);
+					ptr2 = ptr;
+					flag = true;
+				}
+				else
+				{
+					ptr2 = null;
+					flag = true;
+				}
+			}
+			finally
+			{
+				if (!flag)
+				{
+					Module1.delete((void*)ptr, 8UL);
+				}
+			}
+			this.m_data = ptr2;
+		}
+
+		private unsafe void Release()
+		{
+			LcNwcAutodeskMaterial* ptr = this.m_data;
+			// The null check and the reset make Release idempotent, so disposing twice destroys
+			// only once.
+			if (ptr != null)
+			{
+				LcNwcAutodeskMaterial* ptr2 = ptr;
+				Module1.LiNwcAttributeDestroy(*(LcNwcAttribute__Handle**)ptr2);
+				Module1.delete((void*)ptr2, 8UL);
+				this.m_data = null;
+			}
+		}
+
+		public unsafe bool IsValid()
+		{
+			return *(LcNwcAttribute__Handle**)this.m_data != null;
+		}
+
+		public unsafe LcNwcAutodeskMaterial* Instance()
+		{
+			return this.m_data;
+		}
+	}
+
+	public unsafe class TransformHandle : IDisposable
+	{
+		private unsafe LcNwcTransform* m_data;
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.Release();
+            }
+            else
+            {
+                this.Release();
+            }
+        }
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+        public unsafe TransformHandle(LcNwcTransform* obj)
+		{
+			LcNwcTransform* ptr = (LcNwcTransform*)Module1.@new(8UL);
+			bool flag = false;
+			LcNwcTransform* ptr2;
+			try
+			{
+				if (ptr != null)
+				{
+					*(LcNwcAttribute__Handle**)ptr = Module1.LiNwcAttributeCreateRef(*(LcNwcAttribute__Handle**)obj);
+					ptr2 = ptr;
+					flag = true;
+				}
+				else
+				{
+					ptr2 = null;
+					flag = true;
+				}
+			}
+			finally
+			{
+				if (!flag)
+				{
+					Module1.delete((void*)ptr, 8UL);
+				}
+			}
+			this.m_data = ptr2;
+		}
+
+		private unsafe void Release()
+		{
+			LcNwcTransform* ptr = this.m_data;
+			if (ptr != null)
+			{
+				LcNwcTransform* ptr2 = ptr;
+				Module1.LiNwcAttributeDestroy(*(LcNwcAttribute__Handle**)ptr2);
+				Module1.delete((void*)ptr2, 8UL);
+				this.m_data = null;
+			}
+		}
+
+		public unsafe bool IsValid()
+		{
+			return *(LcNwcAttribute__Handle**)this.m_data != null;
+		}
+
+		public unsafe LcNwcTransform* Instance()
+		{
+			return this.m_data;
+		}
+	}
+
+	public unsafe class UrlAttributeHandle : IDisposable
+	{
+		private unsafe LcNwcURLAttribute* m_data;
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.Release();
+            }
+            else
+            {
+                this.Release();
+            }
+        }
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+        public unsafe UrlAttributeHandle(LcNwcURLAttribute* obj)
+		{
+			LcNwcURLAttribute* ptr = (LcNwcURLAttribute*)Module1.@new(8UL);
+			bool flag = false;
+			LcNwcURLAttribute* ptr2;
+			try
+			{
+				if (ptr != null)
+				{
+					*(LcNwcAttribute__Handle**)ptr = Module1.LiNwcAttributeCreateRef(*(LcNwcAttribute__Handle**)obj);
+					ptr2 = ptr;
+					flag = true;
+				}
+				else
+				{
+					ptr2 = null;
+					flag = true;
+				}
+			}
+			finally
+			{
+				if (!flag)
+				{
+					Module1.delete((void*)ptr, 8UL);
+				}
+			}
+			this.m_data = ptr2;
+		}
+
+		private unsafe void Release()
+		{
+			LcNwcURLAttribute* ptr = this.m_data;
+			if (ptr != null)
+			{
+				LcNwcURLAttribute* ptr2 = ptr;
+				Module1.LiNwcAttributeDestroy(*(LcNwcAttribute__Handle**)ptr2);
+				Module1.delete((void*)ptr2, 8UL);
+				this.m_data = null;
+			}
+		}
+
+		public unsafe bool IsValid()
+		{
+			return *(LcNwcAttribute__Handle**)this.m_data != null;
+		}
+
+		public unsafe LcNwcURLAttribute* Instance()
+		{
+			return this.m_data;
+		}
+	}
+
+	public unsafe class GuidHandle : IDisposable
+	{
+		private unsafe GuidNative* m_data;
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.Release();
+            }
+            else
+            {
+                this.Release();
+            }
+        }
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+        /// <summary>
+        /// Unlike the attribute handles, this one copies the native GUID instead of adding a
+        /// reference, and Release destroys the copy.
+        /// </summary>
+        public unsafe GuidHandle(GuidNative* obj)
+		{
+			GuidNative* ptr = (GuidNative*)Module1.@new(8UL);
+			bool flag = false;
+			GuidNative* ptr2;
+			try
+			{
+				if (ptr != null)
+				{
+					*(LcNwcGuid__Handle**)ptr = Module1.LiNwcGuidCreateCopy(*(LcNwcGuid__Handle**)obj);
+					ptr2 = ptr;
+					flag = true;
+				}
+				else
+				{
+					ptr2 = null;
+					flag = true;
+				}
+			}
+			finally
+			{
+				if (!flag)
+				{
+					Module1.delete((void*)ptr, 8UL);
+				}
+			}
+			this.m_data = ptr2;
+		}
+
+		private unsafe void Release()
+		{
+			GuidNative* ptr = this.m_data;
+			if (ptr != null)
+			{
+				GuidNative* ptr2 = ptr;
+				Module1.LiNwcGuidDestroy(*(LcNwcGuid__Handle**)ptr2);
+				Module1.delete((void*)ptr2, 8UL);
+				this.m_data = null;
+			}
+		}
+
+		public unsafe bool IsValid()
+		{
+			return *(LcNwcGuid__Handle**)this.m_data != null;
+		}
+
+		public unsafe GuidNative* Instance()
+		{
+			return this.m_data;
+		}
+	}
+
+	public class RevitWarning
+	{
+		private string m_message;
+
+		private Autodesk.Revit.DB.Element m_element;
+
+		public RevitWarning(string warning, Autodesk.Revit.DB.Element id)
+		{
+			this.m_message = warning;
+			this.m_element = id;
+		}
+
+		/// <summary>
+		/// Appends the element id, runtime type name, and the quoted name when present, as in: msg
+		/// #123 (Wall "Basic"). The line ends with a newline only when an element is attached.
+		/// </summary>
+		public string GetMessage()
+		{
+			string text = this.m_message;
+			Autodesk.Revit.DB.Element element = this.m_element;
+			if (element != null)
+			{
+				string text2 = " (";
+				int integerValue = this.m_element.Id.IntegerValue;
+				string text3 = string.Concat(new object[] { " #", integerValue, text2 });
+				text = text + text3 + element.GetType().Name;
+				string name = this.m_element.Name;
+				if (name != null)
+				{
+					string text4 = " \"" + name;
+					text = text + text4 + '"';
+				}
+				text += ")\n";
+			}
+			return text;
+		}
+
+		public Autodesk.Revit.DB.Element GetElement()
+		{
+			return this.m_element;
+		}
+	}
+
+	public class RevitWarnings
+	{
+		private List<RevitWarning> m_warnings;
+
+		public RevitWarnings()
+		{
+			this.m_warnings = new List<RevitWarning>();
+		}
+
+		public void AddWarning(string warning, Autodesk.Revit.DB.Element elem)
+		{
+			this.m_warnings.Add(new RevitWarning(warning, elem));
+		}
+
+		public IEnumerable<RevitWarning> Warnings()
+		{
+			// Callers get a read-only view of the list, which still reflects later additions and
+			// clears.
+			return this.m_warnings.AsReadOnly();
+		}
+
+		public void ClearWarnings()
+		{
+			this.m_warnings.Clear();
+		}
+	}
+
+	public unsafe partial class NamedData : IDisposable
+	{
+		public string m_public_name;
+		public string m_private_name;
+		public unsafe NativeData* m_data;
+		public int m_prop_order;
+		public Autodesk.Revit.DB.BuiltInParameterGroup m_paramGroup;
+		public bool m_assigned;
+
+		public NamedData()
+		{
+			this.m_data = null;
+		}
+
+		/// <summary>
+		/// The clone reuses the same native data pointer. m_prop_order and m_assigned are not
+		/// carried over to it.
+		/// </summary>
+		public unsafe NamedData Clone()
+		{
+			return new NamedData(this.m_public_name, this.m_private_name, this.m_data, this.m_paramGroup);
+		}
+
+		public static int GetOrder(NamedData d)
+		{
+			return d.m_prop_order;
+		}
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.Release();
+            }
+            else
+            {
+                this.Release();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+	}
+
+	public class ElementItem
+	{
+		public bool m_force;
+		public bool m_adjustTabNames;
+		public string m_property_name;
+		public Autodesk.Revit.DB.ElementId m_id;
+
+		public ElementItem(string propName, Autodesk.Revit.DB.ElementId eleId)
+		{
+			this.m_property_name = propName;
+			this.m_id = eleId;
+			this.m_force = false;
+			this.m_adjustTabNames = false;
+		}
+	}
+
+	public partial class NwProperties : IDisposable
+	{
+		public bool resolved;
+
+		private List<ElementItem> m_element_ids;
+		private Autodesk.Revit.DB.ElementId m_type_id;
+		private bool m_isTypeObj;
+		private IDictionary<string, NamedData> m_all_props;
+		private IDictionary<string, List<NamedData>> m_common_data;
+		private string m_url;
+
+		public NwProperties(IEnumerable<Autodesk.Revit.DB.Parameter> @params, Autodesk.Revit.DB.Document doc)
+		{
+			this.m_all_props = new SortedDictionary<string, NamedData>();
+			this.m_element_ids = new List<ElementItem>();
+			this.m_common_data = new SortedDictionary<string, List<NamedData>>();
+			this.m_isTypeObj = false;
+			this.resolved = false;
+			this.ProcessParameters(@params, doc);
+			if (ElementInfo.GetIFC())
+			{
+				this.CheckForCommonIFCProperties();
+			}
+		}
+
+		/// <summary>
+		/// The host and column checks run before the parameters are processed, and workset data is
+		/// added only for non-IFC exports. In IFC mode the common property sets are grouped and the
+		/// check for missing calculated values is skipped.
+		/// </summary>
+		public NwProperties(Autodesk.Revit.DB.Element element)
+		{
+			this.m_all_props = new SortedDictionary<string, NamedData>();
+			this.m_element_ids = new List<ElementItem>();
+			this.m_common_data = new SortedDictionary<string, List<NamedData>>();
+			this.m_type_id = element.GetTypeId();
+			int num;
+			// An element that is itself an ElementType is flagged as a type object.
+			if (element as Autodesk.Revit.DB.ElementType != null)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			int num2 = num;
+			this.m_isTypeObj = num2 != 0;
+			this.resolved = false;
+			this.CheckHostRef(element);
+			this.CheckColumnLength(element);
+			if (!ElementInfo.GetIFC())
+			{
+				this.CheckWorkset(element);
+			}
+			Autodesk.Revit.DB.Document document = element.Document;
+			IList<Autodesk.Revit.DB.Parameter> orderedParameters = element.GetOrderedParameters();
+			this.ProcessParameters(orderedParameters, document);
+			if (ElementInfo.GetIFC())
+			{
+				this.CheckForCommonIFCProperties();
+				return;
+			}
+			this.CheckMissingCalcs(element);
+		}
+
+		private void Destroy()
+		{
+			this.Release();
+		}
+
+		/// <summary>
+		/// Disposes every stored property before clearing both maps. m_common_data holds the same
+		/// NamedData objects, so it is only cleared and not disposed again.
+		/// </summary>
+		private void Release()
+		{
+			using (IEnumerator<KeyValuePair<string, NamedData>> enumerator = this.m_all_props.GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					KeyValuePair<string, NamedData> keyValuePair = enumerator.Current;
+					NamedData value = keyValuePair.Value;
+					if (value != null)
+					{
+						value.Dispose();
+					}
+				}
+			}
+			this.m_all_props.Clear();
+			this.m_common_data.Clear();
+		}
+
+		/// <summary>
+		/// The order is the count before insertion, so the first property gets 0. Reusing a public
+		/// name overwrites the stored entry, while the new order number still reflects the count at
+		/// that moment.
+		/// </summary>
+		public void AddProperty(NamedData propData)
+		{
+			int num = this.m_all_props.Count<KeyValuePair<string, NamedData>>();
+			propData.m_prop_order = num;
+			this.m_all_props[propData.m_public_name] = propData;
+		}
+
+		public void AddElemId(ElementItem propElement)
+		{
+			this.m_element_ids.Add(propElement);
+		}
+
+		public List<ElementItem> GetElemIds()
+		{
+			return this.m_element_ids;
+		}
+
+		public string GetURL()
+		{
+			return this.m_url;
+		}
+
+		public NamedData GetValue(string propertyName)
+		{
+			NamedData namedData = null;
+			this.m_all_props.TryGetValue(propertyName, out namedData);
+			return namedData;
+		}
+
+		public IReadOnlyDictionary<string, NamedData> GetProperties()
+		{
+			return new System.Collections.ObjectModel.ReadOnlyDictionary<string, NamedData>(this.m_all_props);
+		}
+
+		/// <summary>
+		/// Moves every property whose key ends with setName into the tabName group, removing that
+		/// suffix from its public name. For example, "Area_Qto" with set "_Qto" becomes "Area". The
+		/// group is created only when there is at least one match.
+		/// </summary>
+		private void BuildPropertySet(string setName, string tabName)
+		{
+			bool flag = this.m_common_data.ContainsKey(tabName);
+			using (IEnumerator<KeyValuePair<string, NamedData>> enumerator = this.m_all_props.GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					KeyValuePair<string, NamedData> keyValuePair = enumerator.Current;
+					if (keyValuePair.Key.EndsWith(setName))
+					{
+						if (!flag)
+						{
+							this.m_common_data.Add(tabName, new List<NamedData>());
+							flag = true;
+						}
+						NamedData value = keyValuePair.Value;
+						string publicName = value.m_public_name;
+						string text = publicName.Substring(0, publicName.Length - setName.Length);
+						value.m_public_name = text;
+						value.m_assigned = true;
+						this.m_common_data[tabName].Add(value);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Built-in parameters are keyed by their id. Other parameters use their name, with the
+		/// group appended when the group is valid. This lets a name shared across groups stay
+		/// distinct, as in "Width_PG_GEOMETRY".
+		/// </summary>
+		private string BuildParameterName(Autodesk.Revit.DB.Parameter param)
+		{
+			Autodesk.Revit.DB.Definition definition = param.Definition;
+			string text;
+			Autodesk.Revit.DB.InternalDefinition internalDefinition = definition as Autodesk.Revit.DB.InternalDefinition;
+			if (internalDefinition != null && internalDefinition.BuiltInParameter != Autodesk.Revit.DB.BuiltInParameter.INVALID)
+			{
+				text = param.Id.ToString();
+			}
+			else if (definition.ParameterGroup != Autodesk.Revit.DB.BuiltInParameterGroup.INVALID)
+			{
+				string text2 = definition.ParameterGroup.ToString();
+				text = definition.Name + "_" + text2;
+			}
+			else
+			{
+				text = definition.Name;
+			}
+			return "lcldrevit_parameter_" + text;
+		}
+
+		private unsafe void AddData(string defName, string intName, NativeData* data, Autodesk.Revit.DB.BuiltInParameterGroup paramGroup)
+		{
+			NamedData namedData = new NamedData(defName, intName, data, paramGroup);
+			this.AddProperty(namedData);
+		}
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.Destroy();
+            }
+            else
+            {
+                this.Release();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+	}
+
+	internal class TypeHolder
+	{
+		/// <summary>
+		/// Revit element classes that the export treats specially.
+		/// </summary>
+		public static Type[] SpecificTypes;
+		public static Tuple<Type, string>[] SpecificTypes2;
+
+		static TypeHolder()
+		{
+			SpecificTypes = new Type[] {
+				typeof(Autodesk.Revit.DB.AnnotationSymbol),
+				typeof(Autodesk.Revit.DB.Structure.AreaReinforcement),
+				typeof(Autodesk.Revit.DB.AreaTag),
+				typeof(Autodesk.Revit.DB.BeamSystem),
+				typeof(Autodesk.Revit.DB.CurtainSystem),
+				typeof(Autodesk.Revit.DB.Dimension),
+				typeof(Autodesk.Revit.DB.Architecture.Fascia),
+				typeof(Autodesk.Revit.DB.Floor),
+				typeof(Autodesk.Revit.DB.Group),
+				typeof(Autodesk.Revit.DB.Architecture.Gutter),
+				typeof(Autodesk.Revit.DB.ModelText),
+				typeof(Autodesk.Revit.DB.Mullion),
+				typeof(Autodesk.Revit.DB.Panel),
+				typeof(Autodesk.Revit.DB.Structure.PathReinforcement),
+				typeof(Autodesk.Revit.DB.Architecture.RoomTag),
+				typeof(Autodesk.Revit.DB.SlabEdge),
+				typeof(Autodesk.Revit.DB.Mechanical.SpaceTag),
+				typeof(Autodesk.Revit.DB.SpotDimension),
+				typeof(Autodesk.Revit.DB.TextElement),
+				typeof(Autodesk.Revit.DB.TextNote),
+				typeof(Autodesk.Revit.DB.Structure.Truss),
+				typeof(Autodesk.Revit.DB.Wall)
+			};
+			// Pairs a class with the name of a member to look up on it, such as RoofType on
+			// RoofBase.
+			SpecificTypes2 = new Tuple<Type, string>[] {
+				new Tuple<Type, string>(typeof(Autodesk.Revit.DB.RoofBase), "RoofType"),
+				new Tuple<Type, string>(typeof(Autodesk.Revit.DB.TextElement), "Symbol")
+			};
+		}
+	}
+
+	public partial class IfcFile : IDisposable
+	{
+		private string m_description;
+		private string m_name;
+		private DateTimeOffset? m_timeStamp;
+		private string m_author;
+		private string m_organization;
+		private string m_preprocessorVersion;
+		private string m_originatingSystem;
+		private string m_authorization;
+		private string m_schema;
+		private StreamReader m_reader;
+		private char[] m_buff;
+		private int m_buffFillPos;
+		private int m_buffReadPos;
+
+		public IfcFile(string ifcFilename)
+		{
+			FileStream fileStream = File.OpenRead(ifcFilename);
+			// The reader detects a byte order mark and falls back to UTF-8 when there is none.
+			this.m_reader = new StreamReader(fileStream, System.Text.Encoding.UTF8, true);
+			// The file is read in 128-character chunks, with the fill and read positions tracking
+			// the valid range of the buffer.
+			this.m_buff = new char[128];
+			this.m_buffFillPos = 0;
+			this.m_buffReadPos = 0;
+		}
+
+		private void Release()
+		{
+			StreamReader reader = this.m_reader;
+			if (reader != null)
+			{
+				reader.Close();
+			}
+		}
+
+		public string Description
+		{
+			get
+			{
+				return this.m_description;
+			}
+			set
+			{
+				this.m_description = value;
+			}
+		}
+
+		public string Name
+		{
+			get
+			{
+				return this.m_name;
+			}
+			set
+			{
+				this.m_name = value;
+			}
+		}
+
+		public DateTimeOffset? TimeStamp
+		{
+			get
+			{
+				return this.m_timeStamp;
+			}
+			set
+			{
+				this.m_timeStamp = value;
+			}
+		}
+
+		public string Author
+		{
+			get
+			{
+				return this.m_author;
+			}
+			set
+			{
+				this.m_author = value;
+			}
+		}
+
+		public string Organization
+		{
+			get
+			{
+				return this.m_organization;
+			}
+			set
+			{
+				this.m_organization = value;
+			}
+		}
+
+		public string PreprocessorVersion
+		{
+			get
+			{
+				return this.m_preprocessorVersion;
+			}
+			set
+			{
+				this.m_preprocessorVersion = value;
+			}
+		}
+
+		public string OriginatingSystem
+		{
+			get
+			{
+				return this.m_originatingSystem;
+			}
+			set
+			{
+				this.m_originatingSystem = value;
+			}
+		}
+
+		public string Authorization
+		{
+			get
+			{
+				return this.m_authorization;
+			}
+			set
+			{
+				this.m_authorization = value;
+			}
+		}
+
+		public string Schema
+		{
+			get
+			{
+				return this.m_schema;
+			}
+			set
+			{
+				this.m_schema = value;
+			}
+		}
+
+		/// <summary>
+		/// Scans for the exchange-file marker and then HEADER;, giving up quietly if DATA; appears
+		/// first. After that it dispatches each FILE_ entity by name and skips unrecognised ones.
+		/// Properties that are never found stay null.
+		/// </summary>
+		public void ParseHeader()
+		{
+			if (!this.ReadUntil("ISO-10303-21;", new string[] { "DATA;" }))
+			{
+				return;
+			}
+			if (!this.ReadUntil("HEADER;", new string[] { "DATA;" }))
+			{
+				return;
+			}
+			string text = this.ReadHeaderItem();
+			if (!string.IsNullOrEmpty(text))
+			{
+				do
+				{
+					if (string.Equals(text, "FILE_DESCRIPTION", StringComparison.OrdinalIgnoreCase))
+					{
+						this.ParseHeader_Description();
+					}
+					else if (string.Equals(text, "FILE_NAME", StringComparison.OrdinalIgnoreCase))
+					{
+						this.ParseHeader_Name();
+					}
+					else if (string.Equals(text, "FILE_SCHEMA", StringComparison.OrdinalIgnoreCase))
+					{
+						this.ParseHeader_Schema();
+					}
+					text = this.ReadHeaderItem();
+				}
+				while (!string.IsNullOrEmpty(text));
+			}
+		}
+
+		private static bool TestString(string a, string b)
+		{
+			return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+		}
+
+		/// <summary>
+		/// '\0' doubles as the end-of-input sentinel, so a NUL character inside the file also ends
+		/// parsing.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U2)]
+		private char NextChar()
+		{
+			if (!this.CheckBuffer())
+			{
+				return '\0';
+			}
+			int num = this.m_buffReadPos;
+			char c = this.m_buff[num];
+			this.m_buffReadPos = num + 1;
+			return c;
+		}
+
+		/// <summary>
+		/// No refill is done here, so the peeked character is whatever sits at the read position in
+		/// the current buffer.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U2)]
+		private char PeekChar()
+		{
+			return this.m_buff[this.m_buffReadPos];
+		}
+
+		[return: MarshalAs(UnmanagedType.U2)]
+		private char NextCharConsumeComments()
+		{
+			char c = this.NextChar();
+			if (c != '\0')
+			{
+				do
+				{
+					while (char.IsWhiteSpace(c))
+					{
+						c = this.NextChar();
+					}
+					if (c != '/' || this.m_buff[this.m_buffReadPos] != '*')
+					{
+						return c;
+					}
+					if (!this.ConsumeComments())
+					{
+						return '\0';
+					}
+					// After a comment, the character is peeked but not consumed, yet the loop
+					// returns it. The caller then sees it while it also stays at the read
+					// position.
+					c = this.m_buff[this.m_buffReadPos];
+				}
+				while (c != '\0');
+			}
+			return c;
+		}
+
+		private void AssertNext([MarshalAs(UnmanagedType.U2)] char expected)
+		{
+			char c = this.NextCharConsumeComments();
+			if (c != expected)
+			{
+				throw new Exception();
+			}
+		}
+
+		/// <summary>
+		/// Accumulates characters until the text ends with toMatch, matched case-insensitively. It
+		/// returns false on any failIf suffix or at end of input. Whitespace and comments are
+		/// dropped before matching, so "HEADER ;" still matches HEADER;.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private bool ReadUntil(string toMatch, string[] failIf)
+		{
+			StringBuilder stringBuilder = new StringBuilder();
+			char c = this.NextCharConsumeComments();
+			if (c != '\0')
+			{
+				do
+				{
+					stringBuilder.Append(c);
+					string text = stringBuilder.ToString();
+					if (text.EndsWith(toMatch, StringComparison.OrdinalIgnoreCase))
+					{
+						return true;
+					}
+					int num = 0;
+					if (0 < failIf.Length)
+					{
+						do
+						{
+							string text2 = failIf[num];
+							if (text.EndsWith(text2, StringComparison.OrdinalIgnoreCase))
+							{
+								return false;
+							}
+							num++;
+						}
+						while (num < failIf.Length);
+					}
+					c = this.NextCharConsumeComments();
+				}
+				while (c != '\0');
+			}
+			return false;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		private bool ConsumeComments()
+		{
+			char c = this.NextChar();
+			if (c != '\0')
+			{
+				do
+				{
+					char c2 = c;
+					c = this.NextChar();
+					if (c2 == '*' && c == '/')
+					{
+						return true;
+					}
+				}
+				while (c != '\0');
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Returns the entity name, such as FILE_NAME, with the '(' consumed. It returns null at
+		/// ENDSEC;, at DATA; or at end of input, and that null ends the loop in ParseHeader.
+		/// </summary>
+		private string ReadHeaderItem()
+		{
+			if (!this.ReadUntil("FILE_", new string[] { "ENDSEC;", "DATA;" }))
+			{
+				return null;
+			}
+			StringBuilder stringBuilder = new StringBuilder();
+			stringBuilder.Append("FILE_");
+			char c = this.NextCharConsumeComments();
+			if (c != '\0')
+			{
+				while (c != '(')
+				{
+					stringBuilder.Append(c);
+					c = this.NextCharConsumeComments();
+					if (c == '\0')
+					{
+						return null;
+					}
+				}
+				return stringBuilder.ToString().Trim();
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// FILE_DESCRIPTION holds a list of descriptions followed by an implementation level. The
+		/// level is read only to advance past it and is not stored.
+		/// </summary>
+		private void ParseHeader_Description()
+		{
+			this.Description = string.Join(", ", this.ParseStringList());
+			char c = this.NextCharConsumeComments();
+			if (c != ',')
+			{
+				throw new Exception();
+			}
+			this.ParseString();
+		}
+
+		/// <summary>
+		/// FILE_NAME fields come in a fixed order: name, timestamp, authors, organisations,
+		/// preprocessor, originating system, authorization. Each separating comma is checked, and
+		/// any other character throws.
+		/// </summary>
+		private void ParseHeader_Name()
+		{
+			this.Name = this.ParseString();
+			if (this.NextCharConsumeComments() != ',')
+			{
+				throw new Exception();
+			}
+			string text = this.ParseString();
+			if (this.NextCharConsumeComments() != ',')
+			{
+				throw new Exception();
+			}
+			this.Author = string.Join(", ", this.ParseStringList());
+			if (this.NextCharConsumeComments() != ',')
+			{
+				throw new Exception();
+			}
+			this.Organization = string.Join(", ", this.ParseStringList());
+			if (this.NextCharConsumeComments() != ',')
+			{
+				throw new Exception();
+			}
+			this.PreprocessorVersion = this.ParseString();
+			if (this.NextCharConsumeComments() != ',')
+			{
+				throw new Exception();
+			}
+			this.OriginatingSystem = this.ParseString();
+			if (this.NextCharConsumeComments() != ',')
+			{
+				throw new Exception();
+			}
+			this.Authorization = this.ParseString();
+			// TimeStamp is set only when the second field parses as a date. If it does not parse,
+			// the existing value is kept, which is null on a fresh instance.
+			DateTimeOffset now = default(DateTimeOffset);
+			if (DateTimeOffset.TryParse(text, out now))
+			{
+				this.TimeStamp = new DateTimeOffset?(now);
+			}
+		}
+
+		private void ParseHeader_Schema()
+		{
+			this.Schema = string.Join(", ", this.ParseStringList());
+		}
+
+		/// <summary>
+		/// Reads one quoted header string; the unset marker '$' and any token that is not a quote
+		/// give an empty string. A doubled quote inside the text stands for one quote, so 'it''s'
+		/// yields it's. A closing quote ends the value, after which each double backslash collapses
+		/// to one. Running out of input before the closing quote yields an empty string.
+		/// </summary>
+		private string ParseString()
+		{
+			char c = this.NextCharConsumeComments();
+			if (c != '$')
+			{
+				if (c == '\'')
+				{
+					StringBuilder stringBuilder = new StringBuilder();
+					char c2 = this.NextChar();
+					if (c2 != '\0')
+					{
+						do
+						{
+							if (c2 == '\'')
+							{
+								// Looks one character ahead without consuming it, to tell an
+								// escaped quote from the closing one. This reads the buffer
+								// directly, so it relies on the character after the quote already
+								// being buffered.
+								int num = this.m_buffReadPos;
+								if (this.m_buff[num] != '\'')
+								{
+									return stringBuilder.ToString().Replace("\\\\", "\\");
+								}
+								this.m_buffReadPos = num + 1;
+							}
+							stringBuilder.Append(c2);
+							c2 = this.NextChar();
+						}
+						while (c2 != '\0');
+					}
+					return string.Empty;
+				}
+				return string.Empty;
+			}
+			return string.Empty;
+		}
+
+		/// <summary>
+		/// Reads a parenthesised list of quoted strings, so ('a','b') yields two entries. '$', a
+		/// missing '(' or an empty () all yield an empty list. Elements are parsed with
+		/// ParseString, so a non-string element comes back as an empty entry.
+		/// </summary>
+		private List<string> ParseStringList()
+		{
+			List<string> list = new List<string>();
+			char c = this.NextCharConsumeComments();
+			if (c != '$')
+			{
+				if (c == '(')
+				{
+					// Handles an empty list without calling ParseString, which would otherwise
+					// consume the ')' as if it were a value.
+					if (this.PeekChar() == ')')
+					{
+						this.NextChar();
+						return list;
+					}
+					list.Add(this.ParseString());
+					char c2 = this.NextCharConsumeComments();
+					if (c2 != ')')
+					{
+						// Stops at the first character that is neither ',' nor ')', keeping the
+						// items already read.
+						while (c2 == ',')
+						{
+							list.Add(this.ParseString());
+							c2 = this.NextCharConsumeComments();
+							if (c2 == ')')
+							{
+								break;
+							}
+						}
+					}
+					return list;
+				}
+				return list;
+			}
+			return list;
+		}
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.Release();
+            }
+            else
+            {
+                this.Release();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+	}
+
+	/// <summary>
+	/// Takes ownership of an existing saved-set handle without copying it. Dispose destroys that
+	/// handle, and there is no null check or reset, so disposing twice destroys the same handle
+	/// twice.
+	/// </summary>
+	internal unsafe class SavedSetHolder : IDisposable
+	{
+		private string m_set_pathname;
+		private unsafe LcNwcSavedSet__Handle* m_set_handle;
+
+		public unsafe SavedSetHolder(LcNwcSavedSet__Handle* handle, string pathName)
+		{
+			this.m_set_pathname = pathName;
+			this.m_set_handle = handle;
+		}
+
+		private unsafe void Release()
+		{
+			Module1.LiNwcSavedSetDestroy(this.m_set_handle);
+		}
+
+		public unsafe LcNwcSavedSet__Handle* GetHandle()
+		{
+			return this.m_set_handle;
+		}
+
+		public string Name()
+		{
+			return this.m_set_pathname;
+		}
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                Module1.LiNwcSavedSetDestroy(this.m_set_handle);
+            }
+            else
+            {
+                this.Release();
+            }
+        }
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}
