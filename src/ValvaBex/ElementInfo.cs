@@ -6,6 +6,9 @@ using System.Linq;
 
 using Autodesk.Revit.DB;
 
+// Option 1, which every class name gets, is neither hidden nor unwanted.
+public enum eHiddenObjectOption { Hide = 0, NotWanted = 2 }
+
 public partial class ElementInfo
 {
   // Part parameters holding the category, family and type of the original element

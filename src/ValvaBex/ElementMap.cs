@@ -6,6 +6,17 @@ namespace ValvaBex
   /// <summary>
   /// Create picks the key scheme: per document, or by element id alone.
   /// </summary>
+  /// <summary>
+  /// Values kept per element; the map disposes them.
+  /// </summary>
+  internal interface IElementMap<T> : System.IDisposable where T : System.IDisposable
+  {
+    void Add(Element ele, T val);
+    void Add(ElementId eleId, Document doc, T val);
+    bool TryGetValue(Element ele, ref T val);
+    bool TryGetValue(ElementId eleId, Document doc, ref T val);
+  }
+
   internal class ElementMap<T> where T : System.IDisposable
   {
     /// <summary>

@@ -5,6 +5,8 @@ using Autodesk.Revit.DB;
 
 namespace ValvaBex
 {
+    public enum GroupTreeType { NORMAL, AGG_ITEM }
+
     public partial class GroupTree : IDisposable
     {
         /// <summary>

@@ -46,6 +46,11 @@ namespace ValvaBex
 			}
 		}
 
+		public override void SetProgress(double val)
+		{
+			SetProgressBar(val);
+		}
+
 		public override void AddWarnings(string str)
 		{
 			// Warnings are concatenated with no separator, so callers must include their own line

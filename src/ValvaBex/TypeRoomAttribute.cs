@@ -2,6 +2,8 @@ using Autodesk.Revit.DB;
 
 namespace ValvaBex
 {
+  internal enum RoomRelation { }
+
   internal class TypeRoomAttribute
   {
     public string name;
