@@ -13,7 +13,7 @@ internal partial class Module1
 		// Takes a new reference on the source's native attribute rather than sharing the raw
 		// handle, so both wrappers can later be destroyed independently. The old value in a is
 		// overwritten without release, so a must not hold a live handle yet.
-		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
 		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
 		return a;
 	}
@@ -25,7 +25,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DeleteMaterial(LcNwcMaterial* a, uint A_0)
 	{
-		LiNwcAttributeDestroy(*(long*)(nint)a);
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
 		if ((A_0 & 1) != 0)
 		{
 			delete(a, 8uL);
@@ -36,14 +36,14 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe LcNwcMaterial* AssignMaterial(LcNwcMaterial* a, LcNwcMaterial* A_0)
 	{
-		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
 		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
 		return a;
 	}
 
 	internal static unsafe void* DeleteTransform(LcNwcTransform* a, uint A_0)
 	{
-		LiNwcAttributeDestroy(*(long*)(nint)a);
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
 		if ((A_0 & 1) != 0)
 		{
 			delete(a, 8uL);
@@ -54,7 +54,7 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe LcNwcTransform* AssignTransform(LcNwcTransform* a, LcNwcTransform* A_0)
 	{
-		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
 		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
 		return a;
 	}
@@ -65,7 +65,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DeleteGuid(GuidNative* a, uint A_0)
 	{
-		LiNwcGuidDestroy(*(long*)(nint)a);
+		LiNwcGuidDestroy((LcNwcGuid__Handle*)(*(long*)(nint)a));
 		if ((A_0 & 1) != 0)
 		{
 			delete(a, 8uL);
@@ -75,7 +75,7 @@ internal partial class Module1
 
 	internal static unsafe void* DeleteUrlAttribute(LcNwcURLAttribute* a, uint A_0)
 	{
-		LiNwcAttributeDestroy(*(long*)(nint)a);
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
 		if ((A_0 & 1) != 0)
 		{
 			delete(a, 8uL);
@@ -86,7 +86,7 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe LcNwcURLAttribute* AssignUrlAttribute(LcNwcURLAttribute* a, LcNwcURLAttribute* A_0)
 	{
-		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
 		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
 		return a;
 	}
@@ -97,7 +97,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DeleteGroup(GroupNative* a, uint A_0)
 	{
-		LiNwcNodeDestroy(*(long*)(nint)a);
+		LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)(nint)a));
 		if ((A_0 & 1) != 0)
 		{
 			delete(a, 8uL);
@@ -110,7 +110,7 @@ internal partial class Module1
 	{
 		// Copy-assignment for a group that does not yet own a handle; compare ReassignGroup, which
 		// releases the old one first.
-		LcNwcNode__Handle* ptr = *(long*)(nint)A_0;
+		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)(nint)A_0);
 		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
 		return a;
 	}
@@ -118,7 +118,7 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe LcNwcPropertyAttribute* AssignPropertyAttribute(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute* A_0)
 	{
-		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
 		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
 		return a;
 	}
@@ -165,7 +165,7 @@ internal partial class Module1
 		// fits in 64 bits; above it the multiply would wrap, so a length error is thrown instead.
 		if (_Count > 2305843009213693951L)
 		{
-			ThrowLengthError();
+			ThrowLengthError(null);
 		}
 		ulong num = _Count * 8;
 		void* result;
@@ -201,7 +201,7 @@ internal partial class Module1
 		{
 			GroupNative* ptr = to.Instance();
 			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
-			LiNwcNodeAddAttribute(*(long*)(nint)ptr, *(long*)(nint)ptr2);
+			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)(nint)ptr), (LcNwcAttribute__Handle*)(*(long*)(nint)ptr2));
 		}
 	}
 
@@ -211,7 +211,7 @@ internal partial class Module1
 		{
 			GroupNative* ptr = to.Instance();
 			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
-			LiNwcNodeAddAttribute(*(long*)(nint)ptr, *(long*)(nint)ptr2);
+			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)(nint)ptr), (LcNwcAttribute__Handle*)(*(long*)(nint)ptr2));
 		}
 	}
 
@@ -221,7 +221,7 @@ internal partial class Module1
 		{
 			GroupNative* ptr = to.Instance();
 			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
-			LiNwcNodeAddAttribute(*(long*)(nint)ptr, *(long*)(nint)ptr2);
+			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)(nint)ptr), (LcNwcAttribute__Handle*)(*(long*)(nint)ptr2));
 		}
 	}
 
@@ -231,7 +231,7 @@ internal partial class Module1
 		{
 			GroupNative* ptr = to.Instance();
 			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
-			LiNwcNodeAddAttribute(*(long*)(nint)ptr, *(long*)(nint)ptr2);
+			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)(nint)ptr), (LcNwcAttribute__Handle*)(*(long*)(nint)ptr2));
 		}
 	}
 
@@ -245,13 +245,13 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static ulong ComputeByteSize(ulong _Count)
+	internal static unsafe ulong ComputeByteSize(ulong _Count)
 	{
 		// Same 2^61 - 1 bound as AllocateBuffer, so size checks and allocations agree; for example
 		// a count of 3 gives 24 bytes.
 		if (_Count > 2305843009213693951L)
 		{
-			ThrowLengthError();
+			ThrowLengthError(null);
 		}
 		return _Count * 8;
 	}
@@ -272,7 +272,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void DestroyAttribute(std.PropertyAllocator* __unnamed000, LcNwcPropertyAttribute* _Ptr)
 	{
-		LiNwcAttributeDestroy(*(long*)(nint)_Ptr);
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)_Ptr));
 	}
 
 	internal static unsafe LcNwcPropertyAttribute* ForwardAttributePointer(LcNwcPropertyAttribute* _Ptr)
@@ -291,29 +291,29 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void ConstructAttribute(std.PropertyAllocator* __unnamed000, LcNwcPropertyAttribute* _Ptr, LcNwcPropertyAttribute* a)
 	{
-		LcNwcAttribute__Handle* ptr = *(long*)(nint)a;
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)a);
 		*(long*)(nint)_Ptr = (long)((ulong)LiNwcAttributeCreateRef(ptr));
 	}
 
 	internal static unsafe LcNwcURLAttribute__Handle* GetUrlAttributeHandle(LcNwcURLAttribute* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcURLAttribute__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe LcNwcTransform__Handle* GetTransformHandle(LcNwcTransform* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcTransform__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe LcNwcAutodeskMaterial__Handle* GetAutodeskMaterialHandle(LcNwcAutodeskMaterial* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcAutodeskMaterial__Handle*)(*(long*)(nint)a);
 	}
 
 	[SpecialName]
 	internal static unsafe LcNwcAttribute* AssignAttribute(LcNwcAttribute* a, LcNwcAttribute* other)
 	{
-		LcNwcAttribute__Handle* ptr = *(long*)(nint)other;
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)other);
 		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
 		return a;
 	}
@@ -345,39 +345,39 @@ internal partial class Module1
 	{
 		// Guids are copied through a dedicated copy call, not reference-counted, so each wrapper
 		// owns its own native guid.
-		LcNwcGuid__Handle* ptr = *(long*)(nint)other;
+		LcNwcGuid__Handle* ptr = (LcNwcGuid__Handle*)(*(long*)(nint)other);
 		*(long*)(nint)a = (long)((ulong)LiNwcGuidCreateCopy(ptr));
 		return a;
 	}
 
 	internal static unsafe LcNwcGuid__Handle* GetGuidHandle(GuidNative* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcGuid__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe LcNwcGuid__Handle* PeekGuidHandle(GuidNative* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcGuid__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe void SetNodeName(NodeNative* a, char* name)
 	{
-		LiNwcNodeSetName(*(long*)(nint)a, name);
+		LiNwcNodeSetName((LcNwcNode__Handle*)(*(long*)(nint)a), name);
 	}
 
 	internal static unsafe void SetNat64StableId(LcNwcNat64Attribute* a, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
-		LiNwcNat64AttributeSetStableId(*(long*)(nint)a, b);
+		LiNwcNat64AttributeSetStableId((LcNwcNat64Attribute__Handle*)(*(long*)(nint)a), b);
 	}
 
 	internal static unsafe LcNwcNat64Attribute__Handle* GetNat64AttributeHandle(LcNwcNat64Attribute* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcNat64Attribute__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe void SetNat64Value(LcNwcNat64Attribute* a, ulong value)
 	{
-		LiNwcNat64AttributeSetValue(*(long*)(nint)a, value);
+		LiNwcNat64AttributeSetValue((LcNwcNat64Attribute__Handle*)(*(long*)(nint)a), value);
 	}
 
 	internal static unsafe LcNwcNat64Attribute* CreateNat64Attribute(LcNwcNat64Attribute* a)
@@ -388,37 +388,37 @@ internal partial class Module1
 
 	internal static unsafe void SetNodeClassName(NodeNative* a, char* user_name, sbyte* internal_name)
 	{
-		LiNwcNodeSetClassName(*(long*)(nint)a, user_name, internal_name);
+		LiNwcNodeSetClassName((LcNwcNode__Handle*)(*(long*)(nint)a), user_name, internal_name);
 	}
 
 	internal static unsafe void SetGroupInsert(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
-		LiNwcGroupSetInsert(*(long*)(nint)a, b);
+		LiNwcGroupSetInsert((LcNwcGroup__Handle*)(*(long*)(nint)a), b);
 	}
 
 	internal static unsafe void SetGroupComposite(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
-		LiNwcGroupSetComposite(*(long*)(nint)a, b);
+		LiNwcGroupSetComposite((LcNwcGroup__Handle*)(*(long*)(nint)a), b);
 	}
 
 	internal static unsafe int GetGroupChildCount(GroupNative* a)
 	{
-		return LiNwcGroupGetNumChildren(*(long*)(nint)a);
+		return LiNwcGroupGetNumChildren((LcNwcGroup__Handle*)(*(long*)(nint)a));
 	}
 
 	internal static unsafe LcNwcNode__Handle* GetNodeHandle(NodeNative* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcNode__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe LcNwcGroup__Handle* GetGroupHandle(GroupNative* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcGroup__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe void AddNodeToGroup(GroupNative* a, LcNwcNode__Handle* node)
 	{
-		LiNwcGroupAddNode(*(long*)(nint)a, node);
+		LiNwcGroupAddNode((LcNwcGroup__Handle*)(*(long*)(nint)a), node);
 	}
 
 	/// <summary>
@@ -443,17 +443,17 @@ internal partial class Module1
 
 	internal static unsafe void AddTriangleVertex(LcNwcGeometryStream* a, double x, double y, double z)
 	{
-		LiNwcGeometryStreamTriangleVertex(*(long*)(nint)a, x, y, z);
+		LiNwcGeometryStreamTriangleVertex((LcNwcGeomStream__Handle*)(*(long*)(nint)a), x, y, z);
 	}
 
 	internal static unsafe void SetMaterialDiffuseColor(LcNwcMaterial* a, double r, double g, double b)
 	{
-		LiNwcMaterialSetDiffuseColor(*(long*)(nint)a, r, g, b);
+		LiNwcMaterialSetDiffuseColor((LcNwcMaterial__Handle*)(*(long*)(nint)a), r, g, b);
 	}
 
 	internal static unsafe void SetMaterialTransparency(LcNwcMaterial* a, double t)
 	{
-		LiNwcMaterialSetTransparency(*(long*)(nint)a, t);
+		LiNwcMaterialSetTransparency((LcNwcMaterial__Handle*)(*(long*)(nint)a), t);
 	}
 
 	internal static unsafe LcNwcMaterial* CreateMaterial(LcNwcMaterial* a)
@@ -488,42 +488,42 @@ internal partial class Module1
 
 	internal static unsafe void SetDataNameEnum(DataNative* a, char* user_name, sbyte* type_name, int value)
 	{
-		LiNwcDataSetNameEnum(*(long*)(nint)a, user_name, type_name, value);
+		LiNwcDataSetNameEnum((LcNwcData__Handle*)(*(long*)(nint)a), user_name, type_name, value);
 	}
 
 	internal static unsafe void AddPropertyToAttribute(LcNwcPropertyAttribute* a, char* user_name, sbyte* internal_name, LcNwcData__Handle* property)
 	{
-		LiNwcPropertyAttributeAddProperty(*(long*)(nint)a, user_name, internal_name, property);
+		LiNwcPropertyAttributeAddProperty((LcNwcPropertyAttribute__Handle*)(*(long*)(nint)a), user_name, internal_name, property);
 	}
 
 	internal static unsafe void SetDataWideString(DataNative* a, char* value)
 	{
-		LiNwcDataSetWideString(*(long*)(nint)a, value);
+		LiNwcDataSetWideString((LcNwcData__Handle*)(*(long*)(nint)a), value);
 	}
 
 	internal static unsafe void SetDataBoolean(DataNative* a, [MarshalAs(UnmanagedType.U1)] bool value)
 	{
-		LiNwcDataSetBoolean(*(long*)(nint)a, value);
+		LiNwcDataSetBoolean((LcNwcData__Handle*)(*(long*)(nint)a), value);
 	}
 
 	internal static unsafe void SetDataInt32(DataNative* a, int value)
 	{
-		LiNwcDataSetInt32(*(long*)(nint)a, value);
+		LiNwcDataSetInt32((LcNwcData__Handle*)(*(long*)(nint)a), value);
 	}
 
 	internal static unsafe void SetDataFloat(DataNative* a, double value)
 	{
-		LiNwcDataSetFloat(*(long*)(nint)a, value);
+		LiNwcDataSetFloat((LcNwcData__Handle*)(*(long*)(nint)a), value);
 	}
 
 	internal static unsafe void SetAttributeClassName(LcNwcAttribute* a, char* user_name, sbyte* internal_name)
 	{
-		LiNwcAttributeSetClassName(*(long*)(nint)a, user_name, internal_name);
+		LiNwcAttributeSetClassName((LcNwcAttribute__Handle*)(*(long*)(nint)a), user_name, internal_name);
 	}
 
 	internal static unsafe void DestroyGuid(GuidNative* a)
 	{
-		LiNwcGuidDestroy(*(long*)(nint)a);
+		LiNwcGuidDestroy((LcNwcGuid__Handle*)(*(long*)(nint)a));
 	}
 
 	internal static unsafe GuidNative* CreateGuidCopy(GuidNative* a, LcNwcGuid__Handle* handle)
@@ -550,52 +550,52 @@ internal partial class Module1
 
 	internal static unsafe LcNwcAttribute__Handle* GetAttributeHandle(LcNwcAttribute* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcAttribute__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe void AddAttributeToNode(NodeNative* a, LcNwcAttribute__Handle* attrib)
 	{
-		LiNwcNodeAddAttribute(*(long*)(nint)a, attrib);
+		LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)(nint)a), attrib);
 	}
 
 	internal static unsafe LcNwcPropertyAttribute__Handle* GetPropertyAttributeHandle(LcNwcPropertyAttribute* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcPropertyAttribute__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe int GetPropertyAttributeSize(LcNwcPropertyAttribute* a)
 	{
-		return LiNwcPropertyAttributeSize(*(long*)(nint)a);
+		return LiNwcPropertyAttributeSize((LcNwcPropertyAttribute__Handle*)(*(long*)(nint)a));
 	}
 
 	internal static unsafe LcNwcData__Handle* GetDataHandle(DataNative* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcData__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe void AddSavedSetToScene(SceneNative* a, LcNwcSavedSet__Handle* set)
 	{
-		LiNwcSceneAddSavedSet(*(long*)(nint)a, set);
+		LiNwcSceneAddSavedSet((LcNwcScene__Handle*)(*(long*)(nint)a), set);
 	}
 
 	internal static unsafe char* GetDataWideString(DataNative* a)
 	{
-		return LiNwcDataGetWideString(*(long*)(nint)a);
+		return LiNwcDataGetWideString((LcNwcData__Handle*)(*(long*)(nint)a));
 	}
 
 	internal static unsafe void SetGroupLayer(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
-		LiNwcGroupSetLayer(*(long*)(nint)a, b);
+		LiNwcGroupSetLayer((LcNwcGroup__Handle*)(*(long*)(nint)a), b);
 	}
 
 	internal static unsafe void AddNodeToScene(SceneNative* a, LcNwcNode__Handle* node)
 	{
-		LiNwcSceneAddNode(*(long*)(nint)a, node);
+		LiNwcSceneAddNode((LcNwcScene__Handle*)(*(long*)(nint)a), node);
 	}
 
 	internal static unsafe LcNwcGroup__Handle* GetGroupNodeHandle(GroupNative* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcGroup__Handle*)(*(long*)(nint)a);
 	}
 
 	/// <summary>
@@ -649,57 +649,57 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GroupNative* ReassignGroup(GroupNative* a, GroupNative* A_0)
 	{
-		LiNwcNodeDestroy(*(long*)(nint)a);
-		LcNwcNode__Handle* ptr = *(long*)(nint)A_0;
+		LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)(nint)a));
+		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)(nint)A_0);
 		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
 		return a;
 	}
 
 	internal static unsafe GroupNative* CopyGroupNode(GroupNative* a, GroupNative* A_0)
 	{
-		LcNwcNode__Handle* ptr = *(long*)(nint)A_0;
+		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)(nint)A_0);
 		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
 		return a;
 	}
 
 	internal static unsafe LcNwcGridSystem__Handle* GetGridSystemHandle(GridSystemNative* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcGridSystem__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe void AddGridSystemToScene(SceneNative* a, LcNwcGridSystem__Handle* system)
 	{
-		LiNwcSceneAddGridSystem(*(long*)(nint)a, system);
+		LiNwcSceneAddGridSystem((LcNwcScene__Handle*)(*(long*)(nint)a), system);
 	}
 
 	internal static unsafe LcNwcGridLine__Handle* GetGridLineHandle(LcNwcGridLine* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcGridLine__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe void AddGridLineToSystem(GridSystemNative* a, LcNwcGridLine__Handle* line)
 	{
-		LiNwcGridSystemAddGridLine(*(long*)(nint)a, line);
+		LiNwcGridSystemAddGridLine((LcNwcGridSystem__Handle*)(*(long*)(nint)a), line);
 	}
 
 	internal static unsafe void AddLinearSegment(LcNwcGridLine* a, double* start, double* end)
 	{
-		LiNwcGridLineAddLinearSegment(*(long*)(nint)a, start, end);
+		LiNwcGridLineAddLinearSegment((LcNwcGridLine__Handle*)(*(long*)(nint)a), start, end);
 	}
 
 	internal static unsafe void AddArcSegment(LcNwcGridLine* a, double* centre, double* start, double* end)
 	{
-		LiNwcGridLineAddArcSegment(*(long*)(nint)a, centre, start, end);
+		LiNwcGridLineAddArcSegment((LcNwcGridLine__Handle*)(*(long*)(nint)a), centre, start, end);
 	}
 
 	internal static unsafe void SetVerticalExtents(LcNwcGridLine* a, double min_elevation, double max_elevation)
 	{
-		LiNwcGridLineSetVerticalExtents(*(long*)(nint)a, min_elevation, max_elevation);
+		LiNwcGridLineSetVerticalExtents((LcNwcGridLine__Handle*)(*(long*)(nint)a), min_elevation, max_elevation);
 	}
 
 	internal static unsafe void DestroyGridLine(LcNwcGridLine* a)
 	{
-		LiNwcGridLineDestroy(*(long*)(nint)a);
+		LiNwcGridLineDestroy((LcNwcGridLine__Handle*)(*(long*)(nint)a));
 	}
 
 	internal static unsafe LcNwcGridLine* CreateGridLine(LcNwcGridLine* a, char* label)
@@ -710,17 +710,17 @@ internal partial class Module1
 
 	internal static unsafe LcNwcGridLevel__Handle* GetGridLevelHandle(GridLevelNative* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcGridLevel__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe void AddGridLevelToSystem(GridSystemNative* a, LcNwcGridLevel__Handle* level)
 	{
-		LiNwcGridSystemAddGridLevel(*(long*)(nint)a, level);
+		LiNwcGridSystemAddGridLevel((LcNwcGridSystem__Handle*)(*(long*)(nint)a), level);
 	}
 
 	internal static unsafe void DestroyGridLevel(GridLevelNative* a)
 	{
-		LiNwcGridLevelDestroy(*(long*)(nint)a);
+		LiNwcGridLevelDestroy((LcNwcGridLevel__Handle*)(*(long*)(nint)a));
 	}
 
 	internal static unsafe GridLevelNative* CreateGridLevel(GridLevelNative* a, char* label, double elevation)
@@ -731,7 +731,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyGridSystem(GridSystemNative* a)
 	{
-		LiNwcGridSystemDestroy(*(long*)(nint)a);
+		LiNwcGridSystemDestroy((LcNwcGridSystem__Handle*)(*(long*)(nint)a));
 	}
 
 	internal static unsafe GridSystemNative* CreateGridSystem(GridSystemNative* a, char* label, double* origin, double* x_axis, double* y_axis)
@@ -742,62 +742,62 @@ internal partial class Module1
 
 	internal static unsafe void SetDataLinearFloat(DataNative* a, double value)
 	{
-		LiNwcDataSetLinearFloat(*(long*)(nint)a, value);
+		LiNwcDataSetLinearFloat((LcNwcData__Handle*)(*(long*)(nint)a), value);
 	}
 
 	internal static unsafe void SetAttributeName(LcNwcAttribute* a, char* name)
 	{
-		LiNwcAttributeSetName(*(long*)(nint)a, name);
+		LiNwcAttributeSetName((LcNwcAttribute__Handle*)(*(long*)(nint)a), name);
 	}
 
 	internal static unsafe void AddAttributeToScene(SceneNative* a, LcNwcAttribute__Handle* attribute)
 	{
-		LiNwcSceneAddAttribute(*(long*)(nint)a, attribute);
+		LiNwcSceneAddAttribute((LcNwcScene__Handle*)(*(long*)(nint)a), attribute);
 	}
 
 	internal static unsafe void SetGroupCollection(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
-		LiNwcGroupSetCollection(*(long*)(nint)a, b);
+		LiNwcGroupSetCollection((LcNwcGroup__Handle*)(*(long*)(nint)a), b);
 	}
 
 	internal static unsafe void SetGraduatedBackground(SceneNative* a, double* colour1, double* colour2)
 	{
-		LiNwcSceneSetGraduatedBackground(*(long*)(nint)a, colour1, colour2);
+		LiNwcSceneSetGraduatedBackground((LcNwcScene__Handle*)(*(long*)(nint)a), colour1, colour2);
 	}
 
 	internal static unsafe LcNwcView__Handle* GetViewHandle(ViewNative* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcView__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe void SetSceneCurrentView(SceneNative* a, LcNwcView__Handle* view)
 	{
-		LiNwcSceneSetCurrentView(*(long*)(nint)a, view);
+		LiNwcSceneSetCurrentView((LcNwcScene__Handle*)(*(long*)(nint)a), view);
 	}
 
 	internal static unsafe void SetViewRenderStyle(ViewNative* a, LtNwcRenderStyle__tag style)
 	{
-		LiNwcViewSetRenderStyle(*(long*)(nint)a, style);
+		LiNwcViewSetRenderStyle((LcNwcView__Handle*)(*(long*)(nint)a), style);
 	}
 
 	internal static unsafe LcNwcSavedView__Handle* GetSavedViewHandle(SavedViewNative* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcSavedView__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe LcNwcView__Handle* PeekViewHandle(ViewNative* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcView__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe void SetViewWorldUpVector(ViewNative* a, double x, double y, double z)
 	{
-		LiNwcViewSetWorldUpVector(*(long*)(nint)a, x, y, z);
+		LiNwcViewSetWorldUpVector((LcNwcView__Handle*)(*(long*)(nint)a), x, y, z);
 	}
 
 	internal static unsafe void DescribeSceneXRef(SceneNative* a, char* xref_name, char* resolved_name)
 	{
-		LiNwcSceneDescribeXRef(*(long*)(nint)a, xref_name, resolved_name);
+		LiNwcSceneDescribeXRef((LcNwcScene__Handle*)(*(long*)(nint)a), xref_name, resolved_name);
 	}
 
 	/// <summary>
@@ -805,30 +805,30 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NodeNative* AssignNode(NodeNative* a, NodeNative* other)
 	{
-		LiNwcNodeDestroy(*(long*)(nint)a);
-		LcNwcNode__Handle* ptr = *(long*)(nint)other;
+		LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)(nint)a));
+		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)(nint)other);
 		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
 		return a;
 	}
 
 	internal static unsafe LcNwcTransform__Handle* PeekTransformHandle(LcNwcTransform* a)
 	{
-		return *(long*)(nint)a;
+		return (LcNwcTransform__Handle*)(*(long*)(nint)a);
 	}
 
 	internal static unsafe void ApplySceneTransform(SceneNative* a, LcNwcTransform__Handle* transform)
 	{
-		LiNwcSceneApplyTransform(*(long*)(nint)a, transform);
+		LiNwcSceneApplyTransform((LcNwcScene__Handle*)(*(long*)(nint)a), transform);
 	}
 
 	internal static unsafe void SetSceneLinearUnits(SceneNative* a, LtNwcLinearUnits__tag units)
 	{
-		LiNwcSceneSetLinearUnits(*(long*)(nint)a, units);
+		LiNwcSceneSetLinearUnits((LcNwcScene__Handle*)(*(long*)(nint)a), units);
 	}
 
 	internal static unsafe void SetSceneWorldUpVector(SceneNative* a, double x, double y, double z)
 	{
-		LiNwcSceneSetWorldUpVector(*(long*)(nint)a, x, y, z);
+		LiNwcSceneSetWorldUpVector((LcNwcScene__Handle*)(*(long*)(nint)a), x, y, z);
 	}
 
 	internal static unsafe void FreeMemory(void* p)
@@ -844,16 +844,16 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe LcNwcPropertyAttribute* ReassignPropertyAttribute(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute* A_0)
 	{
-		LiNwcAttributeDestroy(*(long*)(nint)a);
-		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
 		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
 		return a;
 	}
 
 	internal static unsafe LcNwcAutodeskMaterial* ReassignAutodeskMaterial(LcNwcAutodeskMaterial* a, LcNwcAutodeskMaterial* A_0)
 	{
-		LiNwcAttributeDestroy(*(long*)(nint)a);
-		LcNwcAttribute__Handle* ptr = *(long*)(nint)A_0;
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
 		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
 		return a;
 	}
@@ -871,30 +871,30 @@ internal partial class Module1
 
 	internal static unsafe LcNwcAttribute* ReassignAttribute(LcNwcAttribute* a, LcNwcAttribute* other)
 	{
-		LiNwcAttributeDestroy(*(long*)(nint)a);
-		LcNwcAttribute__Handle* ptr = *(long*)(nint)other;
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)other);
 		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
 		return a;
 	}
 
 	internal static unsafe void SetMaterialAsset(LcNwcAutodeskMaterial* a, LcNwcAutodeskAsset__Handle* asset)
 	{
-		LiNwcAutodeskMaterialSetMaterialAsset(*(long*)(nint)a, asset);
+		LiNwcAutodeskMaterialSetMaterialAsset((LcNwcAutodeskMaterial__Handle*)(*(long*)(nint)a), asset);
 	}
 
 	internal static unsafe void SetMaterialEmissiveColor(LcNwcMaterial* a, double r, double g, double b)
 	{
-		LiNwcMaterialSetEmissiveColor(*(long*)(nint)a, r, g, b);
+		LiNwcMaterialSetEmissiveColor((LcNwcMaterial__Handle*)(*(long*)(nint)a), r, g, b);
 	}
 
 	internal static unsafe void SetMaterialShininess(LcNwcMaterial* a, double t)
 	{
-		LiNwcMaterialSetShininess(*(long*)(nint)a, t);
+		LiNwcMaterialSetShininess((LcNwcMaterial__Handle*)(*(long*)(nint)a), t);
 	}
 
 	internal static unsafe void SetMaterialAmbientColor(LcNwcMaterial* a, double r, double g, double b)
 	{
-		LiNwcMaterialSetAmbientColor(*(long*)(nint)a, r, g, b);
+		LiNwcMaterialSetAmbientColor((LcNwcMaterial__Handle*)(*(long*)(nint)a), r, g, b);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -902,22 +902,22 @@ internal partial class Module1
 	{
 		// -1 tells the converter that the input is zero-terminated, so str must end with a zero
 		// byte.
-		return ConvertToWideString(str, -1, buf);
+		return LoadResourceString(str, -1, buf);
 	}
 
 	internal static unsafe void SetDataName(DataNative* a, char* user_name, sbyte* internal_name)
 	{
-		LiNwcDataSetName(*(long*)(nint)a, user_name, internal_name);
+		LiNwcDataSetName((LcNwcData__Handle*)(*(long*)(nint)a), user_name, internal_name);
 	}
 
 	internal static unsafe void SetDataVolumeFloat(DataNative* a, double value)
 	{
-		LiNwcDataSetVolumeFloat(*(long*)(nint)a, value);
+		LiNwcDataSetVolumeFloat((LcNwcData__Handle*)(*(long*)(nint)a), value);
 	}
 
 	internal static unsafe void SetDataAreaFloat(DataNative* a, double value)
 	{
-		LiNwcDataSetAreaFloat(*(long*)(nint)a, value);
+		LiNwcDataSetAreaFloat((LcNwcData__Handle*)(*(long*)(nint)a), value);
 	}
 
 	internal static unsafe ValvaBex.TimingTracker* StartTimingTracker(ValvaBex.TimingTracker* a, char* message)
@@ -947,7 +947,7 @@ internal partial class Module1
 
 	internal static unsafe LcLMatrix3f* SetMatrix3Rotation(LcLMatrix3f* a, LcLRotation3f* rotation)
 	{
-		AssignMatrix3Rotation(a, rotation);
+		CopyMatrix3fData(a, rotation);
 		return a;
 	}
 
@@ -1092,5 +1092,102 @@ internal partial class Module1
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(long*)(nint)a = (long)intPtr.ToPointer();
 		return a;
+	}
+
+	/// <summary>
+	/// Frees a block from AllocateBuffer by its address alone; both the large-block path and plain
+	/// new take their blocks from the same heap, so one release serves either.
+	/// </summary>
+	internal static unsafe void DeallocateBlock(ulong block)
+	{
+		Marshal.FreeHGlobal((IntPtr)(long)block);
+	}
+
+	internal static unsafe void* AllocateLargeBlock(ulong size)
+	{
+		return Marshal.AllocHGlobal((IntPtr)(long)size).ToPointer();
+	}
+
+	internal static unsafe std.ContainerProxy* AssignContainerCore(std.ContainerProxy* a, std.ContainerProxy* _Right)
+	{
+		*a = *_Right;
+		return a;
+	}
+
+	internal static unsafe std.StringAdapter* AssignStringAdapterCore(std.StringAdapter* a, std.StringAdapter* _Right)
+	{
+		*a = *_Right;
+		return a;
+	}
+
+	/// <summary>
+	/// Builds each destination slot from the matching source element with its own reference, and
+	/// returns the slot after the last one built.
+	/// </summary>
+	internal static unsafe LcNwcPropertyAttribute* UninitializedCopyAttributes(LcNwcPropertyAttribute* _First, LcNwcPropertyAttribute* _Last, LcNwcPropertyAttribute* _Dest, std.PropertyAllocator* _Al)
+	{
+		for (; _First != _Last; _First++, _Dest++)
+		{
+			ConstructAttribute(_Al, _Dest, _First);
+		}
+		return _Dest;
+	}
+
+	/// <summary>
+	/// Stores the elements row by row as 16 consecutive doubles.
+	/// </summary>
+	internal static unsafe void AssignMatrix4Elements(LcLMatrix4f* a, double e00, double e01, double e02, double e03, double e10, double e11, double e12, double e13, double e20, double e21, double e22, double e23, double e30, double e31, double e32, double e33)
+	{
+		double* m = (double*)a;
+		m[0] = e00;
+		m[1] = e01;
+		m[2] = e02;
+		m[3] = e03;
+		m[4] = e10;
+		m[5] = e11;
+		m[6] = e12;
+		m[7] = e13;
+		m[8] = e20;
+		m[9] = e21;
+		m[10] = e22;
+		m[11] = e23;
+		m[12] = e30;
+		m[13] = e31;
+		m[14] = e32;
+		m[15] = e33;
+	}
+
+	/// <summary>
+	/// Registers a function to run when the app domain unloads or the process exits; functions
+	/// registered later run first. Returns 0 on success, as the C runtime call does.
+	/// </summary>
+	internal static unsafe int _atexit_m(delegate*<void> func)
+	{
+		Lifecycle.ModuleUninitializer._ModuleUninitializer.AddHandler((object sender, EventArgs e) => func());
+		return 0;
+	}
+
+	/// <summary>
+	/// Times nested scopes: Start opens a scope with its message, Stop closes the innermost one and
+	/// writes its message and elapsed time to the trace output.
+	/// </summary>
+	internal static class TimingReporter
+	{
+		private static readonly System.Collections.Generic.Stack<System.Collections.Generic.KeyValuePair<string, Stopwatch>> s_scopes = new System.Collections.Generic.Stack<System.Collections.Generic.KeyValuePair<string, Stopwatch>>();
+
+		internal static void Start(string message)
+		{
+			s_scopes.Push(new System.Collections.Generic.KeyValuePair<string, Stopwatch>(message, Stopwatch.StartNew()));
+		}
+
+		internal static void Stop()
+		{
+			if (s_scopes.Count != 0)
+			{
+				System.Collections.Generic.KeyValuePair<string, Stopwatch> scope = s_scopes.Pop();
+				scope.Value.Stop();
+				Trace.WriteLine(scope.Key + ": " + scope.Value.ElapsedMilliseconds + " ms");
+			}
+		}
 	}
 }

@@ -1,3 +1,4 @@
+using std;
 using System;
 using System.Runtime.InteropServices;
 
@@ -77,7 +78,7 @@ partial class Module1
       return num != 0;
     }
 
-    internal unsafe static int GetSceneChildCount(SceneNative* self) => Module1.LiNwcSceneGetNumChildren((long)*(ulong*) self);
+    internal unsafe static int GetSceneChildCount(SceneNative* self) => Module1.LiNwcSceneGetNumChildren((LcNwcScene__Handle*)*(ulong*) self);
 
     /// <summary>
     /// The slot is zeroed before crr fills it, so crr never sees leftover memory as a string
@@ -86,14 +87,14 @@ partial class Module1
     internal unsafe static LcUWideString* ConstructWideString(LcUWideString* self, char* s)
     {
       *(long*) self = 0L;
-      Module1.crr(self, s);
+      Module1.AssignWideString(self, s);
       return self;
     }
 
     /// <summary>
     /// Same as AllocateAligned with alignment 1.
     /// </summary>
-    internal unsafe static void* AllocateMemory(ulong size) => Module1.ens(size, (LcUMemory.Alignment) 1, false);
+    internal unsafe static void* AllocateMemory(ulong size) => Module1.AllocateAligned(size, (LcUMemory.Alignment) 1, false);
 
     internal unsafe static long SendMessage(HWND__* hWnd, uint Msg, ulong wParam, long lParam) => Module1.SendMessageW(hWnd, Msg, wParam, lParam);
 
@@ -101,7 +102,7 @@ partial class Module1
     {
     }
 
-    internal unsafe static void* AllocateAligned(ulong size, LcUMemory.Alignment alignment) => Module1.ens(size, alignment, false);
+    internal unsafe static void* AllocateAligned(ulong size, LcUMemory.Alignment alignment) => Module1.AllocateAligned(size, alignment, false);
 
     internal unsafe static void** GetVoidPointerData(LcUVoidPtrVector* self) => *(void***) self;
 
@@ -111,14 +112,14 @@ partial class Module1
       return self;
     }
 
-    internal unsafe static void ClearVoidPtrVector(mw* self) => Module1.elx((LcUVoidPtrVector*) self);
+    internal unsafe static void ClearVoidPtrVector(mw* self) => Module1.DestroyPointerVector((LcUVoidPtrVector*) self);
 
-    internal unsafe static void ClearVoidPtrVectorStorage(mx* self) => Module1.elx((LcUVoidPtrVector*) self);
+    internal unsafe static void ClearVoidPtrVectorStorage(mx* self) => Module1.DestroyPointerVector((LcUVoidPtrVector*) self);
 
     /// <summary>
     /// Passes a fixed size of 16 to emo whatever block is freed.
     /// </summary>
-    internal unsafe static void FreeMemoryBlock(void* p) => Module1.emo(p, 16UL, (LcUMemory.Alignment) 1);
+    internal unsafe static void FreeMemoryBlock(void* p) => Module1.FreeAligned(p, 16UL, (LcUMemory.Alignment) 1);
 
     internal unsafe static LcOaPathLinkImplicitFragPathIt*
       ResetPathIterator(LcOaPathLinkImplicitFragPathIt* self)
@@ -130,7 +131,7 @@ partial class Module1
     /// <summary>
     /// Releases the node reference this wrapper holds; the stored handle is not cleared.
     /// </summary>
-    internal unsafe static void DestroyGeometry(LcNwcGeometry* self) => Module1.LiNwcNodeDestroy((long)*(ulong*) self);
+    internal unsafe static void DestroyGeometry(LcNwcGeometry* self) => Module1.LiNwcNodeDestroy((LcNwcNode__Handle*)*(ulong*) self);
 
     /// <summary>
     /// Releases the node this wrapper already holds before taking a new reference to the other
@@ -138,9 +139,9 @@ partial class Module1
     /// </summary>
     internal unsafe static LcNwcGeometry* AssignGeometry(LcNwcGeometry* self, LcNwcGeometry* other)
     {
-      Module1.LiNwcNodeDestroy((long)*(ulong*) self);
+      Module1.LiNwcNodeDestroy((LcNwcNode__Handle*)*(ulong*) self);
       LcNwcNode__Handle* nwcNodeHandle = (LcNwcNode__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcNodeCreateRef(nwcNodeHandle);
+      *(long*) self = (long) Module1.LiNwcNodeCreateRef(nwcNodeHandle);
       return self;
     }
 
@@ -148,11 +149,11 @@ partial class Module1
 
     internal unsafe static mw* AssignVoidPtrVector(mw* self, mw* x)
     {
-      Module1.csl((LcUVoidPtrVector*) self, (LcUVoidPtrVector*) x);
+      Module1.CopyPointerVector((LcUVoidPtrVector*) self, (LcUVoidPtrVector*) x);
       return self;
     }
 
-    internal unsafe static void AddSchemaField(nc* self, LcUSchemaField* x) => Module1.eny((LcUVoidPtrVector*) self, (void*) Module1.ent(x));
+    internal unsafe static void AddSchemaField(nc* self, LcUSchemaField* x) => Module1.AppendPointer((LcUVoidPtrVector*) self, (void*) Module1.ConstructSchemaField(x));
 
     internal unsafe static LcUSchemaField** GetSchemaFieldBegin(nc* self) => *(LcUSchemaField***) self;
 
@@ -165,7 +166,7 @@ partial class Module1
     /// </summary>
     internal unsafe static void AddWideString(dr* self, LcUWideString* x)
     {
-      LcUWideString* allocated = (LcUWideString*) Module1.ens(8UL, (LcUMemory.Alignment) 1, false);
+      LcUWideString* allocated = (LcUWideString*) Module1.AllocateAligned(8UL, (LcUMemory.Alignment) 1, false);
       bool flag = false;
       LcUWideString* u;
       try
@@ -174,7 +175,7 @@ partial class Module1
         if (allocated != null)
         {
           *(long*) allocated = 0L;
-          Module1.crr(allocated, (char*) *(ulong*) x);
+          Module1.AssignWideString(allocated, (char*) *(ulong*) x);
           u = allocated;
         }
         else
@@ -187,10 +188,10 @@ partial class Module1
         // Reached only when crr threw: the half-built wrapper is handed to crm through the unwind
         // helper so the 8 bytes are released before the exception propagates.
         if (!flag)
-          Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>) &Module1.crm, (void*) allocated);
+          Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>) &Module1.FreeRawMemory, (void*) allocated);
       }
       // Runs only on the success path, so the vector never receives a partly built wrapper.
-      Module1.eny((LcUVoidPtrVector*) self, (void*) u);
+      Module1.AppendPointer((LcUVoidPtrVector*) self, (void*) u);
     }
 
     internal unsafe static LcNwcGeomStream__Handle* GetGeometryStreamHandle(LcNwcGeometryStream* self) => *(LcNwcGeomStream__Handle**) self;
@@ -201,12 +202,12 @@ partial class Module1
     internal unsafe static void
       CloseGeometryStream(LcNwcGeometry* self, LcNwcGeomStream__Handle* stream)
     {
-      Module1.LiNwcGeometryCloseStream((long)*(ulong*) self, stream);
+      Module1.LiNwcGeometryCloseStream((LcNwcGeometry__Handle*)*(ulong*) self, stream);
     }
 
     internal unsafe static LcNwcGeometry__Handle* GetGeometryHandle(LcNwcGeometry* self) => *(LcNwcGeometry__Handle**) self;
 
-    internal unsafe static LcNwcGeomStream__Handle* OpenGeometryStream(LcNwcGeometry* self) => Module1.LiNwcGeometryOpenStream((long)*(ulong*) self);
+    internal unsafe static LcNwcGeomStream__Handle* OpenGeometryStream(LcNwcGeometry* self) => Module1.LiNwcGeometryOpenStream((LcNwcGeometry__Handle*)*(ulong*) self);
 
     /// <summary>
     /// Takes a new reference on the handle rather than storing it raw, so this wrapper owns its own
@@ -215,7 +216,7 @@ partial class Module1
     internal unsafe static LcNwcGeometry*
       SetGeometryHandleRef(LcNwcGeometry* self, LcNwcGeometry__Handle* handle)
     {
-      *(long*) self = Module1.LiNwcNodeCreateRef((LcNwcNode__Handle*) handle);
+      *(long*) self = (long) Module1.LiNwcNodeCreateRef((LcNwcNode__Handle*) handle);
       return self;
     }
 
@@ -234,7 +235,7 @@ partial class Module1
 
     internal unsafe static LcNwcGeometry* CreateGeometry(LcNwcGeometry* self)
     {
-      *(long*) self = Module1.LiNwcGeometryCreate();
+      *(long*) self = (long) Module1.LiNwcGeometryCreate();
       return self;
     }
 
@@ -269,7 +270,7 @@ partial class Module1
       LcNwcPropertyAttribute* source)
     {
       LcNwcAttribute__Handle* nwcAttributeHandle = (LcNwcAttribute__Handle*) *(ulong*) source;
-      *(long*) _Ptr = Module1.LiNwcAttributeCreateRef(nwcAttributeHandle);
+      *(long*) _Ptr = (long) Module1.LiNwcAttributeCreateRef(nwcAttributeHandle);
     }
 
     internal unsafe static std.lh* PassThroughAllocator(std.lh* _Arg) => _Arg;
@@ -336,7 +337,7 @@ partial class Module1
       LcNwcPropertyAttribute* source)
     {
       LcNwcAttribute__Handle* nwcAttributeHandle = (LcNwcAttribute__Handle*) *(ulong*) source;
-      *(long*) _Ptr = Module1.LiNwcAttributeCreateRef(nwcAttributeHandle);
+      *(long*) _Ptr = (long) Module1.LiNwcAttributeCreateRef(nwcAttributeHandle);
     }
 
     /// <summary>
@@ -347,7 +348,7 @@ partial class Module1
       CopyAttributeFromHandle(LcNwcPropertyAttribute* self, LcNwcPropertyAttribute* source)
     {
       LcNwcAttribute__Handle* nwcAttributeHandle = (LcNwcAttribute__Handle*) *(ulong*) source;
-      *(long*) self = Module1.LiNwcAttributeCreateRef(nwcAttributeHandle);
+      *(long*) self = (long) Module1.LiNwcAttributeCreateRef(nwcAttributeHandle);
       return self;
     }
 
@@ -357,7 +358,7 @@ partial class Module1
 
     internal unsafe static std.fa* PassThroughFaArg(std.fa* _Arg) => _Arg;
 
-    internal unsafe static void SetAngularFloat(DataNative* self, double value) => Module1.LiNwcDataSetAngularFloat((long)*(ulong*) self, value);
+    internal unsafe static void SetAngularFloat(DataNative* self, double value) => Module1.LiNwcDataSetAngularFloat((LcNwcData__Handle*)*(ulong*) self, value);
 
     /// <summary>
     /// Writes a new reference over self without destroying the one it held; the same holds for the
@@ -367,7 +368,7 @@ partial class Module1
       AssignCommonLight(LcNwcCommonLight* self, LcNwcCommonLight* other)
     {
       LcNwcCommonLight__Handle* nwcCommonLightHandle = (LcNwcCommonLight__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcCommonLightCreateRef(nwcCommonLightHandle);
+      *(long*) self = (long) Module1.LiNwcCommonLightCreateRef(nwcCommonLightHandle);
       return self;
     }
 
@@ -387,7 +388,7 @@ partial class Module1
       AssignOptionSet(LcNwcOptionSet* self, LcNwcOptionSet* other)
     {
       LcNwcOptionSet__Handle* nwcOptionSetHandle = (LcNwcOptionSet__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcOptionSetCreateRef(nwcOptionSetHandle);
+      *(long*) self = (long) Module1.LiNwcOptionSetCreateRef(nwcOptionSetHandle);
       return self;
     }
 
@@ -397,7 +398,7 @@ partial class Module1
       AssignCurve(LcNwcCurve* self, LcNwcCurve* other)
     {
       LcNwcCurve__Handle* nwcCurveHandle = (LcNwcCurve__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcCurveCreateRef(nwcCurveHandle);
+      *(long*) self = (long) Module1.LiNwcCurveCreateRef(nwcCurveHandle);
       return self;
     }
 
@@ -407,7 +408,7 @@ partial class Module1
       AssignCurve2d(LcNwcCurve2d* self, LcNwcCurve2d* other)
     {
       LcNwcCurve2d__Handle* nwcCurve2dHandle = (LcNwcCurve2d__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcCurve2dCreateRef(nwcCurve2dHandle);
+      *(long*) self = (long) Module1.LiNwcCurve2dCreateRef(nwcCurve2dHandle);
       return self;
     }
 
@@ -417,7 +418,7 @@ partial class Module1
       AssignSurface(LcNwcSurface* self, LcNwcSurface* other)
     {
       LcNwcSurface__Handle* nwcSurfaceHandle = (LcNwcSurface__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcSurfaceCreateRef(nwcSurfaceHandle);
+      *(long*) self = (long) Module1.LiNwcSurfaceCreateRef(nwcSurfaceHandle);
       return self;
     }
 
@@ -427,7 +428,7 @@ partial class Module1
       AssignBRepEntity(LcNwcBRepEntity* self, LcNwcBRepEntity* other)
     {
       LcNwcBRepEntity__Handle* nwcBrepEntityHandle = (LcNwcBRepEntity__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcBRepEntityCreateRef(nwcBrepEntityHandle);
+      *(long*) self = (long) Module1.LiNwcBRepEntityCreateRef(nwcBrepEntityHandle);
       return self;
     }
 
@@ -437,7 +438,7 @@ partial class Module1
       AssignPlotFontStyle(LcNwcPlotFontStyle* self, LcNwcPlotFontStyle* other)
     {
       LcNwcPlotFontStyle__Handle* plotFontStyleHandle = (LcNwcPlotFontStyle__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotFontStyleCreateRef(plotFontStyleHandle);
+      *(long*) self = (long) Module1.LiNwcPlotFontStyleCreateRef(plotFontStyleHandle);
       return self;
     }
 
@@ -453,7 +454,7 @@ partial class Module1
         LcNwcPlotPathStreamStyle* other)
     {
       LcNwcPlotPathStreamStyle__Handle* streamStyleHandle = (LcNwcPlotPathStreamStyle__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotPathStreamStyleCreateRef(streamStyleHandle);
+      *(long*) self = (long) Module1.LiNwcPlotPathStreamStyleCreateRef(streamStyleHandle);
       return self;
     }
 
@@ -467,7 +468,7 @@ partial class Module1
       AssignPlotArcSegment(LcNwcPlotArcSegment* self, LcNwcPlotArcSegment* other)
     {
       LcNwcPlotArcSegment__Handle* arcSegmentHandle = (LcNwcPlotArcSegment__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotArcSegmentCreateRef(arcSegmentHandle);
+      *(long*) self = (long) Module1.LiNwcPlotArcSegmentCreateRef(arcSegmentHandle);
       return self;
     }
 
@@ -479,7 +480,7 @@ partial class Module1
         LcNwcPlotCircleSegment* other)
     {
       LcNwcPlotCircleSegment__Handle* circleSegmentHandle = (LcNwcPlotCircleSegment__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotCircleSegmentCreateRef(circleSegmentHandle);
+      *(long*) self = (long) Module1.LiNwcPlotCircleSegmentCreateRef(circleSegmentHandle);
       return self;
     }
 
@@ -491,7 +492,7 @@ partial class Module1
         LcNwcPlotEllipseSegment* other)
     {
       LcNwcPlotEllipseSegment__Handle* ellipseSegmentHandle = (LcNwcPlotEllipseSegment__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotEllipseSegmentCreateRef(ellipseSegmentHandle);
+      *(long*) self = (long) Module1.LiNwcPlotEllipseSegmentCreateRef(ellipseSegmentHandle);
       return self;
     }
 
@@ -505,7 +506,7 @@ partial class Module1
       AssignPlotCanvasStyle(LcNwcPlotCanvasStyle* self, LcNwcPlotCanvasStyle* other)
     {
       LcNwcPlotCanvasStyle__Handle* canvasStyleHandle = (LcNwcPlotCanvasStyle__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotCanvasStyleCreateRef(canvasStyleHandle);
+      *(long*) self = (long) Module1.LiNwcPlotCanvasStyleCreateRef(canvasStyleHandle);
       return self;
     }
 
@@ -517,7 +518,7 @@ partial class Module1
         LcNwcPlotEmbeddedFont* other)
     {
       LcNwcPlotEmbeddedFont__Handle* plotEmbeddedFontHandle = (LcNwcPlotEmbeddedFont__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotEmbeddedFontCreateRef(plotEmbeddedFontHandle);
+      *(long*) self = (long) Module1.LiNwcPlotEmbeddedFontCreateRef(plotEmbeddedFontHandle);
       return self;
     }
 
@@ -531,7 +532,7 @@ partial class Module1
       AssignPlotBrush(LcNwcPlotBrush* self, LcNwcPlotBrush* other)
     {
       LtNwcPlotBrush__Handle* plotBrushHandle = (LtNwcPlotBrush__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotBrushCreateRef(plotBrushHandle);
+      *(long*) self = (long) Module1.LiNwcPlotBrushCreateRef(plotBrushHandle);
       return self;
     }
 
@@ -543,7 +544,7 @@ partial class Module1
         LcNwcPlotPathFigureStyle* other)
     {
       LcNwcPlotPathFigureStyle__Handle* figureStyleHandle = (LcNwcPlotPathFigureStyle__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotPathFigureStyleCreateRef(figureStyleHandle);
+      *(long*) self = (long) Module1.LiNwcPlotPathFigureStyleCreateRef(figureStyleHandle);
       return self;
     }
 
@@ -557,7 +558,7 @@ partial class Module1
       AssignPlotPathStyle(LcNwcPlotPathStyle* self, LcNwcPlotPathStyle* other)
     {
       LcNwcPlotPathStyle__Handle* pathStyleHandle = (LcNwcPlotPathStyle__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotPathStyleCreateRef(pathStyleHandle);
+      *(long*) self = (long) Module1.LiNwcPlotPathStyleCreateRef(pathStyleHandle);
       return self;
     }
 
@@ -567,7 +568,7 @@ partial class Module1
       AssignPlotStroke(LcNwcPlotStroke* self, LcNwcPlotStroke* other)
     {
       LcNwcPlotStroke__Handle* plotStrokeHandle = (LcNwcPlotStroke__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotStrokeCreateRef(plotStrokeHandle);
+      *(long*) self = (long) Module1.LiNwcPlotStrokeCreateRef(plotStrokeHandle);
       return self;
     }
 
@@ -577,7 +578,7 @@ partial class Module1
       AssignPlotTextStyle(LcNwcPlotTextStyle* self, LcNwcPlotTextStyle* other)
     {
       LcNwcPlotTextStyle__Handle* plotTextStyleHandle = (LcNwcPlotTextStyle__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotTextStyleCreateRef(plotTextStyleHandle);
+      *(long*) self = (long) Module1.LiNwcPlotTextStyleCreateRef(plotTextStyleHandle);
       return self;
     }
 
@@ -593,7 +594,7 @@ partial class Module1
         LcNwcPlotViewportStyle* other)
     {
       LcNwcPlotViewportStyle__Handle* viewportStyleHandle = (LcNwcPlotViewportStyle__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotViewportStyleCreateRef(viewportStyleHandle);
+      *(long*) self = (long) Module1.LiNwcPlotViewportStyleCreateRef(viewportStyleHandle);
       return self;
     }
 
@@ -605,7 +606,7 @@ partial class Module1
         LcNwcPlotPaperStyle* other)
     {
       LcNwcPlotPaperStyle__Handle* plotPaperStyleHandle = (LcNwcPlotPaperStyle__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcPlotPaperStyleCreateRef(plotPaperStyleHandle);
+      *(long*) self = (long) Module1.LiNwcPlotPaperStyleCreateRef(plotPaperStyleHandle);
       return self;
     }
 
@@ -615,7 +616,7 @@ partial class Module1
       AssignGridLine(LcNwcGridLine* self, LcNwcGridLine* other)
     {
       LcNwcGridLine__Handle* nwcGridLineHandle = (LcNwcGridLine__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcGridLineCreateRef(nwcGridLineHandle);
+      *(long*) self = (long) Module1.LiNwcGridLineCreateRef(nwcGridLineHandle);
       return self;
     }
 
@@ -623,7 +624,7 @@ partial class Module1
       AssignGridLevel(GridLevelNative* self, GridLevelNative* other)
     {
       LcNwcGridLevel__Handle* nwcGridLevelHandle = (LcNwcGridLevel__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcGridLevelCreateRef(nwcGridLevelHandle);
+      *(long*) self = (long) Module1.LiNwcGridLevelCreateRef(nwcGridLevelHandle);
       return self;
     }
 
@@ -631,7 +632,7 @@ partial class Module1
       AssignGridSystem(GridSystemNative* self, GridSystemNative* other)
     {
       LcNwcGridSystem__Handle* nwcGridSystemHandle = (LcNwcGridSystem__Handle*) *(ulong*) other;
-      *(long*) self = Module1.LiNwcGridSystemCreateRef(nwcGridSystemHandle);
+      *(long*) self = (long) Module1.LiNwcGridSystemCreateRef(nwcGridSystemHandle);
       return self;
     }
 
@@ -670,14 +671,14 @@ partial class Module1
       return (ValvaBex.eHiddenObjectOption) 1;
     }
 
-    internal unsafe static double GetDataFloat(DataNative* self) => Module1.LiNwcDataGetFloat((long)*(ulong*) self);
+    internal unsafe static double GetDataFloat(DataNative* self) => Module1.LiNwcDataGetFloat((LcNwcData__Handle*)*(ulong*) self);
 
-    internal unsafe static int GetDataInt32(DataNative* self) => Module1.LiNwcDataGetInt32((long)*(ulong*) self);
+    internal unsafe static int GetDataInt32(DataNative* self) => Module1.LiNwcDataGetInt32((LcNwcData__Handle*)*(ulong*) self);
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool GetDataBoolean(DataNative* self) => Module1.LiNwcDataGetBoolean((long)*(ulong*) self);
+    internal unsafe static bool GetDataBoolean(DataNative* self) => Module1.LiNwcDataGetBoolean((LcNwcData__Handle*)*(ulong*) self);
 
-    internal unsafe static LtNwcDataType__tag GetDataType(DataNative* self) => Module1.LiNwcDataGetType((long)*(ulong*) self);
+    internal unsafe static LtNwcDataType__tag GetDataType(DataNative* self) => Module1.LiNwcDataGetType((LcNwcData__Handle*)*(ulong*) self);
 
     internal unsafe static char* PassThroughCharValue(char* _Val) => _Val;
 
@@ -747,11 +748,11 @@ partial class Module1
     /// True only when the value epd returns equals nComparand.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool CompareExchangeInt64(long* pDest, long nValue, long nComparand) => Module1.epd(pDest, nValue, nComparand) == nComparand;
+    internal unsafe static bool CompareExchangeInt64(long* pDest, long nValue, long nComparand) => Module1.CompareExchange64(pDest, nValue, nComparand) == nComparand;
 
-    internal unsafe static ulong LoadUInt64(ulong* pDest) => (ulong) Module1.dyk((long*) pDest);
+    internal unsafe static ulong LoadUInt64(ulong* pDest) => (ulong) Module1.LoadUInt64((long*) pDest);
 
-    internal unsafe static ulong LoadUInt64Volatile(ulong* pDest) => (ulong) Module1.dyl((long*) pDest);
+    internal unsafe static ulong LoadUInt64Volatile(ulong* pDest) => (ulong) Module1.LoadUInt64Volatile((long*) pDest);
 
     /// <summary>
     /// Same test as CompareExchangeInt64; the unsigned values are passed through as the same 64
@@ -761,7 +762,7 @@ partial class Module1
     internal unsafe static bool
       CompareExchangeUInt64(ulong* pDest, ulong nValue, ulong nComparand)
     {
-      return Module1.epd((long*) pDest, (long) nValue, (long) nComparand) == (long) nComparand;
+      return Module1.CompareExchange64((long*) pDest, (long) nValue, (long) nComparand) == (long) nComparand;
     }
 
     /// <summary>
@@ -800,11 +801,11 @@ partial class Module1
     /// <summary>
     /// Point, spot and distant lights are all released through the common-light destroy call.
     /// </summary>
-    internal unsafe static void DestroyPointLight(LcNwcPointLight* self) => Module1.LiNwcCommonLightDestroy((long)*(ulong*) self);
+    internal unsafe static void DestroyPointLight(LcNwcPointLight* self) => Module1.LiNwcCommonLightDestroy((LcNwcCommonLight__Handle*)*(ulong*) self);
 
-    internal unsafe static void DestroySpotLight(LcNwcSpotLight* self) => Module1.LiNwcCommonLightDestroy((long)*(ulong*) self);
+    internal unsafe static void DestroySpotLight(LcNwcSpotLight* self) => Module1.LiNwcCommonLightDestroy((LcNwcCommonLight__Handle*)*(ulong*) self);
 
-    internal unsafe static void DestroyDistantLight(LcNwcDistantLight* self) => Module1.LiNwcCommonLightDestroy((long)*(ulong*) self);
+    internal unsafe static void DestroyDistantLight(LcNwcDistantLight* self) => Module1.LiNwcCommonLightDestroy((LcNwcCommonLight__Handle*)*(ulong*) self);
 
     /// <summary>
     /// Leaves *value unchanged when the property is missing or is not a Choice, so callers must set
@@ -813,11 +814,11 @@ partial class Module1
     internal unsafe static void
       TryGetChoiceProperty(LcOglProteinAsset* oglasset, char* name, int* value)
     {
-      LcOglProteinProperty* oglPropertyPtr = Module1.eqn(oglasset, name);
-      if (oglPropertyPtr == null || Module1.eqb((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Choice)
+      LcOglProteinProperty* oglPropertyPtr = Module1.FindAssetProperty(oglasset, name);
+      if (oglPropertyPtr == null || Module1.GetPropertyType((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Choice)
         return;
       // The first int stored in the choice list is taken as the value.
-      LcOglProteinProperty.LcOglProteinChoiceList* oglProteinChoiceListPtr = Module1.epj((LcOglProteinProperty*) oglPropertyPtr);
+      LcOglProteinProperty.LcOglProteinChoiceList* oglProteinChoiceListPtr = Module1.GetPropertyChoiceList((LcOglProteinProperty*) oglPropertyPtr);
       *value = *(int*) oglProteinChoiceListPtr;
     }
 
@@ -827,10 +828,10 @@ partial class Module1
     internal unsafe static void
       TryGetIntProperty(LcOglProteinAsset* oglasset, char* name, int* value)
     {
-      LcOglProteinProperty* oglPropertyPtr = Module1.eqn(oglasset, name);
-      if (oglPropertyPtr == null || Module1.eqb((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Integer)
+      LcOglProteinProperty* oglPropertyPtr = Module1.FindAssetProperty(oglasset, name);
+      if (oglPropertyPtr == null || Module1.GetPropertyType((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Integer)
         return;
-      *value = Module1.epi((LcOglProteinProperty*) oglPropertyPtr);
+      *value = Module1.GetPropertyInteger((LcOglProteinProperty*) oglPropertyPtr);
     }
 
     /// <summary>
@@ -839,10 +840,10 @@ partial class Module1
     internal unsafe static void
       TryGetDoubleProperty(LcOglProteinAsset* oglasset, char* name, double* value)
     {
-      LcOglProteinProperty* oglPropertyPtr = Module1.eqn(oglasset, name);
-      if (oglPropertyPtr == null || Module1.eqb((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Scalar)
+      LcOglProteinProperty* oglPropertyPtr = Module1.FindAssetProperty(oglasset, name);
+      if (oglPropertyPtr == null || Module1.GetPropertyType((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Scalar)
         return;
-      *value = Module1.eph((LcOglProteinProperty*) oglPropertyPtr);
+      *value = Module1.GetPropertyFloat((LcOglProteinProperty*) oglPropertyPtr);
     }
 
     /// <summary>
@@ -851,10 +852,10 @@ partial class Module1
     internal unsafe static void
       TryGetBoolProperty(LcOglProteinAsset* oglasset, char* name, bool* value)
     {
-      LcOglProteinProperty* oglPropertyPtr = Module1.eqn(oglasset, name);
-      if (oglPropertyPtr == null || Module1.eqb((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Boolean)
+      LcOglProteinProperty* oglPropertyPtr = Module1.FindAssetProperty(oglasset, name);
+      if (oglPropertyPtr == null || Module1.GetPropertyType((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Boolean)
         return;
-      *value = Module1.epe((LcOglProteinProperty*) oglPropertyPtr);
+      *value = Module1.HasPropertyValue((LcOglProteinProperty*) oglPropertyPtr);
     }
 
     internal unsafe static LcNwcDistantLight__Handle* GetDistantLightHandle(LcNwcDistantLight* self) => *(LcNwcDistantLight__Handle**) self;
@@ -862,37 +863,37 @@ partial class Module1
     internal unsafe static void
       SetDistantLightDirection(LcNwcDistantLight* self, double x, double y, double z)
     {
-      Module1.LiNwcDistantLightSetDirection((long)*(ulong*) self, x, y, z);
+      Module1.LiNwcDistantLightSetDirection((LcNwcDistantLight__Handle*)*(ulong*) self, x, y, z);
     }
 
     internal unsafe static LcNwcDistantLight* CreateDistantLight(LcNwcDistantLight* self)
     {
-      *(long*) self = Module1.LiNwcDistantLightCreate();
+      *(long*) self = (long) Module1.LiNwcDistantLightCreate();
       return self;
     }
 
     internal unsafe static void
       SetSpotLightDirection(LcNwcSpotLight* self, double x, double y, double z)
     {
-      Module1.LiNwcSpotLightSetDirection((long)*(ulong*) self, x, y, z);
+      Module1.LiNwcSpotLightSetDirection((LcNwcSpotLight__Handle*)*(ulong*) self, x, y, z);
     }
 
     internal unsafe static void
       SetSpotLightPosition(LcNwcSpotLight* self, double x, double y, double z)
     {
-      Module1.LiNwcSpotLightSetPosition((long)*(ulong*) self, x, y, z);
+      Module1.LiNwcSpotLightSetPosition((LcNwcSpotLight__Handle*)*(ulong*) self, x, y, z);
     }
 
     internal unsafe static void
       SetSpotLightAttenuation(LcNwcSpotLight* self, double Kc, double Kl, double Kq)
     {
-      Module1.LiNwcSpotLightSetAttenuation((long)*(ulong*) self, Kc, Kl, Kq);
+      Module1.LiNwcSpotLightSetAttenuation((LcNwcSpotLight__Handle*)*(ulong*) self, Kc, Kl, Kq);
     }
 
     internal unsafe static void
       SetSpotLightCutOffAngle(LcNwcSpotLight* self, double radians)
     {
-      Module1.LiNwcSpotLightSetCutOffAngle((long)*(ulong*) self, radians);
+      Module1.LiNwcSpotLightSetCutOffAngle((LcNwcSpotLight__Handle*)*(ulong*) self, radians);
     }
 
     internal unsafe static LcNwcSpotLight__Handle* GetSpotLightHandle(LcNwcSpotLight* self) => *(LcNwcSpotLight__Handle**) self;
@@ -900,25 +901,25 @@ partial class Module1
     internal unsafe static void
       SetSpotLightDropOffRate(LcNwcSpotLight* self, double rate)
     {
-      Module1.LiNwcSpotLightSetDropOffRate((long)*(ulong*) self, rate);
+      Module1.LiNwcSpotLightSetDropOffRate((LcNwcSpotLight__Handle*)*(ulong*) self, rate);
     }
 
     internal unsafe static LcNwcSpotLight* CreateSpotLight(LcNwcSpotLight* self)
     {
-      *(long*) self = Module1.LiNwcSpotLightCreate();
+      *(long*) self = (long) Module1.LiNwcSpotLightCreate();
       return self;
     }
 
     internal unsafe static void
       AddLightToScene(SceneNative* self, LcNwcCommonLight__Handle* light)
     {
-      Module1.LiNwcSceneAddLight((long)*(ulong*) self, light);
+      Module1.LiNwcSceneAddLight((LcNwcScene__Handle*)*(ulong*) self, light);
     }
 
     internal unsafe static void
       SetCommonLightAutodeskLight(LcNwcCommonLight* self, LcNwcAutodeskAsset__Handle* lasset)
     {
-      Module1.LiNwcCommonLightSetAutodeskLight((long)*(ulong*) self, lasset);
+      Module1.LiNwcCommonLightSetAutodeskLight((LcNwcCommonLight__Handle*)*(ulong*) self, lasset);
     }
 
     internal unsafe static LcNwcPointLight__Handle* GetPointLightHandle(LcNwcPointLight* self) => *(LcNwcPointLight__Handle**) self;
@@ -926,31 +927,31 @@ partial class Module1
     internal unsafe static void
       SetPointLightPosition(LcNwcPointLight* self, double x, double y, double z)
     {
-      Module1.LiNwcPointLightSetPosition((long)*(ulong*) self, x, y, z);
+      Module1.LiNwcPointLightSetPosition((LcNwcPointLight__Handle*)*(ulong*) self, x, y, z);
     }
 
     internal unsafe static void
       SetCommonLightEye(LcNwcCommonLight* self, [MarshalAs(UnmanagedType.U1)] bool value)
     {
-      Module1.LiNwcCommonLightSetEye((long)*(ulong*) self, value);
+      Module1.LiNwcCommonLightSetEye((LcNwcCommonLight__Handle*)*(ulong*) self, value);
     }
 
     internal unsafe static void
       SetCommonLightSpecularColor(LcNwcCommonLight* self, double r, double g, double b)
     {
-      Module1.LiNwcCommonLightSetSpecularColor((long)*(ulong*) self, r, g, b);
+      Module1.LiNwcCommonLightSetSpecularColor((LcNwcCommonLight__Handle*)*(ulong*) self, r, g, b);
     }
 
     internal unsafe static void
       SetCommonLightAmbientColor(LcNwcCommonLight* self, double r, double g, double b)
     {
-      Module1.LiNwcCommonLightSetAmbientColor((long)*(ulong*) self, r, g, b);
+      Module1.LiNwcCommonLightSetAmbientColor((LcNwcCommonLight__Handle*)*(ulong*) self, r, g, b);
     }
 
     internal unsafe static void
       SetCommonLightDiffuseColor(LcNwcCommonLight* self, double r, double g, double b)
     {
-      Module1.LiNwcCommonLightSetDiffuseColor((long)*(ulong*) self, r, g, b);
+      Module1.LiNwcCommonLightSetDiffuseColor((LcNwcCommonLight__Handle*)*(ulong*) self, r, g, b);
     }
 
     internal unsafe static LcNwcCommonLight__Handle* GetLightHandle(LcNwcCommonLight* self) => *(LcNwcCommonLight__Handle**) self;
@@ -958,7 +959,7 @@ partial class Module1
     internal unsafe static void
       SetCommonLightOn(LcNwcCommonLight* self, [MarshalAs(UnmanagedType.U1)] bool value)
     {
-      Module1.LiNwcCommonLightSetOn((long)*(ulong*) self, value);
+      Module1.LiNwcCommonLightSetOn((LcNwcCommonLight__Handle*)*(ulong*) self, value);
     }
 
     /// <summary>
@@ -974,5 +975,78 @@ partial class Module1
       return self;
     }
 
-    internal unsafe static void DestroyCommonLight(LcNwcCommonLight* self) => Module1.LiNwcCommonLightDestroy((long)*(ulong*) self);
+    internal unsafe static void DestroyCommonLight(LcNwcCommonLight* self) => Module1.LiNwcCommonLightDestroy((LcNwcCommonLight__Handle*)*(ulong*) self);
+
+    /// <summary>
+    /// Runs the release call for an object whose construction threw, so its memory is handed back
+    /// while the exception propagates.
+    /// </summary>
+    internal unsafe static void ___CxxCallUnwindDelDtor(delegate*<void*, void> pDtor, void* pThis) => pDtor(pThis);
+
+    /// <summary>
+    /// Builds each destination slot from the matching source element with its own reference and
+    /// returns the slot after the last one built; the source elements keep theirs.
+    /// </summary>
+    internal unsafe static LcNwcPropertyAttribute* dtd(
+      LcNwcPropertyAttribute* _First,
+      LcNwcPropertyAttribute* _Last,
+      LcNwcPropertyAttribute* _Dest,
+      std.lh* _Al)
+    {
+      for (; _First != _Last; ++_First, ++_Dest)
+        Module1.ConstructPropertyAttribute(_Al, _Dest, _First);
+      return _Dest;
+    }
+
+    internal unsafe static void dil(
+      LcNwcPropertyAttribute* _First,
+      LcNwcPropertyAttribute* _Last,
+      LcNwcPropertyAttribute* _Dest,
+      std.lh* _Al)
+    {
+      Module1.dtd(_First, _Last, _Dest, _Al);
+    }
+
+    /// <summary>
+    /// Appends a new reference to _Val. The vector holds its first, last and end pointers; when it
+    /// is full the elements move to a buffer twice as large (one slot when empty), and the new slot
+    /// is built before the old elements are released, so _Val may point into the vector.
+    /// </summary>
+    internal unsafe static void dse(PropertyVector* self, LcNwcPropertyAttribute* _Val)
+    {
+      LcNwcPropertyAttribute** v = (LcNwcPropertyAttribute**) self;
+      if (v[1] != v[2])
+      {
+        Module1.ConstructPropertyAttribute((std.lh*) self, v[1], _Val);
+        ++v[1];
+        return;
+      }
+      ulong count = (ulong) (v[1] - v[0]);
+      ulong capacity = count != 0UL ? count * 2UL : 1UL;
+      LcNwcPropertyAttribute* buffer = (LcNwcPropertyAttribute*) Module1.@new(capacity * 8UL);
+      Module1.ConstructPropertyAttribute((std.lh*) self, buffer + count, _Val);
+      Module1.dtd(v[0], v[1], buffer, (std.lh*) self);
+      for (LcNwcPropertyAttribute* p = v[0]; p != v[1]; ++p)
+        Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*) *(long*) p);
+      if (v[0] != null)
+        Module1.delete((void*) v[0], (ulong) (v[2] - v[0]) * 8UL);
+      v[0] = buffer;
+      v[1] = buffer + count + 1;
+      v[2] = buffer + capacity;
+    }
+
+    /// <summary>
+    /// Makes a protein asset whose schema is schemaName and whose name is the Revit asset's own
+    /// name. The wrapper is zeroed before the schema and name are set.
+    /// </summary>
+    internal unsafe static LcOglProteinAsset* dzg(Autodesk.Revit.DB.Visual.Asset asset, string schemaName)
+    {
+      LcOglProteinAsset* oglasset = (LcOglProteinAsset*) Module1.AllocateAligned(8UL, (LcUMemory.Alignment) 1, false);
+      *(long*) oglasset = 0L;
+      fixed (char* schema = schemaName)
+        Module1.SetAssetSchema(oglasset, schema);
+      fixed (char* name = asset.Name)
+        Module1.SetAssetName(oglasset, name);
+      return oglasset;
+    }
 }

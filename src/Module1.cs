@@ -88,21 +88,21 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The destination is zeroed before crg, so crg starts from an empty value rather than from
-    /// whatever bytes the target held. AssignString skips this step and hands crg the existing
-    /// value.
+    /// The destination is zeroed before the native AssignString, so it starts from an empty value
+    /// rather than from whatever bytes the target held. The AssignString helper skips this step and
+    /// hands the native call the existing value.
     /// </summary>
     [SpecialName]
     internal static LcUString* CopyString(LcUString* a, LcUString* s)
     {
         *(long*)a = 0L;
-        crg(a, *(long*)s);
+        AssignString(a, (sbyte*)*(long*)s);
         return a;
     }
 
     internal static void ReleaseString(LcUString* a)
     {
-        elv(*(long*)a);
+        HandleAnsiMessage((sbyte*)*(long*)a);
     }
 
     internal static sbyte* GetStringChars(LcUString* a)
@@ -112,18 +112,18 @@ internal unsafe partial class Module1
 
     internal static void AssignString(LcUString* a, LcUString* s)
     {
-        crg(a, *(long*)s);
+        AssignString(a, (sbyte*)*(long*)s);
     }
 
     internal static LcUStringBuffer* InitStringBuffer(LcUStringBuffer* a)
     {
-        emb(a);
+        InitialiseStringBuffer(a);
         return a;
     }
 
     internal static LcUStringBuffer* InitStringBufferFrom(LcUStringBuffer* a, sbyte* s)
     {
-        crl(a, s);
+        AssignStringBuffer(a, s);
         return a;
     }
 
@@ -138,7 +138,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void FreeRawMemory(void* p)
     {
-        emo(p, 8UL, LcUMemory.Alignment.x64_LargePage);
+        FreeAligned(p, 8UL, LcUMemory.Alignment.x64_LargePage);
     }
 
     internal static LcUWideString* ClearWideString(LcUWideString* a)
@@ -148,19 +148,20 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Works like CopyString for wide strings: the destination is zeroed first, then crr runs.
+    /// Works like CopyString for wide strings: the destination is zeroed first, then the native
+    /// AssignWideString runs.
     /// </summary>
     [SpecialName]
     internal static LcUWideString* CopyWideString(LcUWideString* a, LcUWideString* s)
     {
         *(long*)a = 0L;
-        crr(a, *(long*)s);
+        AssignWideString(a, (char*)*(long*)s);
         return a;
     }
 
     internal static void ReleaseWideString(LcUWideString* a)
     {
-        emf(*(long*)a);
+        HandleWideNotice((char*)*(long*)a);
     }
 
     internal static char* GetWideChars(LcUWideString* a)
@@ -170,18 +171,18 @@ internal unsafe partial class Module1
 
     internal static void AssignWideString(LcUWideString* a, LcUWideString* s)
     {
-        crr(a, *(long*)s);
+        AssignWideString(a, (char*)*(long*)s);
     }
 
     internal static LcUWideStringBuffer* InitWideStringBuffer(LcUWideStringBuffer* a)
     {
-        ems(a);
+        InitialiseWideStringBuffer(a);
         return a;
     }
 
     internal static LcUWideStringBuffer* InitWideStringBufferFrom(LcUWideStringBuffer* a, char* s)
     {
-        crw(a, s);
+        AssignWideStringBuffer(a, s);
         return a;
     }
 
@@ -192,7 +193,7 @@ internal unsafe partial class Module1
 
     internal static void AppendToWideStringBuffer(LcUWideStringBuffer* a, sbyte* s)
     {
-        emr(a, s);
+        ConvertToWideStringBuffer(a, s);
     }
 
     internal static void** GetVoidPtrVectorData(LcUVoidPtrVector* a)
@@ -212,22 +213,22 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The source is ignored; the new condition is set up by emw alone.
+    /// The source is ignored; the new condition is set up by ConstructCondition alone.
     /// </summary>
     [SpecialName]
     internal static LcUCondition* CreateConditionFrom(LcUCondition* a, LcUCondition* A_0)
     {
-        emw((LcUSysCondition*)a);
+        ConstructCondition((LcUSysCondition*)a);
         return a;
     }
 
     /// <summary>
-    /// The source is ignored; the new semaphore is set up by emg alone.
+    /// The source is ignored; the new semaphore is set up by ConstructSemaphore alone.
     /// </summary>
     [SpecialName]
     internal static LcUSemaphore* CreateSemaphoreFrom(LcUSemaphore* a, LcUSemaphore* A_0)
     {
-        emg((LcUSysSemaphore*)a);
+        ConstructSemaphore((LcUSysSemaphore*)a);
         return a;
     }
 
@@ -235,19 +236,19 @@ internal unsafe partial class Module1
     internal static LcUStreamBlockStore* MoveBlockStore(LcUStreamBlockStore* a, 
         LcUStreamBlockStore* store)
     {
-        emy(a, store);
+        CopyBlockStore(a, store);
         return a;
     }
 
     /// <summary>
-    /// Unlike the move helpers, this leaves the source untouched. The new value comes from emh(it)
-    /// rather than a raw copy.
+    /// Unlike the move helpers, this leaves the source untouched. The new value comes from
+    /// GetDictionaryValue(it) rather than a raw copy.
     /// </summary>
     [SpecialName]
     internal static LcUVoidPtrDictIt* CopyVoidPtrDictIterator(LcUVoidPtrDictIt* a, 
         LcUVoidPtrDictIt* it)
     {
-        *(long*)a = (long)emh(it);
+        *(long*)a = (long)GetDictionaryValue(it);
         return a;
     }
 
@@ -416,26 +417,26 @@ internal unsafe partial class Module1
 
     internal static LcLMatrix3f* InitMatrix3f(LcLMatrix3f* a)
     {
-        emj(a);
+        SetMatrix3fIdentity(a);
         return a;
     }
 
     [SpecialName]
     internal static LcLMatrix3f* CopyMatrix3f(LcLMatrix3f* b, LcLMatrix3f* a)
     {
-        cvx(b, (Matrix3fData*)a);
+        CopyMatrix3fData(b, (Matrix3fData*)a);
         return b;
     }
 
     internal static LcLMatrix3f* AssignMatrix3f(LcLMatrix3f* b, LcLMatrix3f* a)
     {
-        cvx(b, (Matrix3fData*)a);
+        CopyMatrix3fData(b, (Matrix3fData*)a);
         return b;
     }
 
     internal static void CopyMatrix3fData(LcLMatrix3f* b, LcLMatrix3f* a)
     {
-        cvx(b, (Matrix3fData*)a);
+        CopyMatrix3fData(b, (Matrix3fData*)a);
     }
 
     internal static LcLMatrix4f* InitMatrix4f(LcLMatrix4f* a)
@@ -446,13 +447,13 @@ internal unsafe partial class Module1
     [SpecialName]
     internal static LcLMatrix4f* CopyMatrix4f(LcLMatrix4f* b, LcLMatrix4f* a)
     {
-        cvz(b, (Matrix4fData*)a);
+        CopyMatrix4fData(b, (Matrix4fData*)a);
         return b;
     }
 
     internal static void CopyMatrix4fData(LcLMatrix4f* b, LcLMatrix4f* a)
     {
-        cvz(b, (Matrix4fData*)a);
+        CopyMatrix4fData(b, (Matrix4fData*)a);
     }
 
     /// <summary>
@@ -472,14 +473,14 @@ internal unsafe partial class Module1
         LcUAnonWeakReference* a, 
         LcUAnonWeakReference* x)
     {
-        emc((LcUBaseWeakReference*)a, (LcUBaseWeakReference*)x);
+        CopyWeakReference((LcUBaseWeakReference*)a, (LcUBaseWeakReference*)x);
         return a;
     }
 
     [SpecialName]
     internal static LcLTransform3f* CopyTransform3f(LcLTransform3f* a, LcLTransform3f* transform)
     {
-        emd(a, transform);
+        CopyTransform(a, transform);
         return a;
     }
 
@@ -488,20 +489,20 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The emv result plus one must be at most 261. Anything longer copies nothing and returns
-    /// false. For example, 260 from emv gives 261 and is accepted, while 261 gives 262 and is
-    /// rejected.
+    /// The GetWideLength result plus one must be at most 261. Anything longer copies nothing and
+    /// returns false. For example, 260 from GetWideLength gives 261 and is accepted, while 261 gives
+    /// 262 and is rejected.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool TryCopyTrackBackFile(LcOmWin32TrackBackData* a, char* file)
     {
-        ulong length = emv(file) + 1UL;
+        ulong length = GetWideLength(file) + 1UL;
         if (length > 261UL)
         {
             return false;
         }
 
-        emu((char*)a, 261UL, file, length);
+        CopyWideChars((char*)a, 261UL, file, length);
         return true;
     }
 
@@ -638,17 +639,17 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// The native string is released first. The wrapper is freed only when bit 1 of _Flags is set,
-    /// and then bit 4 picks how. With bit 4 clear it uses emo with 8 and x64_LargePage, as
+    /// and then bit 4 picks how. With bit 4 clear it uses FreeAligned with 8 and x64_LargePage, as
     /// FreeRawMemory does. With bit 4 set it uses delete with the 8-byte size. Flags of 0 leave the
     /// wrapper memory in place.
     /// </summary>
     internal static void* DestroyWideString(LcUWideString* a, uint _Flags)
     {
-        emf(*(long*)a);
+        HandleWideNotice((char*)*(long*)a);
         if ((_Flags & 1u) != 0u)
         {
             if ((_Flags & 4u) == 0u)
-                emo((void*)a, 8UL, LcUMemory.Alignment.x64_LargePage);
+                FreeAligned((void*)a, 8UL, LcUMemory.Alignment.x64_LargePage);
             else
                 delete((void*)a, 8UL);
         }
@@ -782,7 +783,7 @@ internal unsafe partial class Module1
     {
         if (_Count > 9223372036854775807UL)
         {
-            cqt();
+            ThrowLengthError(null);
         }
 
         return _Count * 2UL;
@@ -792,7 +793,7 @@ internal unsafe partial class Module1
     {
         if (_Count > 9223372036854775807UL)
         {
-            cqt();
+            ThrowLengthError(null);
         }
 
         ulong _Bytes = _Count * 2UL;
@@ -886,7 +887,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void* DestroyPropertyAttribute(LcNwcPropertyAttribute* a, uint _Flags)
     {
-        LiNwcAttributeDestroy(*(long*)a);
+        LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
         if ((_Flags & 1u) != 0u)
             delete((void*)a, 8UL);
         return (void*)a;
@@ -894,18 +895,18 @@ internal unsafe partial class Module1
 
     internal static void ReleasePropertyAttribute(LcNwcPropertyAttribute* a)
     {
-        LiNwcAttributeDestroy(*(long*)a);
+        LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
     }
 
     internal static void ReleaseAttribute(LcNwcAttribute* a)
     {
-        LiNwcAttributeDestroy(*(long*)a);
+        LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
     }
 
     internal static void AddLineStripVertex(LcNwcGeometryStream* a, double x, double y, 
         double z)
     {
-        LiNwcGeometryStreamLineStripVertex(*(long*)a, x, y, z);
+        LiNwcGeometryStreamLineStripVertex((LcNwcGeomStream__Handle*)(*(long*)a), x, y, z);
     }
 
     /// <summary>
@@ -918,64 +919,64 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// a is not passed on. The text goes to ena whichever stream is given, and a is returned only
-    /// so calls can be chained.
+    /// a is not passed on. The text goes to HandleAnsiNotice whichever stream is given, and a is
+    /// returned only so calls can be chained.
     /// </summary>
     internal static LcUErrorLogStream* LogErrorText(LcUErrorLogStream* a, sbyte* s)
     {
-        ena(s);
+        HandleAnsiNotice(s);
         return a;
     }
 
     /// <summary>
-    /// The wide text goes to enb regardless of a; a is returned for chaining.
+    /// The wide text goes to HandleWideMessage regardless of a; a is returned for chaining.
     /// </summary>
     internal static LcUErrorLogStream* LogErrorWideText(LcUErrorLogStream* a, char* s)
     {
-        enb(s);
+        HandleWideMessage(s);
         return a;
     }
 
     /// <summary>
-    /// The code goes to enc regardless of a; a is returned for chaining.
+    /// The code goes to SetErrorCode regardless of a; a is returned for chaining.
     /// </summary>
     internal static LcUErrorLogStream* LogErrorCode(LcUErrorLogStream* a, int d)
     {
-        enc(d);
+        SetErrorCode(d);
         return a;
     }
 
     internal static void AddLineVertex(LcNwcGeometryStream* a, double x, double y, 
         double z)
     {
-        LiNwcGeometryStreamLineVertex(*(long*)a, x, y, z);
+        LiNwcGeometryStreamLineVertex((LcNwcGeomStream__Handle*)(*(long*)a), x, y, z);
     }
 
     internal static void SetStreamColor(LcNwcGeometryStream* c, double r, double g, double b, 
         double a)
     {
-        LiNwcGeometryStreamColor(*(long*)c, r, g, b, a);
+        LiNwcGeometryStreamColor((LcNwcGeomStream__Handle*)(*(long*)c), r, g, b, a);
     }
 
     internal static void EndGeometryStream(LcNwcGeometryStream* a)
     {
-        LiNwcGeometryStreamEnd(*(long*)a);
+        LiNwcGeometryStreamEnd((LcNwcGeomStream__Handle*)(*(long*)a));
     }
 
     internal static void AddTriangleIndex(LcNwcGeometryStream* a, int index)
     {
-        LiNwcGeometryStreamTriangleIndex(*(long*)a, index);
+        LiNwcGeometryStreamTriangleIndex((LcNwcGeomStream__Handle*)(*(long*)a), index);
     }
 
     internal static void AddNormal(LcNwcGeometryStream* a, double x, double y, double z)
     {
-        LiNwcGeometryStreamNormal(*(long*)a, x, y, z);
+        LiNwcGeometryStreamNormal((LcNwcGeomStream__Handle*)(*(long*)a), x, y, z);
     }
 
     internal static int AddIndexedVertex(LcNwcGeometryStream* a, double x, double y, 
         double z)
     {
-        return LiNwcGeometryStreamIndexedVertex(*(long*)a, x, y, z);
+        return LiNwcGeometryStreamIndexedVertex((LcNwcGeomStream__Handle*)(*(long*)a), x, y, z);
     }
 
     /// <summary>
@@ -984,7 +985,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void BeginGeometryStream(LcNwcGeometryStream* a, uint vertex_properties)
     {
-        LiNwcGeometryStreamBegin(*(long*)a, vertex_properties);
+        LiNwcGeometryStreamBegin((LcNwcGeomStream__Handle*)(*(long*)a), vertex_properties);
     }
 
     internal static LcNwcScene__Handle* GetSceneHandle(SceneNative* a)
@@ -994,7 +995,7 @@ internal unsafe partial class Module1
 
     internal static void AddAutodeskEnvironment(SceneNative* a, LcNwcAutodeskAsset__Handle* asset)
     {
-        LiNwcSceneAddAutodeskEnvironment(*(long*)a, asset);
+        LiNwcSceneAddAutodeskEnvironment((LcNwcScene__Handle*)(*(long*)a), asset);
     }
 
     internal static LcNwcAttribute__Handle* GetAttributeHandle2(LcNwcAttribute* a)
@@ -1080,7 +1081,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void* DestroyNode(NodeNative* a, uint _Flags)
     {
-        LiNwcNodeDestroy(*(long*)a);
+        LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)a));
         if ((_Flags & 1u) != 0u)
             delete((void*)a, 8UL);
         return (void*)a;
@@ -1181,7 +1182,7 @@ internal unsafe partial class Module1
     {
         if (_Count > 384307168202282325UL)
         {
-            cqt();
+            ThrowLengthError(null);
         }
 
         ulong _Bytes = _Count * 48UL;
@@ -1250,7 +1251,7 @@ internal unsafe partial class Module1
     {
         if (_Count > 384307168202282325UL)
         {
-            cqt();
+            ThrowLengthError(null);
         }
 
         return _Count * 48UL;
@@ -1407,7 +1408,7 @@ internal unsafe partial class Module1
 
     internal static void ReleaseNode(NodeNative* a)
     {
-        LiNwcNodeDestroy(*(long*)a);
+        LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)a));
     }
 
     internal static Chunk* IdentityChunkArg(Chunk* _Arg)
@@ -1439,13 +1440,13 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void AddAttributeToNode(PropertyAttributeHandle from, GroupHandle to)
     {
-        if (from != null && from.IsValid() && LiNwcPropertyAttributeSize(*(long*)from.Instance()) != 0 
+        if (from != null && from.IsValid() && LiNwcPropertyAttributeSize((LcNwcPropertyAttribute__Handle*)(*(long*)from.Instance())) != 0 
             && to != null && to.IsValid())
         {
             GroupNative* group = to.Instance();
             LcNwcAttribute* attribute = (LcNwcAttribute*)from.Instance();
             // Both arguments are the native handles held in the first eight bytes of each wrapper.
-            LiNwcNodeAddAttribute(*(long*)group, *(long*)attribute);
+            LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)group), (LcNwcAttribute__Handle*)(*(long*)attribute));
         }
     }
 
@@ -1466,32 +1467,32 @@ internal unsafe partial class Module1
 
     internal static void ReleaseTransform(LcNwcTransform* a)
     {
-        LiNwcAttributeDestroy(*(long*)a);
+        LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
     }
 
     internal static void ReleaseUrlAttribute(LcNwcURLAttribute* a)
     {
-        LiNwcAttributeDestroy(*(long*)a);
+        LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
     }
 
     internal static void ReleaseAutodeskMaterial(LcNwcAutodeskMaterial* a)
     {
-        LiNwcAttributeDestroy(*(long*)a);
+        LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
     }
 
     internal static void ReleaseMaterial(LcNwcMaterial* a)
     {
-        LiNwcAttributeDestroy(*(long*)a);
+        LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
     }
 
     internal static void ReleaseGroup(GroupNative* a)
     {
-        LiNwcNodeDestroy(*(long*)a);
+        LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)a));
     }
 
     internal static void ReleaseNat64Attribute(LcNwcNat64Attribute* a)
     {
-        LiNwcAttributeDestroy(*(long*)a);
+        LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
     }
 
     /// <summary>
@@ -1519,9 +1520,167 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void* DestroyAutodeskMaterial(LcNwcAutodeskMaterial* a, uint _Flags)
     {
-        LiNwcAttributeDestroy(*(long*)a);
+        LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
         if ((_Flags & 1u) != 0u)
             delete((void*)a, 8UL);
         return (void*)a;
+    }
+
+    /// <summary>
+    /// Copies the 8-byte value of the source into the destination.
+    /// </summary>
+    internal static void emk(LcUData* a, LcUData* data)
+    {
+        *(long*)a = *(long*)data;
+    }
+
+    /// <summary>
+    /// Sets the rotation from four doubles, the 32 bytes a rotation holds.
+    /// </summary>
+    internal static void cvq(LcLRotation3f* a, double* q)
+    {
+        for (int i = 0; i < 4; i++)
+            ((double*)a)[i] = q[i];
+    }
+
+    /// <summary>
+    /// Copies the four doubles of a 2x2 matrix.
+    /// </summary>
+    internal static void cvu(LcLMatrix2f* a, LcLMatrix2f* m)
+    {
+        for (int i = 0; i < 4; i++)
+            ((double*)a)[i] = ((double*)m)[i];
+    }
+
+    /// <summary>
+    /// Allocates a block of 4096 bytes or more. It uses the same new as the smaller blocks, so any
+    /// block is released with delete whatever its size.
+    /// </summary>
+    internal static void* cys(ulong _Bytes)
+    {
+        return @new(_Bytes);
+    }
+
+    /// <summary>
+    /// Frees every node of the tree and then its head node. A node holds its left, parent and
+    /// right links at 0, 8 and 16 and its nil flag at 25; the head's parent link is the root.
+    /// </summary>
+    internal static void ddl(TreeList* a, TreeAllocator* _Al)
+    {
+        TreeNode* head = *(TreeNode**)a;
+        EraseSubtree(_Al, *(TreeNode**)((long)head + 8L));
+        DeallocateTreeNode(_Al, head);
+
+        static void EraseSubtree(TreeAllocator* al, TreeNode* node)
+        {
+            while (*(byte*)((long)node + 25L) == 0)
+            {
+                EraseSubtree(al, *(TreeNode**)((long)node + 16L));
+                TreeNode* left = *(TreeNode**)node;
+                DeallocateTreeNode(al, node);
+                node = left;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Releases the geometry node whose handle sits in the first eight bytes of the wrapper.
+    /// </summary>
+    internal static void drf(NativeGeometry* a)
+    {
+        LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)a));
+    }
+
+    /// <summary>
+    /// Leaves the iterator pointing at no node.
+    /// </summary>
+    internal static TreeSentinel* ddd(TreeSentinel* a)
+    {
+        *(long*)a = 0L;
+        return a;
+    }
+
+    /// <summary>
+    /// Returns the node whose key equals *_Keyval, or the head node when no key matches. The search
+    /// keeps the first node whose key is not below the wanted key, then checks it for equality.
+    /// </summary>
+    internal static TreeNode* ddk(TreeHead* a, int* _Keyval)
+    {
+        TreeNode* head = *(TreeNode**)a;
+        TreeNode* bound = head;
+        TreeNode* node = *(TreeNode**)((long)head + 8L);
+        while (*(byte*)((long)node + 25L) == 0)
+        {
+            if (*(int*)((long)node + 32L) < *_Keyval)
+                node = *(TreeNode**)((long)node + 16L);
+            else
+            {
+                bound = node;
+                node = *(TreeNode**)node;
+            }
+        }
+
+        if (*(byte*)((long)bound + 25L) == 0 && !(*_Keyval < *(int*)((long)bound + 32L)))
+            return bound;
+        return head;
+    }
+
+    /// <summary>
+    /// Allocates the head node of an empty tree: its three links point at itself, it is black
+    /// (colour byte 24 set to 1) and its nil flag (byte 25) is set.
+    /// </summary>
+    internal static TreeNode* ddp(TreeAllocator* a)
+    {
+        TreeNode* head = AllocateTreeNodes(a, 1UL);
+        *(long*)head = (long)head;
+        *(long*)((long)head + 8L) = (long)head;
+        *(long*)((long)head + 16L) = (long)head;
+        *(byte*)((long)head + 24L) = 1;
+        *(byte*)((long)head + 25L) = 1;
+        return head;
+    }
+
+    /// <summary>
+    /// Frees the tree's nodes and head, passing the tree as both list and allocator, as
+    /// DestroyTreeRoot does.
+    /// </summary>
+    internal static void der(KeTree* a)
+    {
+        ddl((TreeList*)a, (TreeAllocator*)a);
+    }
+
+    /// <summary>
+    /// Releases every attribute from the first to the last element, deletes the buffer with its
+    /// capacity in bytes (8 per element) and leaves the vector empty. A vector with no buffer is
+    /// left as it is.
+    /// </summary>
+    internal static void dhk(PropertyVector* a)
+    {
+        LcNwcPropertyAttribute* first = *(LcNwcPropertyAttribute**)a;
+        if (first == null)
+            return;
+        LcNwcPropertyAttribute* last = *(LcNwcPropertyAttribute**)((long)a + 8L);
+        for (LcNwcPropertyAttribute* p = first; p != last; p++)
+            LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)p));
+        delete((void*)first, (ulong)(*(long*)((long)a + 16L) - (long)first));
+        *(long*)a = 0L;
+        *(long*)((long)a + 8L) = 0L;
+        *(long*)((long)a + 16L) = 0L;
+    }
+
+    /// <summary>
+    /// Copies the source vector into empty target storage: a buffer as large as the source's
+    /// elements, each attribute taking its own reference.
+    /// </summary>
+    internal static void dgt(PropertyVector* target, PropertyVector* source)
+    {
+        LcNwcPropertyAttribute* first = *(LcNwcPropertyAttribute**)source;
+        LcNwcPropertyAttribute* last = *(LcNwcPropertyAttribute**)((long)source + 8L);
+        ulong bytes = (ulong)((long)last - (long)first);
+        LcNwcPropertyAttribute* buffer = bytes == 0UL ? null : (LcNwcPropertyAttribute*)@new(bytes);
+        LcNwcPropertyAttribute* end = CopyAttributeRange(target, first, last, buffer);
+        *(long*)target = (long)buffer;
+        *(long*)((long)target + 8L) = (long)end;
+        *(long*)((long)target + 16L) = (long)end;
     }
 }

@@ -976,6 +976,16 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* LiNwcSceneGetWriteStatusErrorMessage(LtNwcWriteStatus__tag p0, char* p1);
 
+	/// <summary>
+	/// Writes the scene to the file, calling the progress callback (ReportExportProgress's shape)
+	/// with the fraction written and the user data; when the callback answers false the write
+	/// stops and no file is left. The status tells the error text through
+	/// LiNwcSceneGetWriteStatusErrorMessage.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe LtNwcWriteStatus__tag LiNwcSceneWrite(LcNwcScene__Handle* p0, char* p1, void* p2, void* p3);
+
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int LiNwcSceneGetNumChildren(LcNwcScene__Handle* p0);

@@ -122,6 +122,19 @@ public partial class ElementInfo
     }
   }
 
+  /// <summary>
+  /// Asks the export parameters how objects of this element's class (its category name) are to be
+  /// treated, and keeps the answer as this element's visibility.
+  /// </summary>
+  unsafe void isNeedToHide(Element element)
+  {
+    RevitExportParameters* parameters = (RevitExportParameters*)ExporterStates.GetParameters();
+    fixed (char* className = m_category)
+    {
+      m_visibility = Module1.GetHiddenObjectOption(parameters, className);
+    }
+  }
+
   #region // Export data
 
   public string GetName() { return m_name; }

@@ -64,6 +64,28 @@ namespace ValvaBex
       System.Collections.Generic.Dictionary<ElementId, bool>
         m_stylesToSkip;
 
+        /// <summary>
+        /// Exports the document into the scene, adding one group per top-level element to groups.
+        /// An empty element set means the whole model, so only a set that names elements filters.
+        /// Linked CAD and bounding-box-only export are off.
+        /// </summary>
+        public unsafe ExportContext(Document document, SceneNative* scene, List<GroupTree> groups, ElementSet elemSet)
+        {
+            m_document = document;
+            m_scene = scene;
+            m_pGroups = groups;
+            m_elemSet = (null != elemSet && !elemSet.IsEmpty) ? elemSet : null;
+            m_exportLinkedCAD = false;
+            m_exportBoundingBox = false;
+            m_exportElementIds = true;
+            m_nodeStack = new Stack<GroupTreeInstance>();
+            // Linked models bring elements of other documents, so cached symbols are kept per
+            // document.
+            m_instanceData = ElementMap<GroupTreeInstance>.Create(true);
+            m_stylesToSkip = new Dictionary<ElementId, bool>();
+            Initialise();
+        }
+
         void _destructor()
         {
         }
@@ -126,7 +148,7 @@ namespace ValvaBex
                 LcOglProteinAsset* asset;
                 asset = Module1.dzj(view_3d );
                 if (null != asset) {
-                    Module1.LiNwcSceneAddAutodeskEnvironment(*(long*)m_scene, (LcNwcAutodeskAsset__Handle*)asset);
+                    Module1.LiNwcSceneAddAutodeskEnvironment((LcNwcScene__Handle*)(*(long*)m_scene), (LcNwcAutodeskAsset__Handle*)asset);
                 }
             }
         }
@@ -425,6 +447,25 @@ namespace ValvaBex
                 }
                 m_currentMaterial = state_cache.CreateLcMaterial(material, appearance);
             }
+        }
+
+        /// <summary>
+        /// Writes the face's triangles into the current node's stream for the current material.
+        /// </summary>
+        public virtual unsafe void OnPolymesh(PolymeshTopology node)
+        {
+            LcNwcGeometryStream* stream = m_nodeStack.Peek().AddGeometry(m_currentMaterial);
+            IList<XYZ> points = node.GetPoints();
+            Module1.BeginGeometryStream(stream, 0);
+            foreach (PolymeshFacet facet in node.GetFacets())
+            {
+                foreach (int vertex in new int[] { facet.V1, facet.V2, facet.V3 })
+                {
+                    XYZ point = points[vertex];
+                    Module1.AddTriangleVertex(stream, point.X, point.Y, point.Z);
+                }
+            }
+            Module1.EndGeometryStream(stream);
         }
 
         public virtual RenderNodeAction OnCurve(

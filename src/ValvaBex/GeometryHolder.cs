@@ -31,7 +31,7 @@ namespace ValvaBex
             NativeGeometry* ptr = m_geom;
             if (ptr != (NativeGeometry*)0)
             {
-                Module1.DestroyGeometry(ptr);
+                Module1.DestroyGeometry((LcNwcGeometry*)ptr);
                 // Frees the 16-byte wrapper block after the geometry inside it is destroyed, and
                 // nulls the pointer so a second Dispose does nothing.
                 Module1.delete(ptr, 16uL);

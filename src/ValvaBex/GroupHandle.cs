@@ -87,7 +87,7 @@ namespace ValvaBex
             current = m_data;
             if (current != null) {
                 GroupNative* target = current;
-                Module1.LiNwcNodeDestroy( *(long*)target );
+                Module1.LiNwcNodeDestroy( (LcNwcNode__Handle*)(*(long*)target) );
                 Module1.delete(target, 8uL);
                 m_data = null;
             }

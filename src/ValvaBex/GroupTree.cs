@@ -200,7 +200,7 @@ namespace ValvaBex
         /// </summary>
         private unsafe void ParseMeshCommom(Mesh pInstance, LcNwcGeometryStream* stream)
         {
-            Module1.LiNwcGeometryStreamBegin(*(long*)stream, 0);
+            Module1.LiNwcGeometryStreamBegin((LcNwcGeomStream__Handle*)(*(long*)stream), 0);
 
             int count = pInstance.NumTriangles;
             for (int i = 0; i < count; i++)
@@ -213,15 +213,136 @@ namespace ValvaBex
                     double y = xYZ.Y;
                     double x = xYZ.X;
 
-                    Module1.LiNwcGeometryStreamTriangleVertex(*(long*)stream, x, y, z);
+                    Module1.LiNwcGeometryStreamTriangleVertex((LcNwcGeomStream__Handle*)(*(long*)stream), x, y, z);
                 }
             }
-            Module1.LiNwcGeometryStreamEnd(*(long*)stream);
+            Module1.LiNwcGeometryStreamEnd((LcNwcGeomStream__Handle*)(*(long*)stream));
         }
 
+        /// <summary>
+        /// The tree takes its own reference to from and releases any transform it held before.
+        /// </summary>
         public unsafe void SetTransform(LcNwcTransform* from)
         {
+            m_transform?.Dispose();
             m_transform = new TransformHandle(from);
+        }
+
+        /// <summary>
+        /// Passes the Revit transform as a 4x4 affine matrix of row vectors: the X, Y and Z basis
+        /// in the first three rows and the origin in the last, so a point p maps to p * M. It is
+        /// marked as reversing when the basis is mirrored (negative determinant).
+        /// </summary>
+        public unsafe void SetTransform(Transform transform)
+        {
+            XYZ[] rows = { transform.BasisX, transform.BasisY, transform.BasisZ, transform.Origin };
+            double* matrix = stackalloc double[16];
+            for (int i = 0; i < 4; i++)
+            {
+                matrix[i * 4] = rows[i].X;
+                matrix[i * 4 + 1] = rows[i].Y;
+                matrix[i * 4 + 2] = rows[i].Z;
+                matrix[i * 4 + 3] = i == 3 ? 1.0 : 0.0;
+            }
+            XYZ x = transform.BasisX, y = transform.BasisY, z = transform.BasisZ;
+            double determinant = x.X * (y.Y * z.Z - y.Z * z.Y) - x.Y * (y.X * z.Z - y.Z * z.X) + x.Z * (y.X * z.Y - y.Y * z.X);
+
+            LcNwcTransform native;
+            Module1.CreateAffineTransform(&native, matrix, determinant < 0.0);
+            SetTransform(&native);
+            Module1.ReleaseTransform(&native);
+        }
+
+        /// <summary>
+        /// Makes a geometry node with an open stream, in the 16-byte block GeometryHolder owns
+        /// (geometry, then stream). The tree keeps its own reference to the node in m_geoms, so the
+        /// block can be closed and freed by its holder while the node stays. Room geometry is
+        /// hidden.
+        /// </summary>
+        internal unsafe NativeGeometry* AddGeometryNode(bool hidden)
+        {
+            NativeGeometry* geom = (NativeGeometry*)Module1.@new(16uL);
+            LcNwcGeometry* geometry = Module1.CastToGeometry(geom);
+            Module1.CreateGeometry(geometry);
+            Module1.SetGeometryStreamHandle(Module1.GeometryStream(geom), Module1.OpenGeometryStream(geometry));
+            if (hidden)
+                Module1.LiNwcNodeSetHidden((LcNwcNode__Handle*)(*(long*)geom), true);
+            m_geoms.Add(new NodeHandle((NodeNative*)geom));
+            return geom;
+        }
+
+        private unsafe void ParseMesh(Mesh pMesh, Element elem, bool isroomgeom)
+        {
+            using (GeometryHolder holder = new GeometryHolder(AddGeometryNode(isroomgeom)))
+            {
+                ParseMeshCommom(pMesh, holder.Stream());
+                holder.Close();
+            }
+        }
+
+        /// <summary>
+        /// All faces of the solid go into one geometry node, each face's triangulation as its own
+        /// run of triangles.
+        /// </summary>
+        private unsafe void ParseSolid(Solid pSolid, Element elem, bool isroomgeom)
+        {
+            if (pSolid.Faces.Size == 0)
+                return;
+
+            using (GeometryHolder holder = new GeometryHolder(AddGeometryNode(isroomgeom)))
+            {
+                foreach (Face face in pSolid.Faces)
+                {
+                    Mesh mesh = face.Triangulate();
+                    if (mesh != null)
+                        ParseMeshCommom(mesh, holder.Stream());
+                }
+                holder.Close();
+            }
+        }
+
+        private void ParseCurve(Curve pCurve, Element elem, bool isroomgeom)
+        {
+            ParseLineStrip(pCurve.Tessellate(), isroomgeom);
+        }
+
+        private void ParsePolyLine(PolyLine pPolyLine, Element elem, bool isroomgeom)
+        {
+            ParseLineStrip(pPolyLine.GetCoordinates(), isroomgeom);
+        }
+
+        /// <summary>
+        /// One line strip through the points; fewer than two points make no line.
+        /// </summary>
+        private unsafe void ParseLineStrip(IList<XYZ> points, bool isroomgeom)
+        {
+            if (points == null || points.Count < 2)
+                return;
+
+            using (GeometryHolder holder = new GeometryHolder(AddGeometryNode(isroomgeom)))
+            {
+                LcNwcGeometryStream* stream = holder.Stream();
+                Module1.BeginGeometryStream(stream, 0);
+                foreach (XYZ point in points)
+                    Module1.AddLineStripVertex(stream, point.X, point.Y, point.Z);
+                Module1.EndGeometryStream(stream);
+                holder.Close();
+            }
+        }
+
+        /// <summary>
+        /// The symbol's geometry goes into a child tree carrying the instance transform, since the
+        /// streams hold untransformed coordinates. A child that ends up empty is dropped.
+        /// </summary>
+        private void ParseGeometryInstance(GeometryInstance pInstance, Element elem, bool isroomgeom)
+        {
+            GroupTree child = new GroupTree(elem, GroupTreeType.NORMAL);
+            child.SetTransform(pInstance.Transform);
+            child.ParseGeometryElement(pInstance.GetSymbolGeometry(), elem, isroomgeom);
+            if (child.m_geoms.Count > 0 || child.m_groups.Count > 0)
+                m_groups.Add(child);
+            else
+                child.Dispose();
         }
 
         public void SetType(GroupTreeType type)
@@ -342,6 +463,41 @@ namespace ValvaBex
             {
                 m_type = GroupTreeType.NORMAL;
             }
+        }
+
+        /// <summary>
+        /// Builds this tree's native group and hands it to the parent group, or to the scene when
+        /// there is no parent: the element's name and public class name, the transform, the
+        /// material unless every child carries its own, the geometry nodes and the child groups.
+        /// </summary>
+        internal unsafe void AddToScene(SceneNative* scene, GroupHandle parent)
+        {
+            m_node = new GroupHandle();
+            GroupNative* group = m_node.Instance();
+            NodeNative* node = (NodeNative*)group;
+            fixed (char* name = m_info.GetName() ?? "")
+                Module1.SetNodeName(node, name);
+            IntPtr internalName = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(m_info.GetApiType() ?? "");
+            fixed (char* className = BuildPublicClassname() ?? "")
+                Module1.SetNodeClassName(node, className, (sbyte*)internalName);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(internalName);
+            // An aggregate item is one object made of its parts.
+            Module1.SetGroupComposite(group, m_type == GroupTreeType.AGG_ITEM);
+            Module1.AttachAttributeItem(m_transform, m_node);
+            if (!ChildrenHaveMaterials())
+            {
+                Module1.AttachPropertyItem(m_material, m_node);
+                Module1.AttachMaterialItem(m_adsk_material, m_node);
+                Module1.AddAttributeToNode(m_material_prop, m_node);
+            }
+            foreach (NodeHandle geom in m_geoms)
+                Module1.AddNodeToGroup(group, Module1.GetNodeHandle(geom.Instance()));
+            foreach (GroupTree child in m_groups)
+                child.AddToScene(scene, m_node);
+            if (parent != null)
+                Module1.AddNodeToGroup(parent.Instance(), Module1.GetNodeHandle(node));
+            else
+                Module1.AddNodeToScene(scene, Module1.GetNodeHandle(node));
         }
 
         public bool AddToLevel()

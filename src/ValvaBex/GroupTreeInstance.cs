@@ -89,6 +89,41 @@ namespace ValvaBex
         }
 
         /// <summary>
+        /// The transform goes on the instance group and the geometry into a separate composite
+        /// child, so content shared through SetContent is placed by each instance's own transform.
+        /// A composite made by an earlier call is kept.
+        /// </summary>
+        public void SetTransform(Transform transform)
+        {
+            m_instance.SetTransform(transform);
+            if (m_composite == null || m_composite == m_instance)
+            {
+                GroupTree composite = new GroupTree(m_element, GroupTreeType.NORMAL);
+                m_instance.m_groups.Add(composite);
+                m_composite = composite;
+            }
+        }
+
+        /// <summary>
+        /// Makes the geometry node for one material in the composite and gives it the material's
+        /// attributes (the property attribute only when it holds properties). The node is left
+        /// with its stream open for the holder in m_geoms to fill and close.
+        /// </summary>
+        private unsafe NativeGeometry* AddGeometryInternal(MaterialData material)
+        {
+            NativeGeometry* geom = m_composite.AddGeometryNode(false);
+            if (material != null && material.IsValid())
+            {
+                NodeNative* node = (NodeNative*)geom;
+                Module1.AddAttributeToNode(node, Module1.GetAttributeHandle((LcNwcAttribute*)material.Material()));
+                Module1.AddAttributeToNode(node, Module1.GetAttributeHandle((LcNwcAttribute*)material.AdskMaterial()));
+                if (Module1.GetPropertyAttributeSize(material.Properties()) != 0)
+                    Module1.AddAttributeToNode(node, Module1.GetAttributeHandle((LcNwcAttribute*)material.Properties()));
+            }
+            return geom;
+        }
+
+        /// <summary>
         /// Keeps only the first child that is not the composite and shallow-destroys every other
         /// child, the composite included.
         /// </summary>

@@ -9,6 +9,16 @@ namespace ValvaBex
 	public partial class LcActivateSwitchBack : IExternalCommand, IDisposable
 	{
 		/// <summary>
+		/// Starts listening for switch-back requests from other programs; each one selects and shows
+		/// the requested element in this application.
+		/// </summary>
+		public virtual Result Execute(ExternalCommandData commandData, ref string message, Autodesk.Revit.DB.ElementSet elements)
+		{
+			Module1.ActivateSwitchBack(commandData.Application);
+			return Result.Succeeded;
+		}
+
+		/// <summary>
 		/// Module1.doz runs before the API terminate check; keep that order.
 		/// </summary>
 		protected virtual void Dispose(bool disposing)

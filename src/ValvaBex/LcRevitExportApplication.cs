@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Autodesk.Revit;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.ExternalService;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
 namespace ValvaBex
@@ -10,6 +11,25 @@ namespace ValvaBex
 	[Transaction(TransactionMode.Manual)]
 	public partial class LcRevitExportApplication : IExternalApplication, IDisposable
 	{
+		/// <summary>
+		/// The host's own export command that this add-in takes over.
+		/// </summary>
+		internal const string ExportCommandName = "ID_EXPORT_PELVOTOR";
+
+		/// <summary>
+		/// Registers the exporter with the host's exporter service, and binds the host's export
+		/// command to the export: Executed runs it, CanExecute enables it.
+		/// </summary>
+		public virtual Result OnStartup(UIControlledApplication application)
+		{
+			LcPelvotorExporter exporter = new LcPelvotorExporter();
+			ExternalServiceRegistry.GetService(exporter.GetServiceId()).AddServer(exporter);
+			AddInCommandBinding binding = application.CreateAddInCommandBinding(RevitCommandId.LookupCommandId(ExportCommandName));
+			binding.Executed += Executed;
+			binding.CanExecute += CanExecute;
+			return Result.Succeeded;
+		}
+
 		public virtual Result OnShutdown(UIControlledApplication application)
 		{
 			return Result.Succeeded;

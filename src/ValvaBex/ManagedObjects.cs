@@ -397,6 +397,33 @@ namespace ValvaBex
 		}
 
 		/// <summary>
+		/// Takes over data, an 8-byte cell holding a native data handle: Release destroys the
+		/// handle and frees the cell.
+		/// </summary>
+		public unsafe NamedData(string publicName, string privateName, NativeData* data, Autodesk.Revit.DB.BuiltInParameterGroup paramGroup)
+		{
+			this.m_public_name = publicName;
+			this.m_private_name = privateName;
+			this.m_data = data;
+			this.m_paramGroup = paramGroup;
+		}
+
+		/// <summary>
+		/// The null check and the reset make Release idempotent. A clone shares the same cell, so
+		/// only one of the two is to be released.
+		/// </summary>
+		private unsafe void Release()
+		{
+			NativeData* ptr = this.m_data;
+			if (ptr != null)
+			{
+				Module1.LiNwcDataDestroy((LcNwcData__Handle*)(*(long*)ptr));
+				Module1.delete((void*)ptr, 8UL);
+				this.m_data = null;
+			}
+		}
+
+		/// <summary>
 		/// The clone reuses the same native data pointer. m_prop_order and m_assigned are not
 		/// carried over to it.
 		/// </summary>
@@ -641,6 +668,208 @@ namespace ValvaBex
 			this.AddProperty(namedData);
 		}
 
+		/// <summary>
+		/// An 8-byte cell holding a new, empty native data handle, for a NamedData to own; null
+		/// when the cell cannot be had.
+		/// </summary>
+		private static unsafe NativeData* CreateData()
+		{
+			NativeData* data = (NativeData*)Module1.@new(8UL);
+			if (data != null)
+			{
+				*(long*)data = (long)Module1.LiNwcDataCreate();
+			}
+			return data;
+		}
+
+		/// <summary>
+		/// Stores each parameter under its definition name; a name already stored keeps its first
+		/// value, so nothing stored is overwritten. Strings, integers and doubles are stored as
+		/// they are. An id that names an element of doc stores that element's name and is kept as
+		/// an element item too. A parameter with no string, no element or no storage is skipped.
+		/// </summary>
+		private unsafe void ProcessParameters(IEnumerable<Autodesk.Revit.DB.Parameter> @params, Autodesk.Revit.DB.Document doc)
+		{
+			if (@params == null)
+			{
+				return;
+			}
+			foreach (Autodesk.Revit.DB.Parameter param in @params)
+			{
+				Autodesk.Revit.DB.Definition definition = param?.Definition;
+				if (definition == null || this.m_all_props.ContainsKey(definition.Name))
+				{
+					continue;
+				}
+				string text = null;
+				NativeData* data = CreateData();
+				if (data == null)
+				{
+					continue;
+				}
+				LcNwcData__Handle* handle = (LcNwcData__Handle*)(*(long*)data);
+				bool stored = true;
+				switch (param.StorageType)
+				{
+				case Autodesk.Revit.DB.StorageType.String:
+					text = param.AsString();
+					stored = text != null;
+					break;
+				case Autodesk.Revit.DB.StorageType.Integer:
+					Module1.LiNwcDataSetInt32(handle, param.AsInteger());
+					break;
+				case Autodesk.Revit.DB.StorageType.Double:
+					Module1.LiNwcDataSetFloat(handle, param.AsDouble());
+					break;
+				case Autodesk.Revit.DB.StorageType.ElementId:
+					Autodesk.Revit.DB.ElementId id = param.AsElementId();
+					Autodesk.Revit.DB.Element element = (doc != null && id != null) ? doc.GetElement(id) : null;
+					if (element != null)
+					{
+						this.AddElemId(new ElementItem(definition.Name, id));
+						text = element.Name ?? string.Empty;
+					}
+					else
+					{
+						stored = false;
+					}
+					break;
+				default:
+					stored = false;
+					break;
+				}
+				if (text != null)
+				{
+					fixed (char* value = text)
+					{
+						Module1.LiNwcDataSetWideString(handle, value);
+					}
+				}
+				if (!stored)
+				{
+					Module1.LiNwcDataDestroy(handle);
+					Module1.delete((void*)data, 8UL);
+					continue;
+				}
+				this.AddData(definition.Name, this.BuildParameterName(param), data, definition.ParameterGroup);
+			}
+		}
+
+		/// <summary>
+		/// Stores a double parameter through setValue, which marks it as a length, area or volume;
+		/// nothing is stored when the parameter is missing, is not a double, or its name is stored
+		/// already.
+		/// </summary>
+		private unsafe void AddMeasure(Autodesk.Revit.DB.Parameter param, delegate*<DataNative*, double, void> setValue)
+		{
+			if (param == null || param.Definition == null || param.StorageType != Autodesk.Revit.DB.StorageType.Double || this.m_all_props.ContainsKey(param.Definition.Name))
+			{
+				return;
+			}
+			NativeData* data = CreateData();
+			if (data == null)
+			{
+				return;
+			}
+			setValue((DataNative*)data, param.AsDouble());
+			this.AddData(param.Definition.Name, this.BuildParameterName(param), data, param.Definition.ParameterGroup);
+		}
+
+		/// <summary>
+		/// IFC import names a property of a property set "Name(SetName)". Each common set
+		/// (Pset_...Common) found among the names gets its own group, named after the set.
+		/// </summary>
+		private void CheckForCommonIFCProperties()
+		{
+			List<string> setNames = new List<string>();
+			foreach (string key in this.m_all_props.Keys)
+			{
+				int open = key.LastIndexOf('(');
+				if (open <= 0 || !key.EndsWith(")"))
+				{
+					continue;
+				}
+				string setName = key.Substring(open + 1, key.Length - open - 2);
+				if (setName.StartsWith("Pset_") && setName.EndsWith("Common") && !setNames.Contains(setName))
+				{
+					setNames.Add(setName);
+				}
+			}
+			foreach (string setName in setNames)
+			{
+				this.BuildPropertySet("(" + setName + ")", setName);
+			}
+		}
+
+		/// <summary>
+		/// A hosted element keeps its host's id as an element item, under the host parameter's
+		/// name.
+		/// </summary>
+		private void CheckHostRef(Autodesk.Revit.DB.Element element)
+		{
+			Autodesk.Revit.DB.Parameter param = element.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.HOST_ID_PARAM);
+			if (param == null || param.Definition == null || param.StorageType != Autodesk.Revit.DB.StorageType.ElementId)
+			{
+				return;
+			}
+			Autodesk.Revit.DB.ElementId hostId = param.AsElementId();
+			if (hostId != null && hostId != Autodesk.Revit.DB.ElementId.InvalidElementId)
+			{
+				this.AddElemId(new ElementItem(param.Definition.Name, hostId));
+			}
+		}
+
+		/// <summary>
+		/// A structural column's length is left out of its listed parameters, so columns get it
+		/// here, as a length.
+		/// </summary>
+		private unsafe void CheckColumnLength(Autodesk.Revit.DB.Element element)
+		{
+			Autodesk.Revit.DB.Category category = element.Category;
+			if (category != null && category.Id != null && category.Id.IntegerValue == (int)Autodesk.Revit.DB.BuiltInCategory.OST_StructuralColumns)
+			{
+				this.AddMeasure(element.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.INSTANCE_LENGTH_PARAM), &Module1.SetDataLinearFloat);
+			}
+		}
+
+		/// <summary>
+		/// The workset parameter holds the workset's number and shows its name; the name is stored
+		/// before the parameters are processed, so the number is not stored in its place.
+		/// </summary>
+		private unsafe void CheckWorkset(Autodesk.Revit.DB.Element element)
+		{
+			Autodesk.Revit.DB.Parameter param = element.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.ELEM_PARTITION_PARAM);
+			if (param == null || param.Definition == null || this.m_all_props.ContainsKey(param.Definition.Name))
+			{
+				return;
+			}
+			string name = param.AsValueString();
+			if (string.IsNullOrEmpty(name))
+			{
+				return;
+			}
+			NativeData* data = CreateData();
+			if (data == null)
+			{
+				return;
+			}
+			fixed (char* value = name)
+			{
+				Module1.LiNwcDataSetWideString((LcNwcData__Handle*)(*(long*)data), value);
+			}
+			this.AddData(param.Definition.Name, this.BuildParameterName(param), data, param.Definition.ParameterGroup);
+		}
+
+		/// <summary>
+		/// The computed area and volume, when the element has them and its listed parameters left
+		/// them out, are stored as an area and a volume.
+		/// </summary>
+		private unsafe void CheckMissingCalcs(Autodesk.Revit.DB.Element element)
+		{
+			this.AddMeasure(element.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.HOST_AREA_COMPUTED), &Module1.SetDataAreaFloat);
+			this.AddMeasure(element.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.HOST_VOLUME_COMPUTED), &Module1.SetDataVolumeFloat);
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -739,6 +968,35 @@ namespace ValvaBex
 			{
 				reader.Close();
 			}
+		}
+
+		/// <summary>
+		/// Tells whether an unread character is buffered, reading on when needed. While fewer than
+		/// two characters are left unread, they move to the front and the rest of the buffer is
+		/// filled, so the character after the one NextChar hands out is there for the peeks. At
+		/// the end of input a '\0' follows the last character read.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private bool CheckBuffer()
+		{
+			int left = this.m_buffFillPos - this.m_buffReadPos;
+			if (left < 2)
+			{
+				Array.Copy(this.m_buff, this.m_buffReadPos, this.m_buff, 0, left);
+				this.m_buffReadPos = 0;
+				this.m_buffFillPos = left;
+				int read;
+				while (this.m_buffFillPos < this.m_buff.Length &&
+					(read = this.m_reader.Read(this.m_buff, this.m_buffFillPos, this.m_buff.Length - this.m_buffFillPos)) > 0)
+				{
+					this.m_buffFillPos += read;
+				}
+				if (this.m_buffFillPos < this.m_buff.Length)
+				{
+					this.m_buff[this.m_buffFillPos] = '\0';
+				}
+			}
+			return this.m_buffReadPos < this.m_buffFillPos;
 		}
 
 		public string Description

@@ -22,7 +22,7 @@ namespace ValvaBex
             try
             {
                 if (material != (LcNwcMaterial*)0)
-                    *(long*)material = Module1.LiNwcMaterialCreate();
+                    *(long*)material = (long)Module1.LiNwcMaterialCreate();
             }
             catch
             {
@@ -35,7 +35,7 @@ namespace ValvaBex
             try
             {
                 if (adskMaterial != (LcNwcAutodeskMaterial*)0)
-                    *(long*)adskMaterial = Module1.LiNwcAutodeskMaterialCreate();
+                    *(long*)adskMaterial = (long)Module1.LiNwcAutodeskMaterialCreate();
             }
             catch
             {
@@ -48,7 +48,7 @@ namespace ValvaBex
             try
             {
                 if (propAttribute != (LcNwcPropertyAttribute*)0)
-                    *(long*)propAttribute = Module1.LiNwcPropertyAttributeCreate();
+                    *(long*)propAttribute = (long)Module1.LiNwcPropertyAttributeCreate();
             }
             catch
             {
@@ -80,21 +80,21 @@ namespace ValvaBex
             {
                 // The native attribute is destroyed before its cell is freed, and the pointer is
                 // nulled so repeated Dispose calls do nothing.
-                Module1.LiNwcAttributeDestroy(*(long*)ptr);
+                Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)ptr));
                 Module1.delete(ptr, 8uL);
                 m_material = (LcNwcMaterial*)0;
             }
             LcNwcAutodeskMaterial* ptr2 = m_adsk_material;
             if (ptr2 != (LcNwcAutodeskMaterial*)0)
             {
-                Module1.LiNwcAttributeDestroy(*(long*)ptr2);
+                Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)ptr2));
                 Module1.delete(ptr2, 8uL);
                 m_adsk_material = (LcNwcAutodeskMaterial*)0;
             }
             LcNwcPropertyAttribute* ptr3 = m_prop_attribute;
             if (ptr3 != (LcNwcPropertyAttribute*)0)
             {
-                Module1.LiNwcAttributeDestroy(*(long*)ptr3);
+                Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)ptr3));
                 Module1.delete(ptr3, 8uL);
                 m_prop_attribute = (LcNwcPropertyAttribute*)0;
             }

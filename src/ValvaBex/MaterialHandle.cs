@@ -60,7 +60,7 @@ namespace ValvaBex
                 LcNwcMaterial* target = current;
                 // The reference is destroyed before the slot is deleted and m_data is cleared,
                 // making repeated Dispose harmless.
-                Module1.LiNwcAttributeDestroy( *(long*)target );
+                Module1.LiNwcAttributeDestroy( (LcNwcAttribute__Handle*)(*(long*)target) );
                 Module1.delete(target, 8uL);
                 m_data = null;
             }

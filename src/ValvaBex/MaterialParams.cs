@@ -17,9 +17,25 @@ namespace ValvaBex
             return false;
         }
 
+        /// <summary>
+        /// A null string writes nothing and returns false; otherwise it is stored as a wide string.
+        /// </summary>
+        private static unsafe bool AddParam(string value, DataNative* pData)
+        {
+            if (value == null)
+            {
+                return false;
+            }
+            fixed (char* text = value)
+            {
+                Module1.LiNwcDataSetWideString((LcNwcData__Handle*)(*(long*)pData), text);
+            }
+            return true;
+        }
+
         private static unsafe bool AddParam(double value, DataNative* pData)
         {
-            Module1.LiNwcDataSetFloat(*(long*)pData, value);
+            Module1.LiNwcDataSetFloat((LcNwcData__Handle*)(*(long*)pData), value);
             return true;
         }
 
@@ -28,19 +44,19 @@ namespace ValvaBex
         /// </summary>
         private static unsafe bool AddParam(float value, DataNative* pData)
         {
-            Module1.LiNwcDataSetFloat(*(long*)pData, value);
+            Module1.LiNwcDataSetFloat((LcNwcData__Handle*)(*(long*)pData), value);
             return true;
         }
 
         private static unsafe bool AddParam(bool value, DataNative* pData)
         {
-            Module1.LiNwcDataSetBoolean(*(long*)pData, value);
+            Module1.LiNwcDataSetBoolean((LcNwcData__Handle*)(*(long*)pData), value);
             return true;
         }
 
         private static unsafe bool AddParam(int value, DataNative* pData)
         {
-            Module1.LiNwcDataSetInt32(*(long*)pData, value);
+            Module1.LiNwcDataSetInt32((LcNwcData__Handle*)(*(long*)pData), value);
             return true;
         }
     }

@@ -60,7 +60,7 @@ namespace ValvaBex
             current = m_data;
             if (current != null) {
                 NodeNative* target = current;
-                Module1.LiNwcNodeDestroy( *(long*)target );
+                Module1.LiNwcNodeDestroy( (LcNwcNode__Handle*)(*(long*)target) );
                 Module1.delete(target, 8uL);
                 m_data = null;
             }

@@ -24,7 +24,7 @@ namespace ValvaBex
                 LcNwcPropertyAttribute* target = current;
                 // The reference is destroyed before the slot holding it is freed, since the slot
                 // is read to find it.
-                Module1.LiNwcAttributeDestroy(*(long*)target);
+                Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)target));
                 Module1.delete(target, 8uL);
                 m_data = null;
             }

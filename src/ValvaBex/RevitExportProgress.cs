@@ -12,6 +12,41 @@ namespace ValvaBex
 	public class RevitExportProgress : RevitProgress, IDisposable
 	{
 		/// <summary>
+		/// With a GUI, the progress window runs on a thread of its own, so the export can go on
+		/// while it is up; its controls are then reached through Invoke. Without one, no window is
+		/// made and keep-going starts true.
+		/// </summary>
+		public RevitExportProgress(string filename, bool guiAvailable)
+		{
+			m_guiAvailable = guiAvailable;
+			m_serverGoing = true;
+			if (!guiAvailable)
+			{
+				return;
+			}
+			System.Threading.ManualResetEvent shown = new System.Threading.ManualResetEvent(false);
+			System.Threading.Thread thread = new System.Threading.Thread(() =>
+			{
+				m_status_form = new ProgressForm();
+				m_status_form.Text = "Export";
+				m_status_form.FormBorderStyle = FormBorderStyle.FixedDialog;
+				m_status_form.ClientSize = new System.Drawing.Size(420, 130);
+				m_filename_label = new Label { Text = filename, AutoEllipsis = true, Bounds = new System.Drawing.Rectangle(12, 12, 396, 20) };
+				m_status = new ProgressLabel { Bounds = new System.Drawing.Rectangle(12, 36, 396, 20) };
+				m_progressbar = new StautsProgressBar { Minimum = 0, Maximum = 100, Bounds = new System.Drawing.Rectangle(12, 60, 396, 22) };
+				m_cancelbutton = new Button { Text = "Cancel", Bounds = new System.Drawing.Rectangle(333, 92, 75, 26) };
+				m_cancelbutton.Click += CancelPressed;
+				m_status_form.Controls.AddRange(new Control[] { m_filename_label, m_status, m_progressbar, m_cancelbutton });
+				m_status_form.Shown += (sender, e) => shown.Set();
+				Application.Run(m_status_form);
+			});
+			thread.SetApartmentState(System.Threading.ApartmentState.STA);
+			thread.IsBackground = true;
+			thread.Start();
+			shown.WaitOne();
+		}
+
+		/// <summary>
 		/// The finalizer may run on the finalizer thread, so closing goes through CloseStatusForm,
 		/// which marshals to the form's thread.
 		/// </summary>
@@ -186,6 +221,10 @@ namespace ValvaBex
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+		private delegate void SetTextDelegate(string str);
+
+		private delegate void SetValueDelegate(int val);
 
 		private ProgressForm m_status_form;
 

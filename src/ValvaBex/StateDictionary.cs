@@ -20,8 +20,16 @@ namespace ValvaBex
 
         unsafe LcNwcURLAttribute* m_empty_url_attribute;
 
-        unsafe std.jj* m_views = null;
-        unsafe std.jk* m_view_folders = null;
+        /// <summary>
+        /// The saved views to add to the scene: one folder per view type, and the views that have
+        /// no type. Each handle here is a reference this dictionary owns.
+        /// </summary>
+        List<IntPtr> m_views = null;
+        /// <summary>
+        /// The folder of each view type, keyed by the type's element id; each folder is also in
+        /// m_views.
+        /// </summary>
+        Dictionary<int, IntPtr> m_view_folders = null;
 
         FieldsProperties m_fields_properties;
 
@@ -34,9 +42,190 @@ namespace ValvaBex
 
         Dictionary<int, List<int>> m_around_rooms = null;
 
+        public StateDictionary()
+        {
+            m_materials_by_id = new Dictionary<PropertiesKey, MaterialData>();
+            m_blank_material = new MaterialData();
+            m_geo_detail = new Options();
+            m_instances_by_id = new Dictionary<PropertiesKey, NodeHandle>();
+            m_data_by_id = new Dictionary<PropertiesKey, NwProperties>();
+            m_named_data_by_id = new Dictionary<PropertiesKey, PropertySet>();
+            m_views = new List<IntPtr>();
+            m_view_folders = new Dictionary<int, IntPtr>();
+            m_fields_properties = new FieldsProperties();
+            m_dic_property_attribute = new Dictionary<object, PropertyAttributeHandle>();
+            m_doc_rooms = new Dictionary<int, RoomAttributes>();
+            m_around_rooms = new Dictionary<int, List<int>>();
+        }
+
         void _destructor()
         {
             _AssignedDtor();
+        }
+
+        /// <summary>
+        /// Releases every cached object and native handle; the caches are emptied, so a second call
+        /// finds nothing to release.
+        /// </summary>
+        private unsafe void _AssignedDtor()
+        {
+            DisposeValues(m_materials_by_id);
+            m_blank_material?.Dispose();
+            m_blank_material = null;
+            DisposeValues(m_instances_by_id);
+            DisposeValues(m_data_by_id);
+            DisposeValues(m_named_data_by_id);
+            DisposeValues(m_dic_property_attribute);
+            DisposeValues(m_doc_rooms);
+            m_around_rooms?.Clear();
+
+            if (m_views != null)
+            {
+                foreach (IntPtr saved_view in m_views)
+                {
+                    if (m_view_folders.ContainsValue(saved_view))
+                        Module1.LiNwcFolderViewDestroy((LcNwcFolderView__Handle*)saved_view);
+                    else
+                        Module1.LiNwcSavedViewDestroy((LcNwcSavedView__Handle*)saved_view);
+                }
+                m_views.Clear();
+                m_view_folders.Clear();
+            }
+
+            LcNwcURLAttribute* url = m_empty_url_attribute;
+            if (url != null)
+            {
+                Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)url));
+                Module1.delete(url, 8uL);
+                m_empty_url_attribute = null;
+            }
+        }
+
+        static void DisposeValues<TKey, TValue>(Dictionary<TKey, TValue> cache) where TValue : IDisposable
+        {
+            if (cache == null)
+                return;
+            foreach (TValue value in cache.Values)
+            {
+                value?.Dispose();
+            }
+            cache.Clear();
+        }
+
+        /// <summary>
+        /// Builds the material for a Revit material that is not cached yet and caches it under the
+        /// same key GetLcMaterial looks up. Colour, transparency and shininess come from the
+        /// material, the Autodesk material from the appearance asset when there is one. A null
+        /// material has no key and gets the blank material.
+        /// </summary>
+        public unsafe MaterialData CreateLcMaterial(Material material, Autodesk.Revit.DB.Visual.Asset appearance)
+        {
+            if (null == material)
+                return m_blank_material;
+
+            MaterialData data = new MaterialData();
+            data.SetId(material.Name, material.Id.IntegerValue);
+
+            LcNwcMaterial* lc_material = data.Material();
+            fixed (char* name = data.GetName())
+            {
+                Module1.SetAttributeName((LcNwcAttribute*)lc_material, name);
+            }
+            Color color = material.Color;
+            if (null != color)
+            {
+                double red = color.Red / 255.0;
+                double green = color.Green / 255.0;
+                double blue = color.Blue / 255.0;
+                Module1.SetMaterialDiffuseColor(lc_material, red, green, blue);
+                Module1.SetMaterialAmbientColor(lc_material, red, green, blue);
+            }
+            Module1.SetMaterialTransparency(lc_material, material.Transparency / 100.0);
+            Module1.SetMaterialShininess(lc_material, material.Shininess / 128.0);
+
+            if (null != appearance)
+            {
+                LcOglProteinAsset* asset = Module1.CreateProteinAssetFromAsset(appearance);
+                if (null != asset)
+                {
+                    Module1.SetMaterialAsset(data.AdskMaterial(), (LcNwcAutodeskAsset__Handle*)asset);
+                }
+            }
+
+            PropertiesKey key = new PropertiesKey(material, (char*)0, false);
+            m_materials_by_id.Add(key, data);
+            return data;
+        }
+
+        /// <summary>
+        /// Makes a scene view looking as the Revit view does: its eye position, view and up
+        /// directions and projection, named created_view_name or, when that is empty, the view's
+        /// own name. Returns null for a view with no orientation.
+        /// </summary>
+        unsafe LcNwcView__Handle* ConvertView3D(View3D view_3d, string created_view_name)
+        {
+            ViewOrientation3D orientation = view_3d.GetOrientation();
+            if (null == orientation)
+                return null;
+
+            LcNwcView__Handle* view = Module1.LiNwcViewCreate();
+            XYZ eye = orientation.EyePosition;
+            Module1.LiNwcViewSetPosition(view, eye.X, eye.Y, eye.Z);
+            XYZ forward = orientation.ForwardDirection;
+            Module1.LiNwcViewAlignDirection(view, forward.X, forward.Y, forward.Z);
+            XYZ up = orientation.UpDirection;
+            Module1.LiNwcViewAlignUp(view, up.X, up.Y, up.Z);
+            // 0 is the orthographic projection and 1 the perspective one.
+            Module1.LiNwcViewSetProjection(view, (LtNwcProjection__tag)(view_3d.IsPerspective ? 1 : 0));
+
+            string name = string.IsNullOrEmpty(created_view_name) ? view_3d.Name : created_view_name;
+            fixed (char* view_name = name)
+            {
+                Module1.LiNwcSavedViewSetName((LcNwcSavedView__Handle*)view, view_name);
+            }
+            return view;
+        }
+
+        /// <summary>
+        /// Takes over the reference to view. A view with a type goes into the folder of that type,
+        /// made and named after the type on first use; the folder takes its own reference, so this
+        /// one is released. A view with no type is kept to be added to the scene on its own.
+        /// </summary>
+        unsafe void AddView(LcNwcView__Handle* view, Element type)
+        {
+            if (null == type)
+            {
+                m_views.Add((IntPtr)view);
+                return;
+            }
+
+            IntPtr folder;
+            if (!m_view_folders.TryGetValue(type.Id.IntegerValue, out folder))
+            {
+                LcNwcFolderView__Handle* created = Module1.LiNwcFolderViewCreate();
+                fixed (char* folder_name = type.Name)
+                {
+                    Module1.LiNwcSavedViewSetName((LcNwcSavedView__Handle*)created, folder_name);
+                }
+                folder = (IntPtr)created;
+                m_view_folders.Add(type.Id.IntegerValue, folder);
+                m_views.Add(folder);
+            }
+            Module1.LiNwcFolderViewAddSavedView((LcNwcFolderView__Handle*)folder, (LcNwcSavedView__Handle*)view);
+            Module1.LiNwcSavedViewDestroy((LcNwcSavedView__Handle*)view);
+        }
+
+        /// <summary>
+        /// Adds the view folders and the views outside any folder to the scene, in the order they
+        /// were first added.
+        /// </summary>
+        public unsafe void AddViewsToScene(SceneNative* scene)
+        {
+            LcNwcScene__Handle* scene_handle = (LcNwcScene__Handle*)(*(long*)scene);
+            foreach (IntPtr saved_view in m_views)
+            {
+                Module1.LiNwcSceneAddSavedView(scene_handle, (LcNwcSavedView__Handle*)saved_view);
+            }
         }
 
         /// <summary>
@@ -50,7 +239,7 @@ namespace ValvaBex
 
                 // Entries are keyed by element with a zero sub-index, so every lookup must build
                 // the key the same way to hit.
-                PropertiesKey key = new PropertiesKey(material, 0, false);
+                PropertiesKey key = new PropertiesKey(material, (char*)0, false);
                 if (m_materials_by_id.TryGetValue(key, out mat)) { return mat; }
 
                 return null;
@@ -86,7 +275,7 @@ namespace ValvaBex
           ref NodeHandle into
         )
         {
-            PropertiesKey key = new PropertiesKey(id, 0, false);
+            PropertiesKey key = new PropertiesKey(id, (char*)0, false);
             // returns true if the 'into' was found.
             return m_instances_by_id.TryGetValue(key, out into);
         }
@@ -97,7 +286,7 @@ namespace ValvaBex
         /// </summary>
         public unsafe void AddGeometry(Element id , NodeHandle from )
         {
-            PropertiesKey key = new PropertiesKey(id, 0, false);
+            PropertiesKey key = new PropertiesKey(id, (char*)0, false);
             m_instances_by_id.Add( key , from );
         }
 
@@ -117,7 +306,7 @@ namespace ValvaBex
         {
             NwProperties into = null;
 
-            PropertiesKey key = new PropertiesKey(element, 0, false);
+            PropertiesKey key = new PropertiesKey(element, (char*)0, false);
             into = null;
             if (!m_data_by_id.TryGetValue(key, out into)){
                 // this is a new one, lets create it.

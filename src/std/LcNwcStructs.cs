@@ -25,7 +25,7 @@ public struct LcNwcMaterial
     [SpecialName]
     public unsafe static void _Destroy( LcNwcMaterial* target )
     {
-        Module1.LiNwcAttributeDestroy( *(long*)target );
+        Module1.LiNwcAttributeDestroy( (LcNwcAttribute__Handle*)(*(long*)target) );
     }
 }
 [StructLayout( LayoutKind.Sequential, Size = 8 )]
@@ -44,7 +44,7 @@ public struct LcNwcAutodeskMaterial
     [SpecialName]
     public unsafe static void _Destroy( LcNwcAutodeskMaterial* target )
     {
-        Module1.LiNwcAttributeDestroy( *(long*)target );
+        Module1.LiNwcAttributeDestroy( (LcNwcAttribute__Handle*)(*(long*)target) );
     }
 }
 [StructLayout( LayoutKind.Sequential, Size = 8 )]
@@ -63,7 +63,7 @@ public struct LcNwcPropertyAttribute
     [SpecialName]
     public unsafe static void _Destroy( LcNwcPropertyAttribute* target )
     {
-        Module1.LiNwcAttributeDestroy( *(long*)target );
+        Module1.LiNwcAttributeDestroy( (LcNwcAttribute__Handle*)(*(long*)target) );
     }
 }
 namespace std

@@ -1178,7 +1178,7 @@ public struct NativeData
     private long m_handle;
 }
 
-[StructLayout( LayoutKind.Sequential, Size = 8 )]
+[StructLayout( LayoutKind.Sequential, Size = 16 )]
 [NativeCppClass]
 public struct NativeGeometry
 {
@@ -1188,13 +1188,6 @@ public struct NativeGeometry
 [StructLayout( LayoutKind.Sequential, Size = 8 )]
 [NativeCppClass]
 public struct NodeNative
-{
-    private long m_handle;
-}
-
-[StructLayout( LayoutKind.Sequential, Size = 8 )]
-[NativeCppClass]
-public struct PropertyVector
 {
     private long m_handle;
 }
@@ -1343,6 +1336,7 @@ public enum LtNwcDataType__tag
 
 public enum LtNwcApiStatus__tag
 {
+    LT_NWC_API_OK,
 }
 
 public enum LtNwcLinearUnits__tag
@@ -1359,6 +1353,7 @@ public enum LtNwcRenderStyle__tag
 
 public enum LtNwcWriteStatus__tag
 {
+    LT_NWC_WRITE_OK,
 }
 
 // Native block and tree types that only Module1.cs names.
@@ -1444,6 +1439,13 @@ namespace f
     [StructLayout( LayoutKind.Sequential, Size = 8 )]
     [NativeCppClass]
     public struct KdTree
+    {
+        private long m_handle;
+    }
+
+    [StructLayout( LayoutKind.Sequential, Size = 8 )]
+    [NativeCppClass]
+    public struct KeTree
     {
         private long m_handle;
     }

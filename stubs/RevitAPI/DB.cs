@@ -29,7 +29,7 @@ namespace Autodesk.Revit.DB
 
         public Document(string pathName) { PathName = pathName ?? ""; }
 
-        public string PathName { get; set; }
+        public string PathName { get; }
 
         public ICollection<Element> Elements => m_elements.Values;
 
@@ -54,7 +54,7 @@ namespace Autodesk.Revit.DB
         private ElementId m_typeId = ElementId.InvalidElementId;
 
         public ElementId Id { get; set; } = ElementId.InvalidElementId;
-        public virtual string Name { get; set; } = "";
+        public string Name { get; set; } = "";
         public Category Category { get; set; }
         public Document Document { get; set; }
         public List<Parameter> Parameters { get; } = new List<Parameter>();
@@ -82,6 +82,11 @@ namespace Autodesk.Revit.DB
         }
 
         public IList<Parameter> GetOrderedParameters() => new List<Parameter>(Parameters);
+
+        /// <summary>The element's model geometry, or null when it has none.</summary>
+        public GeometryElement Geometry { get; set; }
+
+        public GeometryElement get_Geometry(Options options) => Geometry;
     }
 
     public class ElementType : Element { }
@@ -98,6 +103,26 @@ namespace Autodesk.Revit.DB
         }
 
         public bool Contains(Element element) => m_elements.Contains(element);
+
+        public bool IsEmpty => m_elements.Count == 0;
+    }
+
+    /// <summary>The elements of a document, narrowed to one class.</summary>
+    public class FilteredElementCollector : IEnumerable<Element>
+    {
+        private IEnumerable<Element> m_elements;
+
+        public FilteredElementCollector(Document document) { m_elements = document.Elements; }
+
+        public FilteredElementCollector OfClass(System.Type type)
+        {
+            IEnumerable<Element> elements = m_elements;
+            m_elements = System.Linq.Enumerable.Where(elements, e => type.IsInstanceOfType(e));
+            return this;
+        }
+
+        public IEnumerator<Element> GetEnumerator() => m_elements.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class Category
@@ -113,6 +138,17 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         IMPORT_SYMBOL_NAME = -1002001,
         SYMBOL_FAMILY_NAME_PARAM = -1002002,
+        HOST_ID_PARAM = -1002003,
+        INSTANCE_LENGTH_PARAM = -1002004,
+        ELEM_PARTITION_PARAM = -1002005,
+        HOST_AREA_COMPUTED = -1002006,
+        HOST_VOLUME_COMPUTED = -1002007,
+    }
+
+    public enum BuiltInCategory
+    {
+        INVALID = -1,
+        OST_StructuralColumns = -2001330,
     }
 
     public enum BuiltInParameterGroup

@@ -1,5 +1,6 @@
 // Plain stand-in of the CAD host's API for running the add-in here; the host itself is not rebuilt.
 using System;
+using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB.ExternalService
 {
@@ -20,6 +21,47 @@ namespace Autodesk.Revit.DB.ExternalService
         {
             public static readonly ExternalServiceId PelvotorExporterService =
                 new ExternalServiceId(new Guid("5f3c1a4e-2b7d-4e19-9a0c-6d8e2f41b735"));
+        }
+    }
+
+    /// <summary>A service of the host and the servers registered for it; the active one does the work.</summary>
+    public class ExternalService
+    {
+        private readonly List<IExternalServer> m_servers = new List<IExternalServer>();
+
+        internal ExternalService(ExternalServiceId id) { ServiceId = id; }
+
+        public ExternalServiceId ServiceId { get; }
+
+        public Guid ActiveServerId { get; private set; }
+
+        /// <summary>Registers a server; the first one registered becomes active.</summary>
+        public bool AddServer(IExternalServer server)
+        {
+            if (server == null || !server.GetServiceId().Equals(ServiceId) || GetServer(server.GetServerId()) != null)
+                return false;
+            m_servers.Add(server);
+            if (m_servers.Count == 1)
+                ActiveServerId = server.GetServerId();
+            return true;
+        }
+
+        public IList<Guid> GetRegisteredServerIds() => m_servers.ConvertAll(s => s.GetServerId());
+
+        public IExternalServer GetServer(Guid serverId) => m_servers.Find(s => s.GetServerId() == serverId);
+
+        public IExternalServer GetActiveServer() => GetServer(ActiveServerId);
+    }
+
+    public static class ExternalServiceRegistry
+    {
+        private static readonly Dictionary<ExternalServiceId, ExternalService> s_services = new Dictionary<ExternalServiceId, ExternalService>();
+
+        public static ExternalService GetService(ExternalServiceId serviceId)
+        {
+            if (!s_services.TryGetValue(serviceId, out ExternalService service))
+                s_services.Add(serviceId, service = new ExternalService(serviceId));
+            return service;
         }
     }
 

@@ -27,7 +27,7 @@ namespace Autodesk.Revit.DB
             offset.Z + BasisX.Z * v.X + BasisY.Z * v.Y + BasisZ.Z * v.Z);
 
         public XYZ OfPoint(XYZ point) => Apply(point, Origin);
-        public XYZ OfVector(XYZ vector) => Apply(vector, new XYZ(0, 0, 0));
+        private XYZ OfVector(XYZ vector) => Apply(vector, new XYZ(0, 0, 0));
 
         /// <summary>this * right: applying the result equals applying right, then this.</summary>
         public Transform Multiply(Transform right) => new Transform
@@ -57,12 +57,77 @@ namespace Autodesk.Revit.DB
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class Solid : GeometryObject { }
-    public class Curve : GeometryObject { }
-    public class GeometryInstance : GeometryObject { }
+    /// <summary>A closed volume bounded by its faces.</summary>
+    public class Solid : GeometryObject
+    {
+        public FaceArray Faces { get; } = new FaceArray();
+    }
+
+    /// <summary>A curve, kept as the points it is drawn through.</summary>
+    public class Curve : GeometryObject
+    {
+        private readonly List<XYZ> m_points = new List<XYZ>();
+
+        public Curve() { }
+        public Curve(IEnumerable<XYZ> points) { m_points.AddRange(points); }
+
+        public IList<XYZ> Tessellate() => new List<XYZ>(m_points);
+    }
+
+    /// <summary>A symbol's geometry placed by a transform.</summary>
+    public class GeometryInstance : GeometryObject
+    {
+        private readonly GeometryElement m_symbolGeometry;
+
+        public GeometryInstance() : this(new GeometryElement(), new Transform()) { }
+        public GeometryInstance(GeometryElement symbolGeometry, Transform transform)
+        {
+            m_symbolGeometry = symbolGeometry ?? new GeometryElement();
+            Transform = transform ?? new Transform();
+        }
+
+        public Transform Transform { get; }
+
+        /// <summary>The symbol's geometry in the symbol's own coordinates.</summary>
+        public GeometryElement GetSymbolGeometry() => m_symbolGeometry;
+    }
+
     public class Point : GeometryObject { }
-    public class PolyLine : GeometryObject { }
-    public class Face : GeometryObject { }
+
+    public class PolyLine : GeometryObject
+    {
+        private readonly List<XYZ> m_coordinates = new List<XYZ>();
+
+        public PolyLine() { }
+        public PolyLine(IEnumerable<XYZ> coordinates) { m_coordinates.AddRange(coordinates); }
+
+        public IList<XYZ> GetCoordinates() => new List<XYZ>(m_coordinates);
+    }
+
+    /// <summary>A face of a solid, with the triangles it is drawn with.</summary>
+    public class Face : GeometryObject
+    {
+        private readonly Mesh m_triangulation;
+
+        public Face() : this(new Mesh()) { }
+        public Face(Mesh triangulation) { m_triangulation = triangulation ?? new Mesh(); }
+
+        public Mesh Triangulate() => m_triangulation;
+
+        public ElementId MaterialElementId { get; set; } = ElementId.InvalidElementId;
+    }
+
+    public class FaceArray : IEnumerable<Face>
+    {
+        private readonly List<Face> m_faces = new List<Face>();
+
+        public int Size => m_faces.Count;
+
+        public void Append(Face face) { m_faces.Add(face); }
+
+        public IEnumerator<Face> GetEnumerator() => m_faces.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
 
     public class MeshTriangle
     {
