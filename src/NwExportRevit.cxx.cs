@@ -298,9 +298,12 @@ internal partial class Module1
 	/// Sized release: the size passed must be the size the block was allocated with. Unlike new,
 	/// delete is not a C# keyword, so this name needs no @ prefix.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* p0, ulong p1);
+	internal static unsafe void delete(void* p0, ulong p1)
+	{
+		Marshal.FreeHGlobal((nint)p0);
+	}
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -405,9 +408,12 @@ internal partial class Module1
 	/// The @ prefix is needed because new is a C# keyword; the name native code sees is unchanged.
 	/// Release memory obtained here with delete, passing the size that was requested.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void* @new(ulong p0);
+	internal static unsafe void* @new(ulong p0)
+	{
+		return (void*)Marshal.AllocHGlobal((nint)(p0 == 0 ? 1 : p0));
+	}
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -448,10 +454,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void ThrowLengthError(sbyte* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcAttributeDestroy(LcNwcAttribute__Handle* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGeometryStreamLineStripVertex(LcNwcGeomStream__Handle* p0, double p1, double p2, double p3);
@@ -476,6 +484,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGeometryStreamColor(LcNwcGeomStream__Handle* p0, double p1, double p2, double p3, double p4);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGeometryStreamEnd(LcNwcGeomStream__Handle* p0);
@@ -504,10 +513,12 @@ internal partial class Module1
 	/// Starts a batch of primitives in an open stream. The uint carries flags for the batch, and
 	/// each Begin is closed by LiNwcGeometryStreamEnd before the stream is closed.
 	/// </summary>
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGeometryStreamBegin(LcNwcGeomStream__Handle* p0, uint p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcSceneAddAutodeskEnvironment(LcNwcScene__Handle* p0, LcNwcAutodeskAsset__Handle* p1);
@@ -537,6 +548,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcNodeDestroy(LcNwcNode__Handle* p0);
@@ -545,6 +557,7 @@ internal partial class Module1
 	/// Returns another handle to the same node rather than a copy. Every handle, including ones
 	/// made here, is released with LiNwcNodeDestroy.
 	/// </summary>
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcNode__Handle* LiNwcNodeCreateRef(LcNwcNode__Handle* p0);
@@ -554,10 +567,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void ThrowOutOfRange(sbyte* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcPropertyAttribute__Handle* LiNwcPropertyAttributeCreate();
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcGroup__Handle* LiNwcGroupCreate();
@@ -566,6 +581,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcNodeSetGuid(LcNwcNode__Handle* p0, LcNwcGuid__Handle* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcNodeSetName(LcNwcNode__Handle* p0, char* p1);
@@ -586,6 +602,7 @@ internal partial class Module1
 	/// Takes the display name as UTF-16 and the second name as narrow bytes. The two encodings are
 	/// not interchangeable, so the pointer types must not be swapped.
 	/// </summary>
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcNodeSetClassName(LcNwcNode__Handle* p0, char* p1, sbyte* p2);
@@ -594,6 +611,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGroupSetInsert(LcNwcGroup__Handle* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGroupSetComposite(LcNwcGroup__Handle* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
@@ -602,22 +620,27 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int LiNwcGroupGetNumChildren(LcNwcGroup__Handle* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGroupAddNode(LcNwcGroup__Handle* p0, LcNwcNode__Handle* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGeometryStreamTriangleVertex(LcNwcGeomStream__Handle* p0, double p1, double p2, double p3);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcMaterialSetDiffuseColor(LcNwcMaterial__Handle* p0, double p1, double p2, double p3);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcMaterialSetTransparency(LcNwcMaterial__Handle* p0, double p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcMaterial__Handle* LiNwcMaterialCreate();
@@ -626,6 +649,7 @@ internal partial class Module1
 	/// As with nodes, this gives a second handle to the same attribute, and each handle is released
 	/// with LiNwcAttributeDestroy.
 	/// </summary>
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcAttribute__Handle* LiNwcAttributeCreateRef(LcNwcAttribute__Handle* p0);
@@ -651,22 +675,27 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcPropertyAttributeAddProperty(LcNwcPropertyAttribute__Handle* p0, char* p1, sbyte* p2, LcNwcData__Handle* p3);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcDataSetWideString(LcNwcData__Handle* p0, char* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcDataSetBoolean(LcNwcData__Handle* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcDataSetInt32(LcNwcData__Handle* p0, int p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcDataSetFloat(LcNwcData__Handle* p0, double p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcData__Handle* LiNwcDataCreate();
@@ -679,6 +708,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* LiNwcApiFindName(sbyte* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGuidDestroy(LcNwcGuid__Handle* p0);
@@ -690,22 +720,27 @@ internal partial class Module1
 	/// <summary>
 	/// The copy is independent of its source and needs its own LiNwcGuidDestroy.
 	/// </summary>
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcGuid__Handle* LiNwcGuidCreateCopy(LcNwcGuid__Handle* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcTransform__Handle* LiNwcTransformCreateAffine(double* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcNodeAddAttribute(LcNwcNode__Handle* p0, LcNwcAttribute__Handle* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int LiNwcPropertyAttributeSize(LcNwcPropertyAttribute__Handle* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcDataDestroy(LcNwcData__Handle* p0);
@@ -745,6 +780,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* LiNwcDataGetWideString(LcNwcData__Handle* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcSavedSetDestroy(LcNwcSavedSet__Handle* p0);
@@ -753,10 +789,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGroupSetLayer(LcNwcGroup__Handle* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcSceneAddNode(LcNwcScene__Handle* p0, LcNwcNode__Handle* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcNodeSetHidden(LcNwcNode__Handle* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
@@ -817,10 +855,12 @@ internal partial class Module1
 	/// The typed setters mark the value as a length, area, volume or angle. LiNwcDataSetFloat
 	/// stores a number with no such kind attached.
 	/// </summary>
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcDataSetLinearFloat(LcNwcData__Handle* p0, double p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcAttributeSetName(LcNwcAttribute__Handle* p0, char* p1);
@@ -850,10 +890,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcViewSetWorldUpVector(LcNwcView__Handle* p0, double p1, double p2, double p3);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcView__Handle* LiNwcViewCreate();
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcSavedViewDestroy(LcNwcSavedView__Handle* p0);
@@ -894,6 +936,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void ReleaseAllContexts();
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcAutodeskMaterial__Handle* LiNwcAutodeskMaterialCreate();
@@ -902,10 +945,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* GetAssetName(LcOglProteinAsset* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcAutodeskMaterialSetMaterialAsset(LcNwcAutodeskMaterial__Handle* p0, LcNwcAutodeskAsset__Handle* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetAssetName(LcOglProteinAsset* p0, char* p1);
@@ -914,10 +959,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcMaterialSetEmissiveColor(LcNwcMaterial__Handle* p0, double p1, double p2, double p3);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcMaterialSetShininess(LcNwcMaterial__Handle* p0, double p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcMaterialSetAmbientColor(LcNwcMaterial__Handle* p0, double p1, double p2, double p3);
@@ -934,10 +981,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcDataSetName(LcNwcData__Handle* p0, char* p1, sbyte* p2);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcDataSetVolumeFloat(LcNwcData__Handle* p0, double p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcDataSetAreaFloat(LcNwcData__Handle* p0, double p1);
@@ -946,6 +995,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DestroyOglNode(LcOglNode* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void LiNwcApiTerminate();
@@ -968,10 +1018,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int SetForegroundWindow(HWND__* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcSceneDestroy(LcNwcScene__Handle* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* LiNwcSceneGetWriteStatusErrorMessage(LtNwcWriteStatus__tag p0, char* p1);
@@ -982,6 +1034,7 @@ internal partial class Module1
 	/// stops and no file is left. The status tells the error text through
 	/// LiNwcSceneGetWriteStatusErrorMessage.
 	/// </summary>
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LtNwcWriteStatus__tag LiNwcSceneWrite(LcNwcScene__Handle* p0, char* p1, void* p2, void* p3);
@@ -990,6 +1043,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int LiNwcSceneGetNumChildren(LcNwcScene__Handle* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcScene__Handle* LiNwcSceneCreate();
@@ -1069,6 +1123,7 @@ internal partial class Module1
 	/// <summary>
 	/// Returns a status to check before any scene is built.
 	/// </summary>
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern LtNwcApiStatus__tag LiNwcApiInitialise();
@@ -1110,9 +1165,9 @@ internal partial class Module1
 	/// FreeAligned asks for the size and the alignment again, so a caller must keep both values
 	/// until the block is released.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void* AllocateAligned(ulong p0, LcUMemory.Alignment p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	internal static unsafe void* AllocateAligned(ulong p0, LcUMemory.Alignment p1, [MarshalAs(UnmanagedType.U1)] bool p2) => (void*)Marshal.AllocHGlobal((nint)p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1122,6 +1177,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcUVoidPtrVector* CopyPointerVector(LcUVoidPtrVector* p0, LcUVoidPtrVector* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGeometryCloseStream(LcNwcGeometry__Handle* p0, LcNwcGeomStream__Handle* p1);
@@ -1130,10 +1186,12 @@ internal partial class Module1
 	/// A stream opened from a geometry is closed with LiNwcGeometryCloseStream, which takes that
 	/// same geometry and this stream back.
 	/// </summary>
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcGeomStream__Handle* LiNwcGeometryOpenStream(LcNwcGeometry__Handle* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcGeometry__Handle* LiNwcGeometryCreate();
@@ -1747,6 +1805,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetAssetKeywords(LcOglProteinAsset* p0, char* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetAssetSchema(LcOglProteinAsset* p0, char* p1);
@@ -1810,26 +1869,32 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void CopyTempFile(LcUTempFile* p0, LcUTempFile* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcSceneAddSavedView(LcNwcScene__Handle* p0, LcNwcSavedView__Handle* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcFolderViewAddSavedView(LcNwcFolderView__Handle* p0, LcNwcSavedView__Handle* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcFolderView__Handle* LiNwcFolderViewCreate();
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcViewAlignUp(LcNwcView__Handle* p0, double p1, double p2, double p3);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcViewAlignDirection(LcNwcView__Handle* p0, double p1, double p2, double p3);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcViewSetPosition(LcNwcView__Handle* p0, double p1, double p2, double p3);
@@ -1838,10 +1903,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcViewSetHeightField(LcNwcView__Handle* p0, double p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcViewSetProjection(LcNwcView__Handle* p0, LtNwcProjection__tag p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcSavedViewSetName(LcNwcSavedView__Handle* p0, char* p1);
@@ -1854,6 +1921,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcURLAttribute__Handle* LiNwcURLAttributeCreate();
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcFolderViewDestroy(LcNwcFolderView__Handle* p0);

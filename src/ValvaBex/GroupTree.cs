@@ -469,8 +469,20 @@ namespace ValvaBex
         /// Builds this tree's native group and hands it to the parent group, or to the scene when
         /// there is no parent: the element's name and public class name, the transform, the
         /// material unless every child carries its own, the geometry nodes and the child groups.
+        /// A tree shared by several instances is built once and its group added to each parent.
         /// </summary>
         internal unsafe void AddToScene(SceneNative* scene, GroupHandle parent)
+        {
+            if (m_node == null)
+                BuildGroup(scene);
+            NodeNative* node = (NodeNative*)m_node.Instance();
+            if (parent != null)
+                Module1.AddNodeToGroup(parent.Instance(), Module1.GetNodeHandle(node));
+            else
+                Module1.AddNodeToScene(scene, Module1.GetNodeHandle(node));
+        }
+
+        private unsafe void BuildGroup(SceneNative* scene)
         {
             m_node = new GroupHandle();
             GroupNative* group = m_node.Instance();
@@ -494,10 +506,6 @@ namespace ValvaBex
                 Module1.AddNodeToGroup(group, Module1.GetNodeHandle(geom.Instance()));
             foreach (GroupTree child in m_groups)
                 child.AddToScene(scene, m_node);
-            if (parent != null)
-                Module1.AddNodeToGroup(parent.Instance(), Module1.GetNodeHandle(node));
-            else
-                Module1.AddNodeToScene(scene, Module1.GetNodeHandle(node));
         }
 
         public bool AddToLevel()

@@ -154,6 +154,8 @@ namespace Autodesk.Revit.DB
     public enum BuiltInParameterGroup
     {
         INVALID = -1,
+        PG_IDENTITY_DATA,
+        PG_GEOMETRY,
     }
 
     public enum StorageType

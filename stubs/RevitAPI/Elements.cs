@@ -72,6 +72,14 @@ namespace Autodesk.Revit.DB
         public int Shininess { get; set; }
     }
 
+    /// <summary>An appearance asset as an element of the document; materials name it by AppearanceAssetId.</summary>
+    public class AppearanceAssetElement : Element
+    {
+        public Visual.Asset RenderingAsset { get; set; }
+
+        public Visual.Asset GetRenderingAsset() => RenderingAsset;
+    }
+
     public class Color
     {
         public Color(byte red, byte green, byte blue) { Red = red; Green = green; Blue = blue; }

@@ -135,7 +135,7 @@ namespace Autodesk.Revit.DB
         {
             List<Element> elements = new List<Element>();
             foreach (Element element in document.Elements)
-                if ((element.Geometry != null || element is FamilyInstance || element is RevitLinkInstance) && (view == null || view.Shows(element)))
+                if (!(element is ElementType) && (element.Geometry != null || element is FamilyInstance || element is RevitLinkInstance) && (view == null || view.Shows(element)))
                     elements.Add(element);
             elements.Sort((a, b) => a.Id.IntegerValue.CompareTo(b.Id.IntegerValue));
             foreach (Element element in elements)
@@ -161,15 +161,15 @@ namespace Autodesk.Revit.DB
                 {
                     InstanceNode node = new InstanceNode(instance.Symbol.Id, instance.GetTransform());
                     if (m_context.OnInstanceBegin(node) == RenderNodeAction.Proceed)
-                        ExportGeometry(instance.Symbol.Geometry);
+                        ExportGeometry(instance.Symbol.Document, instance.Symbol.Geometry);
                     m_context.OnInstanceEnd(node);
                 }
-                ExportGeometry(element.Geometry);
+                ExportGeometry(element.Document, element.Geometry);
             }
             m_context.OnElementEnd(element.Id);
         }
 
-        private void ExportGeometry(GeometryElement geometry)
+        private void ExportGeometry(Document document, GeometryElement geometry)
         {
             if (geometry == null)
                 return;
@@ -183,7 +183,10 @@ namespace Autodesk.Revit.DB
                     {
                         Material material = geometry.MaterialElement;
                         ElementId materialId = face.MaterialElementId != ElementId.InvalidElementId || material == null ? face.MaterialElementId : material.Id;
-                        m_context.OnMaterial(new MaterialNode(materialId, null, null));
+                        Material faceMaterial = document.GetElement(materialId) as Material;
+                        Visual.Asset appearance = faceMaterial == null ? null
+                            : (document.GetElement(faceMaterial.AppearanceAssetId) as AppearanceAssetElement)?.GetRenderingAsset();
+                        m_context.OnMaterial(new MaterialNode(materialId, appearance, null));
                         FaceNode node = new FaceNode(face);
                         if (m_context.OnFaceBegin(node) == RenderNodeAction.Proceed)
                             m_context.OnPolymesh(ToPolymesh(face.Triangulate()));
