@@ -71,6 +71,10 @@ namespace ValvaBex
 				progress.SetProgressLabel("Scanning the model");
 				using (ExportContext context = new ExportContext(document, scene, groups, elements))
 				{
+					// Light fixtures are exported per instance, so each keeps its own element id.
+					context.SetLightFixture(new FilteredElementCollector(document).OfClass(typeof(FamilySymbol))
+						.Where(symbol => symbol.Category != null && symbol.Category.Id.IntegerValue == (int)BuiltInCategory.OST_LightingFixtures)
+						.Select(symbol => symbol.Id.IntegerValue));
 					new CustomExporter(document, context).Export(view);
 				}
 				if (!progress.GetKeepGoing())

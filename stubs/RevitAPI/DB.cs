@@ -149,6 +149,7 @@ namespace Autodesk.Revit.DB
     {
         INVALID = -1,
         OST_StructuralColumns = -2001330,
+        OST_LightingFixtures = -2001120,
     }
 
     public enum BuiltInParameterGroup

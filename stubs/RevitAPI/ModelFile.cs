@@ -53,7 +53,7 @@ using System.Text.RegularExpressions;
 //   to those elements (without it, it shows the whole model).
 // Types, appearance assets and non-built-in parameters get ids above the file's highest id; a
 // category gets the same id in every model: -(1000000 + a hash of its name), or the
-// BuiltInCategory value for "Structural Columns".
+// BuiltInCategory value for "Structural Columns" and "Lighting Fixtures".
 // A malformed line throws a FormatException naming the file and line number.
 namespace Autodesk.Revit.DB
 {
@@ -324,7 +324,8 @@ namespace Autodesk.Revit.DB
                     uint hash = 2166136261;
                     foreach (char c in name)
                         hash = (hash ^ c) * 16777619;
-                    int id = name == "Structural Columns" ? (int)BuiltInCategory.OST_StructuralColumns : -(1000000 + (int)(hash % 1000000));
+                    int id = name == "Structural Columns" ? (int)BuiltInCategory.OST_StructuralColumns
+                        : name == "Lighting Fixtures" ? (int)BuiltInCategory.OST_LightingFixtures : -(1000000 + (int)(hash % 1000000));
                     m_categories.Add(name, category = new Category(new ElementId(id), name));
                 }
                 return category;
