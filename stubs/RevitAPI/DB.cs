@@ -54,7 +54,7 @@ namespace Autodesk.Revit.DB
         private ElementId m_typeId = ElementId.InvalidElementId;
 
         public ElementId Id { get; set; } = ElementId.InvalidElementId;
-        public string Name { get; set; } = "";
+        public virtual string Name { get; set; } = "";
         public Category Category { get; set; }
         public Document Document { get; set; }
         public List<Parameter> Parameters { get; } = new List<Parameter>();
@@ -235,6 +235,7 @@ namespace Autodesk.Revit.DB
 
     public enum PelvotorExportScope
     {
+        Model = 0,
         View = 1,
     }
 

@@ -51,6 +51,19 @@ namespace Autodesk.Revit.DB.ExternalService
         public IExternalServer GetServer(Guid serverId) => m_servers.Find(s => s.GetServerId() == serverId);
 
         public IExternalServer GetActiveServer() => GetServer(ActiveServerId);
+
+        /// <summary>
+        /// What the host does to export through this service: the active exporter validates the
+        /// options and, when it accepts them, exports. False when they were refused.
+        /// </summary>
+        public bool Export(Document document, string folder, string name, PelvotorExportOptions options, ref string exceptionMessage)
+        {
+            IPelvotorExporter exporter = (IPelvotorExporter)GetActiveServer();
+            if (!exporter.ValidateExportOptions(document, folder, name, options, ref exceptionMessage))
+                return false;
+            exporter.Export(document, folder, name, options);
+            return true;
+        }
     }
 
     public static class ExternalServiceRegistry
