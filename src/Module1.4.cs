@@ -68,6 +68,28 @@ internal partial class Module1
     }
 
     /// <summary>
+    /// SetAttributeClassName with the user name as UTF-16 and the internal name as narrow text.
+    /// </summary>
+    internal static unsafe void SetAttributeClassName(LcNwcAttribute* a, string user_name, string internal_name)
+    {
+        IntPtr name = Marshal.StringToHGlobalAnsi(internal_name);
+        fixed (char* user = user_name)
+            SetAttributeClassName(a, user, (sbyte*)name);
+        Marshal.FreeHGlobal(name);
+    }
+
+    /// <summary>
+    /// AddPropertyToAttribute with the user name as UTF-16 and the internal name as narrow text.
+    /// </summary>
+    internal static unsafe void AddPropertyToAttribute(LcNwcPropertyAttribute* a, string user_name, string internal_name, LcNwcData__Handle* property)
+    {
+        IntPtr name = Marshal.StringToHGlobalAnsi(internal_name);
+        fixed (char* user = user_name)
+            AddPropertyToAttribute(a, user, (sbyte*)name, property);
+        Marshal.FreeHGlobal(name);
+    }
+
+    /// <summary>
     /// The two strings one after the other; a null one counts as empty.
     /// </summary>
     internal static string StrCat(string first, string second) => string.Concat(first, second);

@@ -577,6 +577,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcGroup__Handle* LiNwcGroupCreate();
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcNodeSetGuid(LcNwcNode__Handle* p0, LcNwcGuid__Handle* p1);
@@ -586,14 +587,17 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcNodeSetName(LcNwcNode__Handle* p0, char* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcNat64AttributeSetStableId(LcNwcNat64Attribute__Handle* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcNat64AttributeSetValue(LcNwcNat64Attribute__Handle* p0, ulong p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcNat64Attribute__Handle* LiNwcNat64AttributeCreate();
@@ -654,6 +658,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcAttribute__Handle* LiNwcAttributeCreateRef(LcNwcAttribute__Handle* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcDataSetNameEnum(LcNwcData__Handle* p0, char* p1, sbyte* p2, int p3);
@@ -671,6 +676,7 @@ internal partial class Module1
 	/// Display name in UTF-16, internal name in narrow bytes, and a data handle that carries the
 	/// value.
 	/// </summary>
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcPropertyAttributeAddProperty(LcNwcPropertyAttribute__Handle* p0, char* p1, sbyte* p2, LcNwcData__Handle* p3);
@@ -700,6 +706,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcData__Handle* LiNwcDataCreate();
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcAttributeSetClassName(LcNwcAttribute__Handle* p0, char* p1, sbyte* p2);
@@ -713,6 +720,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcGuidDestroy(LcNwcGuid__Handle* p0);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcGuid__Handle* LiNwcGuidCreateFromGuidString(char* p0);
@@ -877,6 +885,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcSceneSetGraduatedBackground(LcNwcScene__Handle* p0, double* p1, double* p2);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcSceneSetCurrentView(LcNwcScene__Handle* p0, LcNwcView__Handle* p1);
@@ -1913,10 +1922,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcSavedViewSetName(LcNwcSavedView__Handle* p0, char* p1);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void LiNwcURLAttributeAddURL(LcNwcURLAttribute__Handle* p0, char* p1, char* p2);
 
+	[DllImport("nwcapi")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe LcNwcURLAttribute__Handle* LiNwcURLAttributeCreate();

@@ -39,7 +39,8 @@ namespace ValvaBex
             foreach (PropertyInfo propertyInfo in properties)
             {
                 // Only readable public instance properties with a parameterless concrete getter
-                // are kept. Indexers are dropped because their getters take arguments.
+                // and a bool, int, double, string or enum value are kept. Indexers are dropped
+                // because their getters take arguments.
                 if (!propertyInfo.CanRead)
                     continue;
                 switch (propertyInfo.Name)
@@ -80,6 +81,11 @@ namespace ValvaBex
                     if (!(baseType != null) || !(baseType == typeof(Enum)))
                         continue;
                     type2 = LtNwcDataType__tag.LT_NWC_DATA_TYPE_ENUM;
+                }
+                else
+                {
+                    // Other classes (ids, categories, the document, ...) have no data type.
+                    continue;
                 }
                 Field item = new Field
                 {

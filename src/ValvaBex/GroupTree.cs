@@ -35,6 +35,12 @@ namespace ValvaBex
         private List<PropertyAttributeHandle> m_sub_ele_properties;
         private List<TypeRoomAttribute> m_room_attributes;
         /// <summary>
+        /// The element whose data (parameters, id, guid, hyperlink, rooms) the group carries: set
+        /// for the item group an element's own traversal makes, not for its type's groups or the
+        /// composite parts.
+        /// </summary>
+        private Element m_element;
+        /// <summary>
         /// Every handle starts null and is created lazily, so DestroyShallow can run at any point
         /// and skip the ones never made.
         /// </summary>
@@ -53,6 +59,7 @@ namespace ValvaBex
             m_type = (type);
             m_num_primitives = (0);
             m_info = (new ElementInfo(element));
+            m_element = (type == GroupTreeType.AGG_ITEM && !(element is ElementType)) ? element : null;
             m_groups = (new List<GroupTree>());
             m_geoms = (new List<NodeHandle>());
         }
@@ -467,12 +474,16 @@ namespace ValvaBex
 
         /// <summary>
         /// Builds this tree's native group and hands it to the parent group, or to the scene when
-        /// there is no parent: the element's name and public class name, the transform, the
+        /// there is no parent: the element's name and public class name, the transform, the hidden
+        /// flag of a hidden element, the element's data on its own group (AddElementData), the
         /// material unless every child carries its own, the geometry nodes and the child groups.
-        /// A tree shared by several instances is built once and its group added to each parent.
+        /// A tree shared by several instances is built once and its group added to each parent. An
+        /// element that is not wanted is left out.
         /// </summary>
         internal unsafe void AddToScene(SceneNative* scene, GroupHandle parent)
         {
+            if (!m_info.isWanted())
+                return;
             if (m_node == null)
                 BuildGroup(scene);
             NodeNative* node = (NodeNative*)m_node.Instance();
@@ -496,6 +507,19 @@ namespace ValvaBex
             // An aggregate item is one object made of its parts.
             Module1.SetGroupComposite(group, m_type == GroupTreeType.AGG_ITEM);
             Module1.AttachAttributeItem(m_transform, m_node);
+            if (m_info.isHidden())
+                Module1.LiNwcNodeSetHidden(Module1.GetNodeHandle(node), true);
+            if (m_element != null)
+                AddElementData(node);
+            Module1.AddAttributeToNode(m_properties, m_node);
+            Module1.AddAttributeToNode(m_ele_properties, m_node);
+            foreach (PropertyAttributeHandle sub in m_sub_properties ?? new List<PropertyAttributeHandle>())
+                Module1.AddAttributeToNode(sub, m_node);
+            foreach (TypeRoomAttribute room in m_room_attributes ?? new List<TypeRoomAttribute>())
+                Module1.AddAttributeToNode(room.attribute, m_node);
+            Module1.AttachTransformItem(m_hyperlink, m_node);
+            if (m_guid != null && m_guid.IsValid())
+                Module1.LiNwcNodeSetGuid(Module1.GetNodeHandle(node), Module1.GetGuidHandle(m_guid.Instance()));
             if (!ChildrenHaveMaterials())
             {
                 Module1.AttachPropertyItem(m_material, m_node);
@@ -506,6 +530,60 @@ namespace ValvaBex
                 Module1.AddNodeToGroup(group, Module1.GetNodeHandle(geom.Instance()));
             foreach (GroupTree child in m_groups)
                 child.AddToScene(scene, m_node);
+        }
+
+        /// <summary>
+        /// Takes the element's data from the export's caches: its parameters (the Element tab), its
+        /// API fields, its type's parameters (the Revit Type tab) and the rooms it stands in, each
+        /// as a property attribute; its URL as a hyperlink; and its guid, from its unique id. Its
+        /// id goes onto the node at once as a stable id.
+        /// </summary>
+        private unsafe void AddElementData(NodeNative* node)
+        {
+            StateDictionary states = ExporterStates.GetStates();
+            NwProperties properties = states.GetNwProperties(m_element);
+            m_properties = new PropertyAttributeHandle(states.GetPropertyAttribute(m_element, "Element", "LcRevitData_Element", false).Instance());
+            m_ele_properties = new PropertyAttributeHandle(states.GetPropertyAttribute(m_element, "Element Properties", "LcRevitData_Properties", true).Instance());
+            m_sub_properties = new List<PropertyAttributeHandle>();
+            Element type = properties.GetTypeElement(m_element);
+            if (type != null)
+                m_sub_properties.Add(new PropertyAttributeHandle(states.GetPropertyAttribute(type, "Revit Type", "LcRevitData_Type", false).Instance()));
+            m_room_attributes = new List<TypeRoomAttribute>();
+            foreach (RoomAttributes room in states.GetRoomAttributes(m_info.GetId()) ?? new List<RoomAttributes>())
+                m_room_attributes.Add(new TypeRoomAttribute { name = room.Name, attribute = new PropertyAttributeHandle(room.Attributes.Instance()) });
+
+            string url = properties.GetURL();
+            if (!string.IsNullOrEmpty(url))
+            {
+                LcNwcURLAttribute hyperlink;
+                *(long*)&hyperlink = (long)Module1.LiNwcURLAttributeCreate();
+                fixed (char* text = url)
+                    Module1.LiNwcURLAttributeAddURL(Module1.GetUrlAttributeHandle(&hyperlink), text, text);
+                m_hyperlink = new UrlAttributeHandle(&hyperlink);
+                Module1.ReleaseUrlAttribute(&hyperlink);
+            }
+
+            // A unique id is the guid of the edit session that made the element, '-', and the
+            // element's id in 8 hex digits; the element's guid is the session's with its last 8 hex
+            // digits xor'ed with that id.
+            string unique_id = m_element.UniqueId;
+            if (!string.IsNullOrEmpty(unique_id))
+            {
+                uint last = Convert.ToUInt32(unique_id.Substring(28, 8), 16) ^ Convert.ToUInt32(unique_id.Substring(37), 16);
+                GuidNative guid;
+                fixed (char* text = unique_id.Substring(0, 28) + last.ToString("x8"))
+                    *(long*)&guid = (long)Module1.LiNwcGuidCreateFromGuidString(text);
+                m_guid = new GuidHandle(&guid);
+                Module1.DestroyGuid(&guid);
+            }
+
+            LcNwcNat64Attribute id;
+            Module1.CreateNat64Attribute(&id);
+            Module1.SetAttributeClassName((LcNwcAttribute*)&id, "Element ID", "LcRevitId");
+            Module1.SetNat64Value(&id, (ulong)m_info.GetId());
+            Module1.SetNat64StableId(&id, true);
+            Module1.AddAttributeToNode(node, Module1.GetAttributeHandle((LcNwcAttribute*)&id));
+            Module1.ReleaseNat64Attribute(&id);
         }
 
         public bool AddToLevel()

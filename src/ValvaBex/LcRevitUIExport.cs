@@ -68,6 +68,7 @@ namespace ValvaBex
 				{
 					view = new FilteredElementCollector(document).OfClass(typeof(View3D)).Cast<View3D>().FirstOrDefault();
 				}
+				ExporterStates.GetStates().AddRooms(document);
 				progress.SetProgressLabel("Scanning the model");
 				using (ExportContext context = new ExportContext(document, scene, groups, elements))
 				{
@@ -85,6 +86,21 @@ namespace ValvaBex
 				{
 					group.AddToScene(scene, null);
 				}
+				// Every 3D view is kept as a saved view, the exported one also as the current view.
+				foreach (View3D view_3d in new FilteredElementCollector(document).OfClass(typeof(View3D)))
+				{
+					ExporterStates.GetStates().AddView(view_3d, null);
+				}
+				ExporterStates.GetStates().AddViewsToScene(scene);
+				if (view != null)
+				{
+					ExporterStates.GetStates().SetCurrentView(scene, view);
+				}
+				foreach (RevitWarning warning in ExporterStates.GetWarnings())
+				{
+					progress.AddWarnings(warning.GetMessage());
+				}
+				message = Module1.JoinMessages(message, progress.GetWarnings());
 				progress.SetProgressLabel("Writing the file");
 				Module1.ExportProgressCallback callback = Module1.ReportExportProgress;
 				LtNwcWriteStatus__tag status;

@@ -593,6 +593,31 @@ namespace ValvaBex
 			return this.m_url;
 		}
 
+		/// <summary>
+		/// Adds every property to the attribute in the order they were stored, under its public and
+		/// internal names; the attribute takes its own reference to each value.
+		/// </summary>
+		internal unsafe void AddTo(LcNwcPropertyAttribute* attribute)
+		{
+			foreach (NamedData data in this.m_all_props.Values.OrderBy(NamedData.GetOrder))
+			{
+				Module1.AddPropertyToAttribute(attribute, data.m_public_name, data.m_private_name, Module1.GetDataHandle((DataNative*)data.m_data));
+			}
+		}
+
+		/// <summary>
+		/// The element's type, whose parameters go with the element's: the member TypeHolder names
+		/// for its class, else the element of its type id. A type has none.
+		/// </summary>
+		public Autodesk.Revit.DB.Element GetTypeElement(Autodesk.Revit.DB.Element element)
+		{
+			if (this.m_isTypeObj)
+			{
+				return null;
+			}
+			return TypeHolder.TypeOf(element) ?? element.Document.GetElement(this.m_type_id);
+		}
+
 		public NamedData GetValue(string propertyName)
 		{
 			NamedData namedData = null;
@@ -683,10 +708,12 @@ namespace ValvaBex
 		}
 
 		/// <summary>
-		/// Stores each parameter under its definition name; a name already stored keeps its first
-		/// value, so nothing stored is overwritten. Strings, integers and doubles are stored as
-		/// they are. An id that names an element of doc stores that element's name and is kept as
-		/// an element item too. A parameter with no string, no element or no storage is skipped.
+		/// Stores each parameter under its public definition name and its internal name: a built-in
+		/// parameter's id, else its name and group (BuildParameterName). A public name already
+		/// stored keeps its first value, so nothing stored is overwritten. Strings, integers and
+		/// doubles are stored as they are. An id that names an element of doc stores that element's
+		/// name and is kept as an element item too. A parameter with no string, no element or no
+		/// storage is skipped. The URL parameter's text is also kept as the URL.
 		/// </summary>
 		private unsafe void ProcessParameters(IEnumerable<Autodesk.Revit.DB.Parameter> @params, Autodesk.Revit.DB.Document doc)
 		{
@@ -714,6 +741,10 @@ namespace ValvaBex
 				case Autodesk.Revit.DB.StorageType.String:
 					text = param.AsString();
 					stored = text != null;
+					if ((definition as Autodesk.Revit.DB.InternalDefinition)?.BuiltInParameter == Autodesk.Revit.DB.BuiltInParameter.ALL_MODEL_URL)
+					{
+						this.m_url = text;
+					}
 					break;
 				case Autodesk.Revit.DB.StorageType.Integer:
 					Module1.LiNwcDataSetInt32(handle, param.AsInteger());
@@ -757,8 +788,8 @@ namespace ValvaBex
 
 		/// <summary>
 		/// Stores a double parameter through setValue, which marks it as a length, area or volume;
-		/// nothing is stored when the parameter is missing, is not a double, or its name is stored
-		/// already.
+		/// nothing is stored when the parameter is missing, is not a double, or its internal name is
+		/// stored already.
 		/// </summary>
 		private unsafe void AddMeasure(Autodesk.Revit.DB.Parameter param, delegate*<DataNative*, double, void> setValue)
 		{
@@ -930,6 +961,27 @@ namespace ValvaBex
 				new Tuple<Type, string>(typeof(Autodesk.Revit.DB.RoofBase), "RoofType"),
 				new Tuple<Type, string>(typeof(Autodesk.Revit.DB.TextElement), "Symbol")
 			};
+		}
+
+		/// <summary>
+		/// The type of an element of a class listed here, read from the member that names it: the
+		/// one SpecificTypes2 gives, else the class's name with "Type" (WallType for a Wall). Null
+		/// for other classes, or when the member is missing or empty.
+		/// </summary>
+		public static Autodesk.Revit.DB.Element TypeOf(Autodesk.Revit.DB.Element element)
+		{
+			System.Reflection.PropertyInfo member = null;
+			foreach (Tuple<Type, string> pair in SpecificTypes2)
+			{
+				if (member == null && pair.Item1.IsInstanceOfType(element))
+					member = pair.Item1.GetProperty(pair.Item2);
+			}
+			foreach (Type type in SpecificTypes)
+			{
+				if (member == null && type.IsInstanceOfType(element))
+					member = type.GetProperty(type.Name + "Type");
+			}
+			return member?.GetValue(element) as Autodesk.Revit.DB.Element;
 		}
 	}
 

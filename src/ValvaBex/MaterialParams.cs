@@ -5,6 +5,42 @@ namespace ValvaBex
     internal partial class MaterialParams
     {
         /// <summary>
+        /// Fills the material's property attribute, the Material tab: its name, transparency and
+        /// shininess, each typed as the material holds it.
+        /// </summary>
+        public static unsafe void AddParams(LcNwcPropertyAttribute* attribute, Material material)
+        {
+            Module1.SetAttributeClassName((LcNwcAttribute*)attribute, "Material", "LcRevitData_Material");
+            DataNative* data = CreateData();
+            AddProperty(attribute, "Name", data, AddParam(material.Name, data));
+            data = CreateData();
+            AddProperty(attribute, "Transparency", data, AddParam(material.Transparency, data));
+            data = CreateData();
+            AddProperty(attribute, "Shininess", data, AddParam(material.Shininess, data));
+        }
+
+        private static unsafe DataNative* CreateData()
+        {
+            DataNative* data = (DataNative*)Module1.@new(8uL);
+            *(long*)data = (long)Module1.LiNwcDataCreate();
+            return data;
+        }
+
+        /// <summary>
+        /// Adds the value under the name when AddParam wrote it; the attribute keeps its own
+        /// reference, so this one is released either way.
+        /// </summary>
+        private static unsafe void AddProperty(LcNwcPropertyAttribute* attribute, string name, DataNative* data, bool written)
+        {
+            if (written)
+            {
+                Module1.AddPropertyToAttribute(attribute, name, name, Module1.GetDataHandle(data));
+            }
+            Module1.LiNwcDataDestroy(Module1.GetDataHandle(data));
+            Module1.delete(data, 8uL);
+        }
+
+        /// <summary>
         /// A null pattern writes nothing and returns false; otherwise the pattern's name is written
         /// as the value.
         /// </summary>

@@ -142,6 +142,7 @@ namespace ValvaBex
             }
             Module1.SetMaterialTransparency(lc_material, material.Transparency / 100.0);
             Module1.SetMaterialShininess(lc_material, material.Shininess / 128.0);
+            MaterialParams.AddParams(data.Properties(), material);
 
             if (null != appearance)
             {
@@ -226,6 +227,19 @@ namespace ValvaBex
             {
                 Module1.LiNwcSceneAddSavedView(scene_handle, (LcNwcSavedView__Handle*)saved_view);
             }
+        }
+
+        /// <summary>
+        /// Makes the scene's current view look as the exported view does; a view that does not
+        /// convert leaves it unset. The scene takes its own reference, so this one is released.
+        /// </summary>
+        public unsafe void SetCurrentView(SceneNative* scene, View3D view_3d)
+        {
+            LcNwcView__Handle* view = ConvertView3D(view_3d, null);
+            if (null == view)
+                return;
+            Module1.SetSceneCurrentView(scene, view);
+            Module1.LiNwcSavedViewDestroy((LcNwcSavedView__Handle*)view);
         }
 
         /// <summary>
@@ -323,6 +337,106 @@ namespace ValvaBex
 
         public List<Field> GetFields(object element) {
           return m_fields_properties.GetFields(element);
+        }
+
+        /// <summary>
+        /// The element's parameters (with fields, its API fields) as a property attribute with the
+        /// given tab names, made on first use and cached under the element and tab, so every group
+        /// of the element shares it.
+        /// </summary>
+        public unsafe PropertyAttributeHandle GetPropertyAttribute(Element element, string tab, string internal_tab, bool fields)
+        {
+            PropertiesKey key;
+            fixed (char* tab_name = internal_tab)
+            {
+                key = new PropertiesKey(element, tab_name, false);
+            }
+            PropertyAttributeHandle handle;
+            if (!m_dic_property_attribute.TryGetValue(key, out handle))
+            {
+                handle = new PropertyAttributeHandle();
+                Module1.SetAttributeClassName((LcNwcAttribute*)handle.Instance(), tab, internal_tab);
+                if (fields)
+                    AddFields(handle.Instance(), element);
+                else
+                    GetNwProperties(element).AddTo(handle.Instance());
+                m_dic_property_attribute.Add(key, handle);
+            }
+            return handle;
+        }
+
+        /// <summary>
+        /// Adds the element's API fields under their names, each typed as its field: a bool, an
+        /// integer, a double, a string, or an enum by its name, type and value. A null value is
+        /// left out.
+        /// </summary>
+        unsafe void AddFields(LcNwcPropertyAttribute* attribute, Element element)
+        {
+            foreach (Field field in GetFields(element))
+            {
+                object value = field.m_method.Invoke(element, null);
+                if (null == value)
+                    continue;
+                DataNative* data = (DataNative*)Module1.@new(8uL);
+                *(long*)data = (long)Module1.LiNwcDataCreate();
+                switch (field.m_type)
+                {
+                    case LtNwcDataType__tag.LT_NWC_DATA_TYPE_BOOL:
+                        Module1.SetDataBoolean(data, (bool)value);
+                        break;
+                    case LtNwcDataType__tag.LT_NWC_DATA_TYPE_I32:
+                        Module1.SetDataInt32(data, (int)value);
+                        break;
+                    case LtNwcDataType__tag.LT_NWC_DATA_TYPE_R64:
+                        Module1.SetDataFloat(data, (double)value);
+                        break;
+                    case LtNwcDataType__tag.LT_NWC_DATA_TYPE_STRING:
+                        fixed (char* text = (string)value)
+                            Module1.SetDataWideString(data, text);
+                        break;
+                    case LtNwcDataType__tag.LT_NWC_DATA_TYPE_ENUM:
+                        IntPtr type_name = Marshal.StringToHGlobalAnsi(value.GetType().FullName);
+                        fixed (char* name = value.ToString())
+                            Module1.SetDataNameEnum(data, name, (sbyte*)type_name, Convert.ToInt32(value));
+                        Marshal.FreeHGlobal(type_name);
+                        break;
+                }
+                Module1.AddPropertyToAttribute(attribute, field.m_name, field.m_name, Module1.GetDataHandle(data));
+                Module1.LiNwcDataDestroy(Module1.GetDataHandle(data));
+                Module1.delete(data, 8uL);
+            }
+        }
+
+        /// <summary>
+        /// Keeps the room each family instance of the document stands in, and each such room with
+        /// its parameters as a Room tab named after it, for the groups of those instances.
+        /// </summary>
+        public unsafe void AddRooms(Document document)
+        {
+            foreach (FamilyInstance instance in new FilteredElementCollector(document).OfClass(typeof(FamilyInstance)))
+            {
+                Autodesk.Revit.DB.Architecture.Room room = instance.Room;
+                if (null == room)
+                    continue;
+                int room_id = room.Id.IntegerValue;
+                if (!m_doc_rooms.ContainsKey(room_id))
+                {
+                    RoomAttributes attributes = new RoomAttributes(room.Name);
+                    attributes.Attributes = new PropertyAttributeHandle(GetPropertyAttribute(room, "Room", "LcRevitData_Room", false).Instance());
+                    fixed (char* name = room.Name)
+                    {
+                        Module1.SetAttributeName((LcNwcAttribute*)attributes.Attributes.Instance(), name);
+                    }
+                    m_doc_rooms.Add(room_id, attributes);
+                }
+                List<int> rooms;
+                if (!m_around_rooms.TryGetValue(instance.Id.IntegerValue, out rooms))
+                {
+                    rooms = new List<int>();
+                    m_around_rooms.Add(instance.Id.IntegerValue, rooms);
+                }
+                rooms.Add(room_id);
+            }
         }
 
         public unsafe void AddView(View3D view_3d, string created_view_name)

@@ -54,6 +54,8 @@ namespace Autodesk.Revit.DB
         private ElementId m_typeId = ElementId.InvalidElementId;
 
         public ElementId Id { get; set; } = ElementId.InvalidElementId;
+        /// <summary>The element's id that stays the same across versions of the model, or empty.</summary>
+        public string UniqueId { get; set; } = "";
         public virtual string Name { get; set; } = "";
         public Category Category { get; set; }
         public Document Document { get; set; }
@@ -143,6 +145,7 @@ namespace Autodesk.Revit.DB
         ELEM_PARTITION_PARAM = -1002005,
         HOST_AREA_COMPUTED = -1002006,
         HOST_VOLUME_COMPUTED = -1002007,
+        ALL_MODEL_URL = -1002008,
     }
 
     public enum BuiltInCategory

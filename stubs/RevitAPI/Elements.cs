@@ -4,6 +4,7 @@ using System.Collections.Generic;
 namespace Autodesk.Revit.DB
 {
     public class ImportInstance : Element { }
+    public class SpatialElement : Element { }
     public class Part : Element { }
 
     /// <summary>An instance of a linked model, placed by its transform.</summary>
@@ -29,6 +30,8 @@ namespace Autodesk.Revit.DB
     public class FamilyInstance : Element
     {
         public FamilySymbol Symbol { get; set; }
+        /// <summary>The room the instance stands in, or null.</summary>
+        public Architecture.Room Room { get; set; }
         public Transform Transform { get; set; } = new Transform();
 
         public Transform GetTransform() => Transform;
@@ -126,6 +129,7 @@ namespace Autodesk.Revit.DB.Architecture
     public class Fascia : Element { }
     public class Gutter : Element { }
     public class RoomTag : Element { }
+    public class Room : SpatialElement { }
 }
 
 namespace Autodesk.Revit.DB.Structure

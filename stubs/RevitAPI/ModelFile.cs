@@ -15,20 +15,20 @@ using System.Text.RegularExpressions;
 // Numbers use `.` as decimal point; a point is x,y,z; an angle is in degrees.
 //
 //   material id= [name=] [color=r,g,b] [transparency=0..100] [shininess=0..128] [appearance=<asset name> [schema=<BaseSchema>]]
-//   element  id= [class=<Element class>] [category=] [family=] [type=] [name=] [material=<material id>]
+//   element  id= [class=<Element class>] [category=] [family=] [type=] [name=] [material=<material id>] [uid=]
 //   param    element=<id> name= [storage=String|Integer|Double|ElementId] value= [group=<BuiltInParameterGroup>] [builtin=<BuiltInParameter>]
 //   box      element=<id>|symbol=<id> min=x,y,z max=x,y,z [material=<material id>] [style=<style id>]
 //   line     element=<id>|symbol=<id> points=x,y,z;x,y,z;... [style=<style id>]
 //   style    id= category=
 //   symbol   id= family= type= [category=] [material=<material id>]
-//   instance id= symbol=<symbol id> [origin=x,y,z] [rotation=<degrees about Z>] [name=]
+//   instance id= symbol=<symbol id> [origin=x,y,z] [rotation=<degrees about Z>] [name=] [uid=] [room=<room id>]
 //   import   id= file=<name.dwg> [name=] [category=] [material=<material id>]
 //   link     id= file=<model file, relative to this one> [origin=x,y,z] [rotation=<degrees about Z>] [name=]
-//   view3d   id= [name=] [perspective=true|false] [eye=x,y,z forward=x,y,z up=x,y,z] [shows=<id>,<id>,...]
+//   view3d   id= [name=] [perspective=true|false] [eye=x,y,z forward=x,y,z up=x,y,z] [shows=<id>,<id>,...] [environment=<asset name>]
 //
 // - id: a positive element id, used once per file; a line can refer only to ids defined above it
 //   (view3d `shows` may name any id). Without `name`, an element is named after its type, symbol
-//   or file.
+//   or file. uid: the element's UniqueId (a guid, '-' and the id in 8 hex digits); without it, empty.
 // - material: a Material; `appearance` adds an AppearanceAssetElement (one per asset name) whose
 //   rendering asset has that name (and a BaseSchema property when `schema` is given), and sets the
 //   material's AppearanceAssetId to it.
@@ -38,19 +38,22 @@ using System.Text.RegularExpressions;
 //   `type`, in the element's category, whose SYMBOL_FAMILY_NAME_PARAM parameter holds `family`;
 //   elements with the same family and type (or the symbol line with them) share it. `material` is
 //   the material of the element's geometry.
-// - param: a parameter of an element, stored as `storage` (default String); `group` is its
-//   BuiltInParameterGroup (default INVALID), `builtin` makes it that built-in parameter.
+// - param: a parameter of an element (of a symbol: a type parameter), stored as `storage` (default
+//   String); `group` is its BuiltInParameterGroup (default INVALID), `builtin` makes it that
+//   built-in parameter (ALL_MODEL_URL: the URL).
 // - box: a Solid with the box's 6 faces (2 triangles each) in the geometry of the element or
 //   symbol; the faces' material is the box's `material`, else the element's. line: a Curve.
 // - style: a GraphicsStyle whose GraphicsStyleCategory is the category named `category`.
 // - symbol: a FamilySymbol, like an element type (family, type, category), with its own geometry
-//   (box symbol=<id>). instance: a FamilyInstance of it, placed at `origin`, turned by `rotation`.
+//   (box symbol=<id>). instance: a FamilyInstance of it, placed at `origin`, turned by `rotation`,
+//   standing in the Room (element class=Room) `room`.
 // - import: an ImportInstance whose IMPORT_SYMBOL_NAME parameter holds `file`; its category is
 //   `category`, else one named after the file; boxes give its geometry.
 // - link: a RevitLinkInstance of the model file `file`, opened with ModelFile.Open, placed by
 //   `origin` and `rotation`; links must not lead back to a model being opened.
 // - view3d: a View3D; eye, forward and up (given together) set its orientation; `shows` limits it
-//   to those elements (without it, it shows the whole model).
+//   to those elements (without it, it shows the whole model); `environment` sets its EnvironmentAsset
+//   to an asset of that name.
 // Types, appearance assets and non-built-in parameters get ids above the file's highest id; a
 // category gets the same id in every model: -(1000000 + a hash of its name), or the
 // BuiltInCategory value for "Structural Columns" and "Lighting Fixtures".
@@ -76,16 +79,16 @@ namespace Autodesk.Revit.DB
         private static readonly Dictionary<string, string[]> s_keys = new Dictionary<string, string[]>
         {
             ["material"] = new[] { "id", "name", "color", "transparency", "shininess", "appearance", "schema" },
-            ["element"] = new[] { "id", "class", "category", "family", "type", "name", "material" },
+            ["element"] = new[] { "id", "class", "category", "family", "type", "name", "material", "uid" },
             ["param"] = new[] { "element", "name", "storage", "value", "group", "builtin" },
             ["box"] = new[] { "element", "symbol", "min", "max", "material", "style" },
             ["line"] = new[] { "element", "symbol", "points", "style" },
             ["style"] = new[] { "id", "category" },
             ["symbol"] = new[] { "id", "family", "type", "category", "material" },
-            ["instance"] = new[] { "id", "symbol", "origin", "rotation", "name" },
+            ["instance"] = new[] { "id", "symbol", "origin", "rotation", "name", "uid", "room" },
             ["import"] = new[] { "id", "file", "name", "category", "material" },
             ["link"] = new[] { "id", "file", "origin", "rotation", "name" },
-            ["view3d"] = new[] { "id", "name", "perspective", "eye", "forward", "up", "shows" },
+            ["view3d"] = new[] { "id", "name", "perspective", "eye", "forward", "up", "shows", "environment" },
         };
 
         private static readonly Dictionary<string, Type> s_classes = typeof(Element).Assembly.GetTypes()
@@ -269,6 +272,8 @@ namespace Autodesk.Revit.DB
                     case "instance":
                         FamilySymbol of = Ref<FamilySymbol>(l, "symbol");
                         FamilyInstance instance = Add(l, new FamilyInstance { Name = of.Name, Category = of.Category, Symbol = of, Transform = Place(l) });
+                        if (l.Has("room"))
+                            instance.Room = Ref<Architecture.Room>(l, "room");
                         instance.SetTypeId(of.Id);
                         break;
                     case "import":
@@ -292,6 +297,8 @@ namespace Autodesk.Revit.DB
                             view.SetOrientation(new ViewOrientation3D(l.Xyz("eye"), l.Xyz("up"), l.Xyz("forward")));
                         if (l.Has("shows"))
                             view.ShownElementIds = l.Ids("shows");
+                        if (l.Has("environment"))
+                            view.EnvironmentAsset = new Visual.Asset(l.Need("environment"));
                         break;
                 }
             }
@@ -301,6 +308,7 @@ namespace Autodesk.Revit.DB
             {
                 element.Id = new ElementId(l.Int("id", 1));
                 element.Name = l.Get("name", element.Name);
+                element.UniqueId = l.Get("uid", "");
                 return m_doc.Add(element);
             }
 

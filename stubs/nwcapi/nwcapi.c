@@ -230,6 +230,7 @@ struct url_item {
 struct attr {
     struct obj h;
     char *name;
+    char *user_class, *internal_class; /* the class (a property tab's) user and internal names */
     /* material */
     bool has_diffuse, has_ambient, has_transparency, has_shininess;
     double diffuse[3], ambient[3], transparency, shininess;
@@ -338,6 +339,8 @@ static bool accept_adsk_material(int k) { return k == OBJ_AUTODESK_MATERIAL; }
 static bool accept_property(int k) { return k == OBJ_PROPERTY; }
 static bool accept_data(int k) { return k == OBJ_DATA; }
 static bool accept_guid(int k) { return k == OBJ_GUID; }
+static bool accept_url(int k) { return k == OBJ_URL; }
+static bool accept_nat64(int k) { return k == OBJ_NAT64; }
 static bool accept_scene(int k) { return k == OBJ_SCENE; }
 static bool accept_view(int k) { return k == OBJ_VIEW; }
 static bool accept_folder(int k) { return k == OBJ_FOLDER; }
@@ -457,6 +460,10 @@ static void obj_release(void *handle)
     default:
         break;
     }
+    if (is_attribute_kind(o->kind)) {
+        free(((struct attr *)o)->user_class);
+        free(((struct attr *)o)->internal_class);
+    }
     o->magic = 0;
     free(o);
 }
@@ -530,6 +537,18 @@ void LiNwcNodeAddAttribute(void *node, void *attribute)
     if (!n || !a || list_has(&n->attrs, a))
         return;
     list_add(&n->attrs, obj_ref(a));
+}
+
+void *LiNwcGuidCreateCopy(void *guid);
+
+/* The node keeps its own copy of the guid. */
+void LiNwcNodeSetGuid(void *node, void *guid)
+{
+    struct node *n = AS_NODE(node, "LiNwcNodeSetGuid");
+    if (!n || !AS_GUID(guid, "LiNwcNodeSetGuid"))
+        return;
+    obj_release(n->guid);
+    n->guid = LiNwcGuidCreateCopy(guid);
 }
 
 void LiNwcGroupSetComposite(void *group, bool composite)
@@ -700,6 +719,15 @@ void LiNwcAttributeSetName(void *attribute, const utf16_t *name)
         set_text16(&a->name, name);
 }
 
+void LiNwcAttributeSetClassName(void *attribute, const utf16_t *user_name, const char *internal_name)
+{
+    struct attr *a = AS_ATTR(attribute, "LiNwcAttributeSetClassName");
+    if (!a)
+        return;
+    set_text16(&a->user_class, user_name);
+    set_text8(&a->internal_class, internal_name);
+}
+
 void *LiNwcMaterialCreate(void)
 {
     return obj_new(OBJ_MATERIAL, sizeof(struct attr));
@@ -812,6 +840,57 @@ int LiNwcPropertyAttributeSize(void *attribute)
     return a ? a->items.count : 0;
 }
 
+/* The attribute takes its own reference to the data value. */
+void LiNwcPropertyAttributeAddProperty(void *attribute, const utf16_t *user_name, const char *internal_name, void *data)
+{
+    struct attr *a = AS_PROPERTY(attribute, "LiNwcPropertyAttributeAddProperty");
+    struct data *d = AS_DATA(data, "LiNwcPropertyAttributeAddProperty");
+    struct prop_item *item;
+    if (!a || !d)
+        return;
+    item = xcalloc(1, sizeof *item);
+    item->user_name = utf16_to_utf8(user_name);
+    item->internal_name = narrow_copy(internal_name);
+    item->value = obj_ref(d);
+    list_add(&a->items, item);
+}
+
+void *LiNwcURLAttributeCreate(void)
+{
+    return obj_new(OBJ_URL, sizeof(struct attr));
+}
+
+void LiNwcURLAttributeAddURL(void *attribute, const utf16_t *name, const utf16_t *url)
+{
+    struct attr *a = (struct attr *)expect(attribute, "LiNwcURLAttributeAddURL", accept_url, "not a URL attribute");
+    struct url_item *item;
+    if (!a)
+        return;
+    item = xcalloc(1, sizeof *item);
+    item->name = utf16_to_utf8(name);
+    item->url = utf16_to_utf8(url);
+    list_add(&a->items, item);
+}
+
+void *LiNwcNat64AttributeCreate(void)
+{
+    return obj_new(OBJ_NAT64, sizeof(struct attr));
+}
+
+void LiNwcNat64AttributeSetValue(void *attribute, uint64_t value)
+{
+    struct attr *a = (struct attr *)expect(attribute, "LiNwcNat64AttributeSetValue", accept_nat64, "not a Nat64 attribute");
+    if (a)
+        a->nat64 = value;
+}
+
+void LiNwcNat64AttributeSetStableId(void *attribute, bool stable)
+{
+    struct attr *a = (struct attr *)expect(attribute, "LiNwcNat64AttributeSetStableId", accept_nat64, "not a Nat64 attribute");
+    if (a)
+        a->stable_id = stable;
+}
+
 /* ---------------------------------------------------------------------------------------------
  * Data values.
  * ------------------------------------------------------------------------------------------- */
@@ -885,6 +964,16 @@ void LiNwcDataSetWideString(void *data, const utf16_t *value)
         d->text = utf16_to_utf8(value);
 }
 
+void LiNwcDataSetNameEnum(void *data, const utf16_t *user_name, const char *type_name, int32_t value)
+{
+    struct data *d = data_reset(data, "LiNwcDataSetNameEnum", DATA_NAME_ENUM);
+    if (!d)
+        return;
+    d->text = utf16_to_utf8(user_name);
+    d->enum_type = narrow_copy(type_name);
+    d->i = value;
+}
+
 /* ---------------------------------------------------------------------------------------------
  * Guids: values with their own count; a copy is a new object.
  * ------------------------------------------------------------------------------------------- */
@@ -903,6 +992,39 @@ void LiNwcGuidDestroy(void *guid)
 {
     if (AS_GUID(guid, "LiNwcGuidDestroy"))
         obj_release(guid);
+}
+
+/* text: "xxxxxxxx-xxxx-xxxx-xxxx-xxxxxxxxxxxx" in hex digits, kept as 16 bytes in the order they
+ * are written; anything else gives NULL. */
+void *LiNwcGuidCreateFromGuidString(const utf16_t *text)
+{
+    uint8_t bytes[16];
+    int i, n = 0, digits = 0;
+    struct guid *g;
+    if (!text) {
+        warn("LiNwcGuidCreateFromGuidString", "no text");
+        return NULL;
+    }
+    for (i = 0; text[i]; i++) {
+        utf16_t c = text[i];
+        int v = c >= '0' && c <= '9' ? c - '0' : c >= 'a' && c <= 'f' ? c - 'a' + 10 : c >= 'A' && c <= 'F' ? c - 'A' + 10 : -1;
+        if (c == '-' && (i == 8 || i == 13 || i == 18 || i == 23))
+            continue;
+        if (v < 0 || n == 16) {
+            warn("LiNwcGuidCreateFromGuidString", "not a guid");
+            return NULL;
+        }
+        bytes[n] = (uint8_t)(digits % 2 ? bytes[n] << 4 | v : v);
+        if (digits++ % 2)
+            n++;
+    }
+    if (n != 16 || i != 36) {
+        warn("LiNwcGuidCreateFromGuidString", "not a guid");
+        return NULL;
+    }
+    g = obj_new(OBJ_GUID, sizeof(struct guid));
+    memcpy(g->bytes, bytes, sizeof g->bytes);
+    return g;
 }
 
 /* ---------------------------------------------------------------------------------------------
@@ -1035,6 +1157,17 @@ void LiNwcSceneAddSavedView(void *scene, void *saved_view)
     struct view *v = AS_SAVED_VIEW(saved_view, "LiNwcSceneAddSavedView");
     if (s && v)
         list_add(&s->views, obj_ref(v));
+}
+
+/* The scene takes its own reference to the view. */
+void LiNwcSceneSetCurrentView(void *scene, void *view)
+{
+    struct scene *s = AS_SCENE(scene, "LiNwcSceneSetCurrentView");
+    struct view *v = AS_VIEW(view, "LiNwcSceneSetCurrentView");
+    if (!s || !v)
+        return;
+    obj_release(s->current);
+    s->current = obj_ref(v);
 }
 
 /* The asset is the add-in's wrapper of a protein asset. */
@@ -1194,6 +1327,17 @@ static void put_guid(struct text *t, const uint8_t *b)
         b[8], b[9], b[10], b[11], b[12], b[13], b[14], b[15]);
 }
 
+/* The class names, when the attribute has them. */
+static void put_class(struct text *t, const struct attr *a)
+{
+    if (!a->user_class && !a->internal_class)
+        return;
+    put(t, " class=");
+    put_quoted(t, a->user_class);
+    put(t, " internal=");
+    put_quoted(t, a->internal_class);
+}
+
 static void write_attribute(struct text *t, const struct attr *a, int depth)
 {
     int i;
@@ -1240,6 +1384,7 @@ static void write_attribute(struct text *t, const struct attr *a, int depth)
     case OBJ_PROPERTY:
         put(t, "property name=");
         put_quoted(t, a->name);
+        put_class(t, a);
         put(t, " items=%d\n", a->items.count);
         for (i = 0; i < a->items.count; i++) {
             const struct prop_item *item = a->items.items[i];
@@ -1256,6 +1401,7 @@ static void write_attribute(struct text *t, const struct attr *a, int depth)
     case OBJ_URL:
         put(t, "url name=");
         put_quoted(t, a->name);
+        put_class(t, a);
         put(t, " links=%d\n", a->items.count);
         for (i = 0; i < a->items.count; i++) {
             const struct url_item *item = a->items.items[i];
@@ -1270,6 +1416,7 @@ static void write_attribute(struct text *t, const struct attr *a, int depth)
     case OBJ_NAT64:
         put(t, "id name=");
         put_quoted(t, a->name);
+        put_class(t, a);
         put(t, " value=%llu stable=%s\n", (unsigned long long)a->nat64, a->stable_id ? "yes" : "no");
         break;
     default:
