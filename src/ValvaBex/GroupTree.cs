@@ -515,6 +515,8 @@ namespace ValvaBex
             Module1.AddAttributeToNode(m_ele_properties, m_node);
             foreach (PropertyAttributeHandle sub in m_sub_properties ?? new List<PropertyAttributeHandle>())
                 Module1.AddAttributeToNode(sub, m_node);
+            foreach (PropertyAttributeHandle set in m_sub_ele_properties ?? new List<PropertyAttributeHandle>())
+                Module1.AddAttributeToNode(set, m_node);
             foreach (TypeRoomAttribute room in m_room_attributes ?? new List<TypeRoomAttribute>())
                 Module1.AddAttributeToNode(room.attribute, m_node);
             Module1.AttachTransformItem(m_hyperlink, m_node);
@@ -534,8 +536,8 @@ namespace ValvaBex
 
         /// <summary>
         /// Takes the element's data from the export's caches: its parameters (the Element tab), its
-        /// API fields, its type's parameters (the Revit Type tab) and the rooms it stands in, each
-        /// as a property attribute; its URL as a hyperlink; and its guid, from its unique id. Its
+        /// API fields, its type's parameters (the Revit Type tab), the sets its IFC properties were
+        /// grouped into and the rooms it stands in, each as a property attribute; its URL as a hyperlink; and its guid, from its unique id. Its
         /// id goes onto the node at once as a stable id.
         /// </summary>
         private unsafe void AddElementData(NodeNative* node)
@@ -548,6 +550,14 @@ namespace ValvaBex
             Element type = properties.GetTypeElement(m_element);
             if (type != null)
                 m_sub_properties.Add(new PropertyAttributeHandle(states.GetPropertyAttribute(type, "Revit Type", "LcRevitData_Type", false).Instance()));
+            m_sub_ele_properties = new List<PropertyAttributeHandle>();
+            foreach (string set in properties.GetPropertySets())
+            {
+                PropertyAttributeHandle handle = new PropertyAttributeHandle();
+                Module1.SetAttributeClassName((LcNwcAttribute*)handle.Instance(), set, set);
+                properties.AddSetTo(set, handle.Instance());
+                m_sub_ele_properties.Add(handle);
+            }
             m_room_attributes = new List<TypeRoomAttribute>();
             foreach (RoomAttributes room in states.GetRoomAttributes(m_info.GetId()) ?? new List<RoomAttributes>())
                 m_room_attributes.Add(new TypeRoomAttribute { name = room.Name, attribute = new PropertyAttributeHandle(room.Attributes.Instance()) });

@@ -51,6 +51,9 @@ namespace ValvaBex
 			{
 				Module1.bhp = Module1.LiNwcApiInitialise() == LtNwcApiStatus__tag.LT_NWC_API_OK;
 			}
+			// A model opened from an IFC file is exported with its IFC names and header.
+			bool ifc = string.Equals(Path.GetExtension(document.PathName), ".ifc", StringComparison.OrdinalIgnoreCase);
+			ElementInfo.SetIFC(ifc);
 			RevitExportProgress progress = new RevitExportProgress(filename, interactive);
 			ExporterStates.SetProgress(progress);
 			ExporterStates.SetStates(new StateDictionary());
@@ -69,6 +72,14 @@ namespace ValvaBex
 					view = new FilteredElementCollector(document).OfClass(typeof(View3D)).Cast<View3D>().FirstOrDefault();
 				}
 				ExporterStates.GetStates().AddRooms(document);
+				if (ifc)
+				{
+					using (IfcFile header = new IfcFile(document.PathName))
+					{
+						header.ParseHeader();
+						header.AddToScene(scene);
+					}
+				}
 				progress.SetProgressLabel("Scanning the model");
 				using (ExportContext context = new ExportContext(document, scene, groups, elements))
 				{
@@ -130,6 +141,7 @@ namespace ValvaBex
 				Module1.LiNwcSceneDestroy(Module1.GetSceneHandle(scene));
 				Module1.delete(scene, 8UL);
 				ExporterStates.Reset();
+				ElementInfo.SetIFC(false);
 			}
 		}
 

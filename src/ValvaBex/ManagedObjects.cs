@@ -594,12 +594,32 @@ namespace ValvaBex
 		}
 
 		/// <summary>
-		/// Adds every property to the attribute in the order they were stored, under its public and
-		/// internal names; the attribute takes its own reference to each value.
+		/// Adds every property not grouped into a set to the attribute in the order they were
+		/// stored, under its public and internal names; the attribute takes its own reference to
+		/// each value.
 		/// </summary>
 		internal unsafe void AddTo(LcNwcPropertyAttribute* attribute)
 		{
-			foreach (NamedData data in this.m_all_props.Values.OrderBy(NamedData.GetOrder))
+			foreach (NamedData data in this.m_all_props.Values.Where(d => !d.m_assigned).OrderBy(NamedData.GetOrder))
+			{
+				Module1.AddPropertyToAttribute(attribute, data.m_public_name, data.m_private_name, Module1.GetDataHandle((DataNative*)data.m_data));
+			}
+		}
+
+		/// <summary>
+		/// The property sets that IFC properties were grouped into, by tab name.
+		/// </summary>
+		public IEnumerable<string> GetPropertySets()
+		{
+			return this.m_common_data.Keys;
+		}
+
+		/// <summary>
+		/// Adds the properties of one set to the attribute, as AddTo adds the rest.
+		/// </summary>
+		internal unsafe void AddSetTo(string tabName, LcNwcPropertyAttribute* attribute)
+		{
+			foreach (NamedData data in this.m_common_data[tabName].OrderBy(NamedData.GetOrder))
 			{
 				Module1.AddPropertyToAttribute(attribute, data.m_public_name, data.m_private_name, Module1.GetDataHandle((DataNative*)data.m_data));
 			}
@@ -807,30 +827,13 @@ namespace ValvaBex
 		}
 
 		/// <summary>
-		/// IFC import names a property of a property set "Name(SetName)". Each common set
-		/// (Pset_...Common) found among the names gets its own group, named after the set.
+		/// The IFC quantities, whose names end in "_Qto", go together in their own property set.
 		/// </summary>
 		private void CheckForCommonIFCProperties()
 		{
-			List<string> setNames = new List<string>();
-			foreach (string key in this.m_all_props.Keys)
-			{
-				int open = key.LastIndexOf('(');
-				if (open <= 0 || !key.EndsWith(")"))
-				{
-					continue;
-				}
-				string setName = key.Substring(open + 1, key.Length - open - 2);
-				if (setName.StartsWith("Pset_") && setName.EndsWith("Common") && !setNames.Contains(setName))
-				{
-					setNames.Add(setName);
-				}
-			}
-			foreach (string setName in setNames)
-			{
-				this.BuildPropertySet("(" + setName + ")", setName);
-			}
+			this.BuildPropertySet("_Qto", "Quantities");
 		}
+
 
 		/// <summary>
 		/// A hosted element keeps its host's id as an element item, under the host parameter's
@@ -1195,6 +1198,32 @@ namespace ValvaBex
 				}
 				while (!string.IsNullOrEmpty(text));
 			}
+		}
+
+		/// <summary>
+		/// Hands the header's fields to the scene as a property attribute; a field the header does
+		/// not hold is left out.
+		/// </summary>
+		internal unsafe void AddToScene(SceneNative* scene)
+		{
+			LcNwcPropertyAttribute attribute;
+			Module1.CreatePropertyAttribute(&attribute);
+			Module1.SetAttributeClassName((LcNwcAttribute*)&attribute, "IFC File", "LcIfcFile");
+			string[][] fields =
+			{
+				new[] { "Description", this.Description }, new[] { "Name", this.Name },
+				new[] { "Time Stamp", this.TimeStamp?.ToString("o") }, new[] { "Author", this.Author },
+				new[] { "Organization", this.Organization }, new[] { "Preprocessor Version", this.PreprocessorVersion },
+				new[] { "Originating System", this.OriginatingSystem }, new[] { "Authorization", this.Authorization },
+				new[] { "Schema", this.Schema },
+			};
+			foreach (string[] field in fields)
+			{
+				DataNative* data = MaterialParams.CreateData();
+				MaterialParams.AddProperty(&attribute, field[0], data, MaterialParams.AddParam(field[1], data));
+			}
+			Module1.AddAttributeToScene(scene, (LcNwcAttribute__Handle*)(*(long*)&attribute));
+			Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)&attribute));
 		}
 
 		private static bool TestString(string a, string b)

@@ -19,7 +19,7 @@ namespace ValvaBex
             AddProperty(attribute, "Shininess", data, AddParam(material.Shininess, data));
         }
 
-        private static unsafe DataNative* CreateData()
+        internal static unsafe DataNative* CreateData()
         {
             DataNative* data = (DataNative*)Module1.@new(8uL);
             *(long*)data = (long)Module1.LiNwcDataCreate();
@@ -30,7 +30,7 @@ namespace ValvaBex
         /// Adds the value under the name when AddParam wrote it; the attribute keeps its own
         /// reference, so this one is released either way.
         /// </summary>
-        private static unsafe void AddProperty(LcNwcPropertyAttribute* attribute, string name, DataNative* data, bool written)
+        internal static unsafe void AddProperty(LcNwcPropertyAttribute* attribute, string name, DataNative* data, bool written)
         {
             if (written)
             {
@@ -56,7 +56,7 @@ namespace ValvaBex
         /// <summary>
         /// A null string writes nothing and returns false; otherwise it is stored as a wide string.
         /// </summary>
-        private static unsafe bool AddParam(string value, DataNative* pData)
+        internal static unsafe bool AddParam(string value, DataNative* pData)
         {
             if (value == null)
             {

@@ -29,7 +29,7 @@ namespace Autodesk.Revit.DB
 
         public Document(string pathName) { PathName = pathName ?? ""; }
 
-        public string PathName { get; }
+        public string PathName { get; set; }
 
         public ICollection<Element> Elements => m_elements.Values;
 

@@ -14,6 +14,7 @@ using System.Text.RegularExpressions;
 // be left out; a field a keyword does not take, or the same field twice, is an error.
 // Numbers use `.` as decimal point; a point is x,y,z; an angle is in degrees.
 //
+//   document path=<file the model was opened from, relative to this one, e.g. an .ifc file>
 //   material id= [name=] [color=r,g,b] [transparency=0..100] [shininess=0..128] [appearance=<asset name> [schema=<BaseSchema>]]
 //   element  id= [class=<Element class>] [category=] [family=] [type=] [name=] [material=<material id>] [uid=]
 //   param    element=<id> name= [storage=String|Integer|Double|ElementId] value= [group=<BuiltInParameterGroup>] [builtin=<BuiltInParameter>]
@@ -62,7 +63,7 @@ namespace Autodesk.Revit.DB
 {
     public static class ModelFile
     {
-        /// <summary>Builds the document the model file at path describes; its PathName is path.</summary>
+        /// <summary>Builds the document the model file at path describes; its PathName is path, or the file a document line names.</summary>
         public static Document Open(string path) => Open(path, new List<string>());
 
         private static Document Open(string path, List<string> opening)
@@ -78,6 +79,7 @@ namespace Autodesk.Revit.DB
 
         private static readonly Dictionary<string, string[]> s_keys = new Dictionary<string, string[]>
         {
+            ["document"] = new[] { "path" },
             ["material"] = new[] { "id", "name", "color", "transparency", "shininess", "appearance", "schema" },
             ["element"] = new[] { "id", "class", "category", "family", "type", "name", "material", "uid" },
             ["param"] = new[] { "element", "name", "storage", "value", "group", "builtin" },
@@ -219,6 +221,9 @@ namespace Autodesk.Revit.DB
             {
                 switch (l.Keyword)
                 {
+                    case "document":
+                        m_doc.PathName = Path.Combine(Path.GetDirectoryName(m_path) ?? "", l.Need("path"));
+                        break;
                     case "material":
                         Material material = Add(l, new Material
                         {

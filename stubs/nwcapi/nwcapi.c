@@ -1171,6 +1171,15 @@ void LiNwcSceneSetCurrentView(void *scene, void *view)
 }
 
 /* The asset is the add-in's wrapper of a protein asset. */
+/* The scene keeps its own reference to the attribute. */
+void LiNwcSceneAddAttribute(void *scene, void *attribute)
+{
+    struct scene *s = AS_SCENE(scene, "LiNwcSceneAddAttribute");
+    struct attr *a = AS_ATTR(attribute, "LiNwcSceneAddAttribute");
+    if (s && a && !list_has(&s->attrs, a))
+        list_add(&s->attrs, obj_ref(a));
+}
+
 void LiNwcSceneAddAutodeskEnvironment(void *scene, void *asset)
 {
     struct scene *s = AS_SCENE(scene, "LiNwcSceneAddAutodeskEnvironment");
