@@ -81,7 +81,7 @@ partial class Module1
     internal unsafe static int GetSceneChildCount(SceneNative* self) => Module1.LiNwcSceneGetNumChildren((LcNwcScene__Handle*)*(ulong*) self);
 
     /// <summary>
-    /// The slot is zeroed before crr fills it, so crr never sees leftover memory as a string
+    /// The slot is zeroed before AssignWideString fills it, so it never sees leftover memory as a string
     /// pointer.
     /// </summary>
     internal unsafe static LcUWideString* ConstructWideString(LcUWideString* self, char* s)
@@ -117,7 +117,7 @@ partial class Module1
     internal unsafe static void ClearVoidPtrVectorStorage(mx* self) => Module1.DestroyPointerVector((LcUVoidPtrVector*) self);
 
     /// <summary>
-    /// Passes a fixed size of 16 to emo whatever block is freed.
+    /// Passes a fixed size of 16 to FreeAligned whatever block is freed.
     /// </summary>
     internal unsafe static void FreeMemoryBlock(void* p) => Module1.FreeAligned(p, 16UL, (LcUMemory.Alignment) 1);
 
@@ -185,8 +185,9 @@ partial class Module1
       }
       finally
       {
-        // Reached only when crr threw: the half-built wrapper is handed to crm through the unwind
-        // helper so the 8 bytes are released before the exception propagates.
+        // Reached only when AssignWideString threw: the half-built wrapper is handed to
+        // FreeRawMemory through the unwind helper so the 8 bytes are released before the
+        // exception propagates.
         if (!flag)
           Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>) &Module1.FreeRawMemory, (void*) allocated);
       }
@@ -745,7 +746,7 @@ partial class Module1
     internal unsafe static char* PassThroughCharPointer(char* _Val) => _Val;
 
     /// <summary>
-    /// True only when the value epd returns equals nComparand.
+    /// True only when the value CompareExchange64 returns equals nComparand.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool CompareExchangeInt64(long* pDest, long nValue, long nComparand) => Module1.CompareExchange64(pDest, nValue, nComparand) == nComparand;
