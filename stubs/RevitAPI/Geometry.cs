@@ -20,23 +20,6 @@ namespace Autodesk.Revit.DB
         public XYZ BasisX { get; set; } = new XYZ(1, 0, 0);
         public XYZ BasisY { get; set; } = new XYZ(0, 1, 0);
         public XYZ BasisZ { get; set; } = new XYZ(0, 0, 1);
-
-        private XYZ Apply(XYZ v, XYZ offset) => new XYZ(
-            offset.X + BasisX.X * v.X + BasisY.X * v.Y + BasisZ.X * v.Z,
-            offset.Y + BasisX.Y * v.X + BasisY.Y * v.Y + BasisZ.Y * v.Z,
-            offset.Z + BasisX.Z * v.X + BasisY.Z * v.Y + BasisZ.Z * v.Z);
-
-        public XYZ OfPoint(XYZ point) => Apply(point, Origin);
-        private XYZ OfVector(XYZ vector) => Apply(vector, new XYZ(0, 0, 0));
-
-        /// <summary>this * right: applying the result equals applying right, then this.</summary>
-        public Transform Multiply(Transform right) => new Transform
-        {
-            Origin = OfPoint(right.Origin),
-            BasisX = OfVector(right.BasisX),
-            BasisY = OfVector(right.BasisY),
-            BasisZ = OfVector(right.BasisZ),
-        };
     }
 
     public abstract class GeometryObject

@@ -40,8 +40,6 @@ namespace Autodesk.Revit.UI
 
         public Document Document { get; }
 
-        public View ActiveView { get; set; }
-
         public Selection.Selection Selection { get; }
 
         /// <summary>The elements the last ShowElements brought into view.</summary>
@@ -81,7 +79,6 @@ namespace Autodesk.Revit.UI
         public RevitCommandId RevitCommandId { get; }
 
         public event EventHandler<Events.ExecutedEventArgs> Executed;
-        public event EventHandler<Events.CanExecuteEventArgs> BeforeExecuted { add { } remove { } }
         public event EventHandler<Events.CanExecuteEventArgs> CanExecute;
 
         /// <summary>What the host does when the command is invoked: true when it ran.</summary>
