@@ -62,6 +62,9 @@ namespace ValvaBex
 			*(long*)scene = (long)Module1.LiNwcSceneCreate();
 			try
 			{
+				// The host's coordinates are in its internal unit, feet, with Z up.
+				Module1.SetSceneLinearUnits(scene, LtNwcLinearUnits__tag.LT_NWC_LINEAR_UNITS_FEET);
+				Module1.SetSceneWorldUpVector(scene, 0.0, 0.0, 1.0);
 				View3D view;
 				if (options != null && options.ExportScope == PelvotorExportScope.View)
 				{

@@ -1341,6 +1341,7 @@ public enum LtNwcApiStatus__tag
 
 public enum LtNwcLinearUnits__tag
 {
+    LT_NWC_LINEAR_UNITS_FEET,
 }
 
 public enum LtNwcProjection__tag

@@ -44,6 +44,11 @@ enum {
     NWC_WRITE_OUT_OF_MEMORY = 5
 };
 
+/* Linear units: the C# side names only LT_NWC_LINEAR_UNITS_FEET (0). */
+enum {
+    NWC_LINEAR_UNITS_FEET = 0
+};
+
 /* ---------------------------------------------------------------------------------------------
  * Small helpers: warnings, strings, growable arrays.
  * ------------------------------------------------------------------------------------------- */
@@ -1187,6 +1192,24 @@ void LiNwcSceneAddAutodeskEnvironment(void *scene, void *asset)
         list_add(&s->environments, asset);
 }
 
+void LiNwcSceneSetLinearUnits(void *scene, int units)
+{
+    struct scene *s = AS_SCENE(scene, "LiNwcSceneSetLinearUnits");
+    if (s)
+        s->units = units;
+}
+
+void LiNwcSceneSetWorldUpVector(void *scene, double x, double y, double z)
+{
+    struct scene *s = AS_SCENE(scene, "LiNwcSceneSetWorldUpVector");
+    if (!s)
+        return;
+    s->up[0] = x;
+    s->up[1] = y;
+    s->up[2] = z;
+    s->has_up = true;
+}
+
 /* ---------------------------------------------------------------------------------------------
  * Writing the scene as text.
  * ------------------------------------------------------------------------------------------- */
@@ -1536,7 +1559,9 @@ static bool build_text(struct text *t, const struct scene *s, progress_callback 
 {
     int i;
     put(t, "# scene written by the nwcapi stand-in (readable text, not the real scene format)\n");
-    if (s->units >= 0)
+    if (s->units == NWC_LINEAR_UNITS_FEET)
+        put(t, "units: feet\n");
+    else if (s->units >= 0)
         put(t, "units: %d\n", s->units);
     else
         put(t, "units: not set\n");

@@ -64,6 +64,7 @@ public class ExportTests
     public void OneGroupPerElementWithOneStreamPerMaterial()
     {
         string scene = Export(Model);
+        Assert.Contains("units: feet\nup: (0, 0, 1)\n", scene);
         string wall = Regex.Match(scene, "group name=\"Generic\"[^\n]*\n(  [^\n]*\n)*").Value;
         // The third box is drawn with the "Box" style and is left out.
         Assert.Equal(2, Count(wall, "  geometry "));
