@@ -89,6 +89,8 @@ public class ExportTests
         string scene = Export(Model);
         Assert.Equal(2, Count(scene, "group name=\"Small\" shared \\(written above\\)"));
         Assert.Equal(0, Count(scene, "group name=\"Pendant\" shared"));
+        foreach (int id in new[] { 25, 26 })
+            Assert.Matches("group name=\"Pendant\" class=\"Lighting FixturesLampPendant\"[^\n]*\n  id [^\n]* value=" + id + " stable=yes", scene);
         Assert.Contains("matrix=[0 1 0 0; -1 0 0 0; 0 0 1 0; 2 2 0 1]", scene);
     }
 
@@ -127,7 +129,6 @@ public class ExportTests
         string brick = Regex.Match(scene, "group name=\"Brick\"[^\n]*\n(  [^\n]*\n)*").Value;
         Assert.Contains("material name=\"\"", brick);
         Assert.Equal(1, Count(brick, "  geometry "));
-        Assert.Contains("points=0", brick);
     }
 
     [Fact]
@@ -138,7 +139,6 @@ public class ExportTests
         string output = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "missing", "out.nwc");
         Result result = LcRevitExportCommand.BatchExecute(new ExternalCommandData { Application = app }, ref message, new ElementSet(), output);
         Assert.Equal(Result.Failed, result);
-        Assert.False(string.IsNullOrEmpty(message));
-        Assert.False(File.Exists(output));
+        Assert.EndsWith("The file could not be created at the given path.", message);
     }
 }

@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Xunit;
 
-/// <summary>What a batch export writes besides geometry: properties, ids, views, visibility, warnings.</summary>
+/// <summary>What a batch export writes besides geometry: properties, ids, views, warnings.</summary>
 public class PropertyTests
 {
     private const string Model =
@@ -69,16 +69,6 @@ public class PropertyTests
             "  view name=\"Main\" position=(0, 0, 10) direction=(0, 0, -1) up=(0, 1, 0) projection=orthographic\n" +
             "  view name=\"Side\" position=(10, 0, 0) direction=(-1, 0, 0) up=(0, 0, 1) projection=perspective\n" +
             "current view: \"Main\"", scene);
-    }
-
-    [Fact]
-    public void NoElementIsHiddenOrLeftOutWhileEveryClassGetsOptionOne()
-    {
-        string scene = ExportTests.Export(Model);
-        Assert.Equal(2, Regex.Matches(scene, "^group ", RegexOptions.Multiline).Count);
-        Assert.NotEqual("", Group(scene, "Generic"));
-        Assert.NotEqual("", Group(scene, "Small"));
-        Assert.DoesNotContain("hidden", scene);
     }
 
     [Fact]

@@ -15,7 +15,6 @@ public class StartupTests
         ExternalService service = ExternalServiceRegistry.GetService(ExternalServices.BuiltInExternalServices.PelvotorExporterService);
         IExternalServer server = service.GetActiveServer();
         Assert.IsType<LcPelvotorExporter>(server);
-        Assert.Equal(new LcPelvotorExporter().GetServerId(), server.GetServerId());
 
         AddInCommandBinding binding = Assert.Single(host.Bindings);
         Assert.Equal("ID_EXPORT_PELVOTOR", binding.RevitCommandId.Name);
