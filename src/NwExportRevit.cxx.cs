@@ -295,7 +295,7 @@ internal partial class Module1
 	internal static extern unsafe void __ExceptionPtrDestroy(void* p0);
 
 	/// <summary>
-	/// Sized release: the size passed must be the size the block was allocated with. Unlike new,
+	/// Sized release: the size is not used, the block is freed by its address. Unlike new,
 	/// delete is not a C# keyword, so this name needs no @ prefix.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -405,7 +405,7 @@ internal partial class Module1
 	internal static extern unsafe void __ExceptionPtrCopy(void* p0, void* p1);
 
 	/// <summary>
-	/// The @ prefix is needed because new is a C# keyword; the name native code sees is unchanged.
+	/// The @ prefix is needed because new is a C# keyword.
 	/// Release memory obtained here with delete, passing the size that was requested.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -1174,8 +1174,7 @@ internal partial class Module1
 	internal static extern unsafe void CopyMatrix3fData(LcLMatrix3f* p0, LcLRotation3f* p1);
 
 	/// <summary>
-	/// FreeAligned asks for the size and the alignment again, so a caller must keep both values
-	/// until the block is released.
+	/// The alignment and the flag are not used: the block comes from Marshal.AllocHGlobal.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]

@@ -4,9 +4,6 @@ using Autodesk.Revit.DB;
 namespace ValvaBex
 {
   /// <summary>
-  /// Create picks the key scheme: per document, or by element id alone.
-  /// </summary>
-  /// <summary>
   /// Values kept per element; the map disposes them.
   /// </summary>
   internal interface IElementMap<T> : System.IDisposable where T : System.IDisposable
@@ -17,6 +14,9 @@ namespace ValvaBex
     bool TryGetValue(ElementId eleId, Document doc, ref T val);
   }
 
+  /// <summary>
+  /// Create picks the key scheme: per document, or by element id alone.
+  /// </summary>
   internal class ElementMap<T> where T : System.IDisposable
   {
     /// <summary>

@@ -87,8 +87,6 @@ namespace Autodesk.Revit.DB
 
         /// <summary>The element's model geometry, or null when it has none.</summary>
         public GeometryElement Geometry { get; set; }
-
-        public GeometryElement get_Geometry(Options options) => Geometry;
     }
 
     public class ElementType : Element { }
@@ -164,7 +162,6 @@ namespace Autodesk.Revit.DB
 
     public enum StorageType
     {
-        None,
         Integer,
         Double,
         String,

@@ -51,7 +51,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<XYZ> m_points = new List<XYZ>();
 
-        public Curve() { }
         public Curve(IEnumerable<XYZ> points) { m_points.AddRange(points); }
 
         public IList<XYZ> Tessellate() => new List<XYZ>(m_points);
@@ -92,7 +91,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly Mesh m_triangulation;
 
-        public Face() : this(new Mesh()) { }
         public Face(Mesh triangulation) { m_triangulation = triangulation ?? new Mesh(); }
 
         public Mesh Triangulate() => m_triangulation;

@@ -255,7 +255,6 @@ struct stream {
     int index;           /* 1-based within its geometry */
     bool open;
     bool in_run;
-    uint32_t run_flags;
     int run_triangle_vertices; /* vertices of the triangle being built in this run */
     long run_strip_vertices;   /* vertices of the line strip in this run */
     long runs, vertices, triangles, lines, points;
@@ -639,7 +638,6 @@ void LiNwcGeometryStreamBegin(void *stream, uint32_t vertex_properties)
     if (s->in_run)
         warn("LiNwcGeometryStreamBegin", "Begin while a run is open");
     s->in_run = true;
-    s->run_flags = vertex_properties;
     s->run_triangle_vertices = 0;
     s->run_strip_vertices = 0;
     s->runs++;
