@@ -201,7 +201,7 @@ namespace ValvaBex
                     {
                         // Only the extension is tested, so imports of these drawing formats are
                         // skipped while other imports proceed when linked CAD export is off.
-                        string filename = Path.GetExtension(parameter.AsString());
+                        string filename = Path.GetExtension(parameter.AsString() ?? "").ToLowerInvariant();
 
                         if (filename.Contains(".dwg")
                                 || filename.Contains(".dxf")
@@ -363,6 +363,8 @@ namespace ValvaBex
         {
             // Later element lookups are resolved in the linked document until OnLinkEnd.
             m_linkDocument = node.GetDocument();
+            // Style ids are answered per document, so the host's cached answers are set aside.
+            m_stylesToSkip.Clear();
 
             Transform transform = node.GetTransform();
             // The link transform is applied to the node currently on top of the stack, which the
@@ -377,6 +379,7 @@ namespace ValvaBex
         )
         {
             m_linkDocument = null;
+            m_stylesToSkip.Clear();
         }
 
         public virtual void OnLight(
@@ -555,15 +558,14 @@ namespace ValvaBex
         {
           bool skip = false;
 
-          // Each style is queried once; later faces with the same id use the cached answer.
+          // Each style is queried once in a document; later faces there with the same id use the
+          // cached answer.
           if (m_stylesToSkip.TryGetValue(graphicsStyleId, out skip))
           {
             return skip ? RenderNodeAction.Skip : RenderNodeAction.Proceed;
           }
 
-          // A direct cast throws if the id resolves to a non-GraphicsStyle element; this lookup
-          // always uses the host document, even inside a link.
-          GraphicsStyle graphicsStyle = (GraphicsStyle)m_document.GetElement(graphicsStyleId);
+          GraphicsStyle graphicsStyle = GetElement(graphicsStyleId) as GraphicsStyle;
             if ( null != graphicsStyle )
             {
               // Only styles whose category is named "Box" are skipped; a missing style element is

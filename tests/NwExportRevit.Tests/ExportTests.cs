@@ -35,7 +35,8 @@ public class ExportTests
     {
         string folder = Path.Combine(Path.GetTempPath(), "nwexport-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
-        File.WriteAllText(Path.Combine(folder, "linked.model"), "element id=10 class=Floor category=Floors name=Slab\nbox element=10 min=0,0,0 max=5,5,1\n");
+        File.WriteAllText(Path.Combine(folder, "linked.model"), "style id=3 category=Floors\n" +
+            "element id=10 class=Floor category=Floors name=Slab\nbox element=10 min=0,0,0 max=5,5,1 style=3\n");
         string path = Path.Combine(folder, "model.model");
         File.WriteAllText(path, model);
         return path;
@@ -81,6 +82,15 @@ public class ExportTests
         string scene = Export(Model);
         Assert.DoesNotContain("site.dwg", scene);
         Assert.Contains("group name=\"photo.png\"", scene);
+
+        // An import whose symbol name holds no text is kept.
+        UIApplication app = Open(Write(Model));
+        Element import = app.ActiveUIDocument.Document.GetElement(new ElementId(30));
+        import.Parameters.Clear();
+        import.Parameters.Add(new Parameter(new InternalDefinition("Import Symbol Name", BuiltInParameterGroup.INVALID, BuiltInParameter.IMPORT_SYMBOL_NAME), (string)null));
+        scene = Export(app, new ElementSet(), out Result result, out string message);
+        Assert.Equal(Result.Succeeded, result);
+        Assert.Contains("group name=\"site.dwg\"", scene);
     }
 
     [Fact]
@@ -97,6 +107,7 @@ public class ExportTests
     [Fact]
     public void LinkedElementsTakeTheLinkTransform()
     {
+        // The slab's style is the link's own, not the host's "Box" style of the same id.
         string scene = Export(Model);
         Assert.Matches("group name=\"linked.model\"[^\n]*\n  transform [^\n]*0 0 1 0; 40 0 0 1\\]\n(  [^\n]*\n)*  group name=\"Slab\" class=\"Floors\"", scene);
     }
