@@ -11,7 +11,7 @@ namespace ValvaBex
     {
         /// <summary>
         /// Native handles in this tree are owned by it and released by DestroyShallow; child trees
-        /// in m_groups are disposed only through ReleaseContent.
+        /// in m_groups are disposed through ReleaseContent and ClearChildren.
         /// </summary>
         protected GroupHandle m_node;
         private ElementInfo m_info;
@@ -448,9 +448,8 @@ namespace ValvaBex
             {
                 foreach (GroupTree item in m_groups)
                 {
-                    // Children get only a shallow destroy, so their own children and geometry are
-                    // left to them.
-                    item.DestroyShallow();
+                    // Each child goes with its own children and geometry.
+                    item.Dispose();
                 }
                 m_groups.Clear();
             }
