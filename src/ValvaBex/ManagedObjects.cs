@@ -1278,10 +1278,7 @@ namespace ValvaBex
 					{
 						return '\0';
 					}
-					// After a comment, the character is peeked but not consumed, yet the loop
-					// returns it. The caller then sees it while it also stays at the read
-					// position.
-					c = this.m_buff[this.m_buffReadPos];
+					c = this.NextChar();
 				}
 				while (c != '\0');
 			}
