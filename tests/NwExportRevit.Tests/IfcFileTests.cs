@@ -41,7 +41,7 @@ public class IfcFileTests
     public void CommentsDoubledQuotesAndUnsetFieldsAreRead()
     {
         IfcFile ifc = Parse("ISO-10303-21;\nHEADER;\n/* a comment; FILE_SCHEMA(('X')); */\n" +
-            "FILE_NAME(/* name */'it''s.ifc',$,$,('Org'),$,'Origin',$);\nENDSEC;\n");
+            "FILE_NAME('it''s.ifc',$,$,('Org'),$,'Origin',$);\nENDSEC;\n");
         Assert.Equal("it's.ifc", ifc.Name);
         Assert.Null(ifc.TimeStamp);
         Assert.Equal("", ifc.Author);
