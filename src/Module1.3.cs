@@ -244,7 +244,7 @@ partial class Module1
       PropertyVector* self,
       LcNwcPropertyAttribute* _Val)
     {
-      Module1.dse(self, _Val);
+      Module1.AppendPropertyAttribute(self, _Val);
     }
 
     /// <summary>
@@ -767,7 +767,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Picks the name handed to dzg: the string value of the "BaseSchema" property when the asset
+    /// Picks the name handed to CreateProteinAssetWithSchema: the string value of the "BaseSchema" property when the asset
     /// has one, otherwise the asset's own name.
     /// </summary>
     internal unsafe static LcOglProteinAsset*
@@ -791,13 +791,13 @@ partial class Module1
         {
         }
       }
-      return Module1.dzg(asset, assetName);
+      return Module1.CreateProteinAssetWithSchema(asset, assetName);
     }
 
     /// <summary>
     /// The schema name is fixed, whatever the asset contains.
     /// </summary>
-    internal unsafe static LcOglProteinAsset* CreatePhotometricLightAsset(Autodesk.Revit.DB.Visual.Asset asset) => Module1.dzg(asset, "GenericPhotometricLightSchema");
+    internal unsafe static LcOglProteinAsset* CreatePhotometricLightAsset(Autodesk.Revit.DB.Visual.Asset asset) => Module1.CreateProteinAssetWithSchema(asset, "GenericPhotometricLightSchema");
 
     /// <summary>
     /// Point, spot and distant lights are all released through the common-light destroy call.
@@ -1013,7 +1013,7 @@ partial class Module1
     /// is full the elements move to a buffer twice as large (one slot when empty), and the new slot
     /// is built before the old elements are released, so _Val may point into the vector.
     /// </summary>
-    internal unsafe static void dse(PropertyVector* self, LcNwcPropertyAttribute* _Val)
+    internal unsafe static void AppendPropertyAttribute(PropertyVector* self, LcNwcPropertyAttribute* _Val)
     {
       LcNwcPropertyAttribute** v = (LcNwcPropertyAttribute**) self;
       if (v[1] != v[2])
@@ -1040,7 +1040,7 @@ partial class Module1
     /// Makes a protein asset whose schema is schemaName and whose name is the Revit asset's own
     /// name. The wrapper is zeroed before the schema and name are set.
     /// </summary>
-    internal unsafe static LcOglProteinAsset* dzg(Autodesk.Revit.DB.Visual.Asset asset, string schemaName)
+    internal unsafe static LcOglProteinAsset* CreateProteinAssetWithSchema(Autodesk.Revit.DB.Visual.Asset asset, string schemaName)
     {
       LcOglProteinAsset* oglasset = (LcOglProteinAsset*) Module1.AllocateAligned(8UL, (LcUMemory.Alignment) 1, false);
       *(long*) oglasset = 0L;

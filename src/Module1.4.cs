@@ -18,7 +18,7 @@ internal partial class Module1
     internal static unsafe delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)
     {
         IntPtr functionPointer;
-        global::System.ModuleHandle module = elt();
+        global::System.ModuleHandle module = GetThisModuleHandle();
         // The token value is the pointer argument itself, cast to an int.
         global::System.RuntimeMethodHandle handle = module.ResolveMethodHandle((int)(nint)methodToken);
         functionPointer = handle.GetFunctionPointer();
@@ -28,7 +28,7 @@ internal partial class Module1
     /// <summary>
     /// The module of this assembly, whose metadata tokens ResolveFunctionPointer resolves.
     /// </summary>
-    internal static global::System.ModuleHandle elt() => typeof(Module1).Module.ModuleHandle;
+    internal static global::System.ModuleHandle GetThisModuleHandle() => typeof(Module1).Module.ModuleHandle;
 
     /// <summary>
     /// A native geometry block is 16 bytes: the geometry wrapper, then the wrapper of the stream
@@ -50,7 +50,7 @@ internal partial class Module1
     /// <summary>
     /// Copies the whole 64-byte class-name block from source to target as one block of bytes.
     /// </summary>
-    internal static unsafe void cyv(ValvaBex.ClassName* target, ValvaBex.ClassName* source)
+    internal static unsafe void CopyClassName(ValvaBex.ClassName* target, ValvaBex.ClassName* source)
     {
         Buffer.MemoryCopy(source, target, sizeof(ValvaBex.ClassName), sizeof(ValvaBex.ClassName));
     }
@@ -59,7 +59,7 @@ internal partial class Module1
     /// The protein asset of the view's rendering environment, made as CreateProteinAssetFromAsset
     /// makes one from an appearance asset; null when the view has no environment.
     /// </summary>
-    internal static unsafe LcOglProteinAsset* dzj(Autodesk.Revit.DB.View3D view)
+    internal static unsafe LcOglProteinAsset* CreateEnvironmentProteinAsset(Autodesk.Revit.DB.View3D view)
     {
         Autodesk.Revit.DB.Visual.Asset environment = view.EnvironmentAsset;
         if (environment == null)
@@ -98,7 +98,7 @@ internal partial class Module1
     /// Set once the scene API has been initialised, so it is initialised once and terminated only
     /// when it was started.
     /// </summary>
-    internal static bool bhp;
+    internal static bool s_sceneApiInitialised;
 
     /// <summary>
     /// The shape of ReportExportProgress as the scene API calls it while it writes a file.
@@ -111,7 +111,7 @@ internal partial class Module1
     /// Asks whether to cancel the export, with Yes and No, in a box owned by the progress window;
     /// true for Yes.
     /// </summary>
-    internal static bool dwz()
+    internal static bool ConfirmCancelExport()
     {
         global::System.Windows.Forms.Form owner = null;
         foreach (global::System.Windows.Forms.Form form in global::System.Windows.Forms.Application.OpenForms)
@@ -167,7 +167,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Records a switch-back request and raises the event, so the host runs dow on its API thread;
+    /// Records a switch-back request and raises the event, so the host runs ShowSwitchBackElement on its API thread;
     /// every other message gets the default handling.
     /// </summary>
     internal static unsafe long SwitchBackProc(HWND__* hwnd, uint msg, ulong wParam, long lParam)
@@ -185,7 +185,7 @@ internal partial class Module1
     /// model, the link instance that holds it) and brings the host's window forward. An id that is
     /// not in the document selects nothing.
     /// </summary>
-    internal static unsafe void dow(global::Autodesk.Revit.UI.UIApplication uiApp)
+    internal static unsafe void ShowSwitchBackElement(global::Autodesk.Revit.UI.UIApplication uiApp)
     {
         global::Autodesk.Revit.UI.UIDocument uiDocument = uiApp.ActiveUIDocument;
         global::Autodesk.Revit.DB.Document document = uiDocument.Document;
@@ -211,7 +211,7 @@ internal partial class Module1
     /// Destroys the switch-back window and frees the event and application handles, so a later
     /// message reaches no window.
     /// </summary>
-    internal static unsafe void doz()
+    internal static unsafe void DeactivateSwitchBack()
     {
         if (s_switchBackWindow == null)
             return;

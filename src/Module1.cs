@@ -290,13 +290,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The first int of the destination is zeroed before emk receives the source.
+    /// The first int of the destination is zeroed before CopyDataValue receives the source.
     /// </summary>
     [SpecialName]
     internal static LcUData* CopyData(LcUData* a, LcUData* data)
     {
         *(int*)a = 0;
-        emk(a, data);
+        CopyDataValue(a, data);
         return a;
     }
 
@@ -389,7 +389,7 @@ internal unsafe partial class Module1
     [SpecialName]
     internal static LcLRotation3f* CopyRotation3f(LcLRotation3f* a, LcLRotation3f* r)
     {
-        cvq(a, (double*)r);
+        CopyRotation3fData(a, (double*)r);
         return a;
     }
 
@@ -405,13 +405,13 @@ internal unsafe partial class Module1
     [SpecialName]
     internal static LcLMatrix2f* CopyMatrix2f(LcLMatrix2f* a, LcLMatrix2f* m)
     {
-        cvu(a, m);
+        CopyMatrix2fData(a, m);
         return a;
     }
 
     internal static LcLMatrix2f* AssignMatrix2f(LcLMatrix2f* a, LcLMatrix2f* r)
     {
-        cvu(a, r);
+        CopyMatrix2fData(a, r);
         return a;
     }
 
@@ -564,7 +564,7 @@ internal unsafe partial class Module1
     {
         void* _Ptr;
         if (_Count >= 4096UL)
-            _Ptr = cys(_Count);
+            _Ptr = NewLargeBlock(_Count);
         else if (_Count != 0UL)
             _Ptr = @new(_Count);
         else
@@ -631,7 +631,7 @@ internal unsafe partial class Module1
     internal static void* AllocateBytesOrHeap(ulong _Bytes)
     {
         if (_Bytes >= 4096UL)
-            return cys(_Bytes);
+            return NewLargeBlock(_Bytes);
         if (_Bytes != 0UL)
             return @new(_Bytes);
         return null;
@@ -800,7 +800,7 @@ internal unsafe partial class Module1
 
         void* _Ptr;
         if (_Bytes >= 4096UL)
-            _Ptr = cys(_Bytes);
+            _Ptr = NewLargeBlock(_Bytes);
         else if (_Bytes != 0UL)
             _Ptr = @new(_Bytes);
         else
@@ -1013,16 +1013,16 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DestroyTreeRoot(TreeRoot* a)
     {
-        ddl((TreeList*)a, (TreeAllocator*)a);
+        EraseTree((TreeList*)a, (TreeAllocator*)a);
     }
 
     /// <summary>
-    /// drf runs before any free. Bit 1 of _Flags deletes the wrapper with a 16-byte size, unlike
+    /// DestroyGeometryNode runs before any free. Bit 1 of _Flags deletes the wrapper with a 16-byte size, unlike
     /// the 8-byte wrappers around attributes and nodes.
     /// </summary>
     internal static void* DestroyNwGeom(NativeGeometry* a, uint _Flags)
     {
-        drf(a);
+        DestroyGeometryNode(a);
         if ((_Flags & 1u) != 0u)
             delete((void*)a, 16UL);
         return (void*)a;
@@ -1030,7 +1030,7 @@ internal unsafe partial class Module1
 
     internal static TreeIterator* ResetTreeIterator(TreeIterator* a)
     {
-        ddd((TreeSentinel*)a);
+        ResetTreeSentinel((TreeSentinel*)a);
         return a;
     }
 
@@ -1057,7 +1057,7 @@ internal unsafe partial class Module1
 
     internal static TreeIterator* FindTreeKeyed(TreeHead* a, TreeIterator* b, int* _Keyval)
     {
-        *(long*)b = (long)ddk(a, _Keyval);
+        *(long*)b = (long)FindTreeNode(a, _Keyval);
         return b;
     }
 
@@ -1072,7 +1072,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ClearTreeHead(TreeHead* a)
     {
-        ddl((TreeList*)a, (TreeAllocator*)a);
+        EraseTree((TreeList*)a, (TreeAllocator*)a);
     }
 
     /// <summary>
@@ -1111,7 +1111,7 @@ internal unsafe partial class Module1
 
     internal static NodeIterator* ResetNodeIterator(NodeIterator* a)
     {
-        ddd((TreeSentinel*)a);
+        ResetTreeSentinel((TreeSentinel*)a);
         return a;
     }
 
@@ -1150,11 +1150,11 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The head's first eight bytes are replaced with the ddp result.
+    /// The head's first eight bytes are replaced with the AllocateTreeHeadNode result.
     /// </summary>
     internal static void ResetTreeHeadLink(TreeHead* a)
     {
-        *(long*)a = (long)ddp((TreeAllocator*)a);
+        *(long*)a = (long)AllocateTreeHeadNode((TreeAllocator*)a);
     }
 
     internal static TreeSentinel* InitSentinel(TreeSentinel* a, TreeNode* _Pnode, TreeList* _Plist)
@@ -1189,7 +1189,7 @@ internal unsafe partial class Module1
 
         void* _Ptr;
         if (_Bytes >= 4096UL)
-            _Ptr = cys(_Bytes);
+            _Ptr = NewLargeBlock(_Bytes);
         else if (_Bytes != 0UL)
             _Ptr = @new(_Bytes);
         else
@@ -1264,7 +1264,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyKdTree(KdTree* a)
     {
-        der((KeTree*)a);
+        DestroyTree((KeTree*)a);
     }
 
     /// <summary>
@@ -1289,7 +1289,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyKgTree(KgTree* a)
     {
-        der((KeTree*)a);
+        DestroyTree((KeTree*)a);
     }
 
     internal static TreeCompare* TreeComparerAsCompare(TreeComparer* a)
@@ -1511,7 +1511,7 @@ internal unsafe partial class Module1
 
     internal static void ClearIwVector(PropertyVector* a)
     {
-        dhk(a);
+        DestroyPropertyVector(a);
     }
 
     /// <summary>
@@ -1529,7 +1529,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Copies the 8-byte value of the source into the destination.
     /// </summary>
-    internal static void emk(LcUData* a, LcUData* data)
+    internal static void CopyDataValue(LcUData* a, LcUData* data)
     {
         *(long*)a = *(long*)data;
     }
@@ -1537,7 +1537,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Sets the rotation from four doubles, the 32 bytes a rotation holds.
     /// </summary>
-    internal static void cvq(LcLRotation3f* a, double* q)
+    internal static void CopyRotation3fData(LcLRotation3f* a, double* q)
     {
         for (int i = 0; i < 4; i++)
             ((double*)a)[i] = q[i];
@@ -1546,7 +1546,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Copies the four doubles of a 2x2 matrix.
     /// </summary>
-    internal static void cvu(LcLMatrix2f* a, LcLMatrix2f* m)
+    internal static void CopyMatrix2fData(LcLMatrix2f* a, LcLMatrix2f* m)
     {
         for (int i = 0; i < 4; i++)
             ((double*)a)[i] = ((double*)m)[i];
@@ -1556,7 +1556,7 @@ internal unsafe partial class Module1
     /// Allocates a block of 4096 bytes or more. It uses the same new as the smaller blocks, so any
     /// block is released with delete whatever its size.
     /// </summary>
-    internal static void* cys(ulong _Bytes)
+    internal static void* NewLargeBlock(ulong _Bytes)
     {
         return @new(_Bytes);
     }
@@ -1565,7 +1565,7 @@ internal unsafe partial class Module1
     /// Frees every node of the tree and then its head node. A node holds its left, parent and
     /// right links at 0, 8 and 16 and its nil flag at 25; the head's parent link is the root.
     /// </summary>
-    internal static void ddl(TreeList* a, TreeAllocator* _Al)
+    internal static void EraseTree(TreeList* a, TreeAllocator* _Al)
     {
         TreeNode* head = *(TreeNode**)a;
         EraseSubtree(_Al, *(TreeNode**)((long)head + 8L));
@@ -1586,7 +1586,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Releases the geometry node whose handle sits in the first eight bytes of the wrapper.
     /// </summary>
-    internal static void drf(NativeGeometry* a)
+    internal static void DestroyGeometryNode(NativeGeometry* a)
     {
         LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)a));
     }
@@ -1594,7 +1594,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Leaves the iterator pointing at no node.
     /// </summary>
-    internal static TreeSentinel* ddd(TreeSentinel* a)
+    internal static TreeSentinel* ResetTreeSentinel(TreeSentinel* a)
     {
         *(long*)a = 0L;
         return a;
@@ -1604,7 +1604,7 @@ internal unsafe partial class Module1
     /// Returns the node whose key equals *_Keyval, or the head node when no key matches. The search
     /// keeps the first node whose key is not below the wanted key, then checks it for equality.
     /// </summary>
-    internal static TreeNode* ddk(TreeHead* a, int* _Keyval)
+    internal static TreeNode* FindTreeNode(TreeHead* a, int* _Keyval)
     {
         TreeNode* head = *(TreeNode**)a;
         TreeNode* bound = head;
@@ -1629,7 +1629,7 @@ internal unsafe partial class Module1
     /// Allocates the head node of an empty tree: its three links point at itself, it is black
     /// (colour byte 24 set to 1) and its nil flag (byte 25) is set.
     /// </summary>
-    internal static TreeNode* ddp(TreeAllocator* a)
+    internal static TreeNode* AllocateTreeHeadNode(TreeAllocator* a)
     {
         TreeNode* head = AllocateTreeNodes(a, 1UL);
         *(long*)head = (long)head;
@@ -1644,9 +1644,9 @@ internal unsafe partial class Module1
     /// Frees the tree's nodes and head, passing the tree as both list and allocator, as
     /// DestroyTreeRoot does.
     /// </summary>
-    internal static void der(KeTree* a)
+    internal static void DestroyTree(KeTree* a)
     {
-        ddl((TreeList*)a, (TreeAllocator*)a);
+        EraseTree((TreeList*)a, (TreeAllocator*)a);
     }
 
     /// <summary>
@@ -1654,7 +1654,7 @@ internal unsafe partial class Module1
     /// capacity in bytes (8 per element) and leaves the vector empty. A vector with no buffer is
     /// left as it is.
     /// </summary>
-    internal static void dhk(PropertyVector* a)
+    internal static void DestroyPropertyVector(PropertyVector* a)
     {
         LcNwcPropertyAttribute* first = *(LcNwcPropertyAttribute**)a;
         if (first == null)
@@ -1672,7 +1672,7 @@ internal unsafe partial class Module1
     /// Copies the source vector into empty target storage: a buffer as large as the source's
     /// elements, each attribute taking its own reference.
     /// </summary>
-    internal static void dgt(PropertyVector* target, PropertyVector* source)
+    internal static void CopyPropertyVector(PropertyVector* target, PropertyVector* source)
     {
         LcNwcPropertyAttribute* first = *(LcNwcPropertyAttribute**)source;
         LcNwcPropertyAttribute* last = *(LcNwcPropertyAttribute**)((long)source + 8L);

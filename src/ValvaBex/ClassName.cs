@@ -16,8 +16,8 @@ namespace ValvaBex
     [SpecialName]
     public static unsafe void Copy(ClassName* target, ClassName* source)
     {
-      // The copy is done in native code, so the bytes must not be copied field by field.
-      Module1.cyv(target, source);
+      // The block is copied whole, so the bytes are not copied field by field.
+      Module1.CopyClassName(target, source);
     }
   }
 }

@@ -146,7 +146,7 @@ namespace ValvaBex
             if (null != view_3d)
             {
                 LcOglProteinAsset* asset;
-                asset = Module1.dzj(view_3d );
+                asset = Module1.CreateEnvironmentProteinAsset(view_3d );
                 if (null != asset) {
                     Module1.LiNwcSceneAddAutodeskEnvironment((LcNwcScene__Handle*)(*(long*)m_scene), (LcNwcAutodeskAsset__Handle*)asset);
                 }

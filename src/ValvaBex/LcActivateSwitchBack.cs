@@ -19,14 +19,14 @@ namespace ValvaBex
 		}
 
 		/// <summary>
-		/// Module1.doz runs before the API terminate check; keep that order.
+		/// Module1.DeactivateSwitchBack runs before the API terminate check; keep that order.
 		/// </summary>
 		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
-				Module1.doz();
-				if (Module1.bhp)
+				Module1.DeactivateSwitchBack();
+				if (Module1.s_sceneApiInitialised)
 				{
 					Module1.LiNwcApiTerminate();
 				}
@@ -43,12 +43,12 @@ namespace ValvaBex
 	public class LcSwitchBackHandler : IExternalEventHandler, IDisposable
 	{
 		/// <summary>
-		/// Called by the host on its API thread when the external event is raised, so Module1.dow
+		/// Called by the host on its API thread when the external event is raised, so Module1.ShowSwitchBackElement
 		/// runs in a valid API context.
 		/// </summary>
 		public virtual void Execute(UIApplication uiApp)
 		{
-			Module1.dow(uiApp);
+			Module1.ShowSwitchBackElement(uiApp);
 		}
 
 		public virtual string GetName()

@@ -41,14 +41,14 @@ namespace ValvaBex
 		}
 
 		/// <summary>
-		/// Terminates the native NWC API only when Module1.bhp is set, so disposing a command that
+		/// Terminates the native NWC API only when Module1.s_sceneApiInitialised is set, so disposing a command that
 		/// never started it does not call terminate.
 		/// </summary>
 		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
-				if (Module1.bhp)
+				if (Module1.s_sceneApiInitialised)
 				{
 					Module1.LiNwcApiTerminate();
 				}

@@ -47,9 +47,9 @@ namespace ValvaBex
 		/// </summary>
 		public unsafe Result Export(Document document, PelvotorExportOptions options, ElementSet elements, ref string message, string filename, bool interactive)
 		{
-			if (!Module1.bhp)
+			if (!Module1.s_sceneApiInitialised)
 			{
-				Module1.bhp = Module1.LiNwcApiInitialise() == LtNwcApiStatus__tag.LT_NWC_API_OK;
+				Module1.s_sceneApiInitialised = Module1.LiNwcApiInitialise() == LtNwcApiStatus__tag.LT_NWC_API_OK;
 			}
 			// A model opened from an IFC file is exported with its IFC names and header.
 			bool ifc = string.Equals(Path.GetExtension(document.PathName), ".ifc", StringComparison.OrdinalIgnoreCase);

@@ -25,7 +25,7 @@ namespace ValvaBex
 				base.OnClosing(e);
 				return;
 			}
-			if (Module1.dwz())
+			if (Module1.ConfirmCancelExport())
 			{
 				this.m_keep_going = false;
 			}

@@ -27,7 +27,7 @@ namespace ValvaBex
                 std.PropertyVector* target = current;
                 // The vector's contents are destroyed before its 24-byte storage is released, so
                 // elements are not leaked.
-                Module1.dhk(target);
+                Module1.DestroyPropertyVector(target);
                 Module1.delete(target, 24uL);
                 props = null;
             }

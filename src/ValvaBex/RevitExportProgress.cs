@@ -182,8 +182,8 @@ namespace ValvaBex
 
 		private void CancelPressed(object sender, EventArgs e)
 		{
-			// Module1.dwz confirms the cancel; keep_going is cleared only when it returns true.
-			m_status_form.m_keep_going = !Module1.dwz();
+			// Module1.ConfirmCancelExport confirms the cancel; keep_going is cleared only when it returns true.
+			m_status_form.m_keep_going = !Module1.ConfirmCancelExport();
 		}
 
 		private void CloseStatusForm()

@@ -80,13 +80,13 @@ namespace std
         [SpecialName]
         public unsafe static void CopyFrom( PropertyVector* target, PropertyVector* source )
         {
-            Module1.dgt( target , source );
+            Module1.CopyPropertyVector( target , source );
         }
 
         [SpecialName]
         public unsafe static void Destroy( PropertyVector* target )
         {
-            Module1.dhk( target );
+            Module1.DestroyPropertyVector( target );
         }
     }
 }
