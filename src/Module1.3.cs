@@ -153,18 +153,18 @@ partial class Module1
       return self;
     }
 
-    internal unsafe static void AddSchemaField(nc* self, LcUSchemaField* x) => Module1.AppendPointer((LcUVoidPtrVector*) self, (void*) Module1.ConstructSchemaField(x));
+    internal unsafe static void AddSchemaField(SchemaFieldPtrVector* self, LcUSchemaField* x) => Module1.AppendPointer((LcUVoidPtrVector*) self, (void*) Module1.ConstructSchemaField(x));
 
-    internal unsafe static LcUSchemaField** GetSchemaFieldBegin(nc* self) => *(LcUSchemaField***) self;
+    internal unsafe static LcUSchemaField** GetSchemaFieldBegin(SchemaFieldPtrVector* self) => *(LcUSchemaField***) self;
 
-    internal unsafe static LcUSchemaField** GetSchemaFieldStart(nc* self) => *(LcUSchemaField***) self;
+    internal unsafe static LcUSchemaField** GetSchemaFieldStart(SchemaFieldPtrVector* self) => *(LcUSchemaField***) self;
 
-    internal unsafe static LcUWideString** GetWideStringBegin(dr* self) => *(LcUWideString***) self;
+    internal unsafe static LcUWideString** GetWideStringBegin(WideStringPtrVector* self) => *(LcUWideString***) self;
 
     /// <summary>
     /// Appends a heap copy of x's string to the vector, which then holds the new 8-byte wrapper.
     /// </summary>
-    internal unsafe static void AddWideString(dr* self, LcUWideString* x)
+    internal unsafe static void AddWideString(WideStringPtrVector* self, LcUWideString* x)
     {
       LcUWideString* allocated = (LcUWideString*) Module1.AllocateAligned(8UL, (LcUMemory.Alignment) 1, false);
       bool flag = false;
@@ -266,7 +266,7 @@ partial class Module1
     /// released separately.
     /// </summary>
     internal unsafe static void ConstructPropertyAttribute(
-      std.lh* allocator,
+      std.PropertyAllocator* allocator,
       LcNwcPropertyAttribute* _Ptr,
       LcNwcPropertyAttribute* source)
     {
@@ -274,7 +274,7 @@ partial class Module1
       *(long*) _Ptr = (long) Module1.LiNwcAttributeCreateRef(nwcAttributeHandle);
     }
 
-    internal unsafe static std.lh* PassThroughAllocator(std.lh* _Arg) => _Arg;
+    internal unsafe static std.PropertyAllocator* PassThroughAllocator(std.PropertyAllocator* _Arg) => _Arg;
 
     /// <summary>
     /// The vector itself is passed as the allocator argument.
@@ -285,7 +285,7 @@ partial class Module1
       LcNwcPropertyAttribute* _Last,
       LcNwcPropertyAttribute* _Dest)
     {
-      Module1.dil(_First, _Last, _Dest, (std.lh*) self);
+      Module1.UninitializedCopyAttributes(_First, _Last, _Dest, (std.PropertyAllocator*) self);
     }
 
     internal unsafe static LcNwcPropertyAttribute*
@@ -295,7 +295,7 @@ partial class Module1
         LcNwcPropertyAttribute* _Last,
         LcNwcPropertyAttribute* _Dest)
     {
-      return Module1.dtd(_First, _Last, _Dest, (std.lh*) self);
+      return Module1.UninitializedCopyAttributes(_First, _Last, _Dest, (std.PropertyAllocator*) self);
     }
 
     /// <summary>
@@ -304,7 +304,7 @@ partial class Module1
     /// </summary>
     internal unsafe static ulong GetMaxAttributeCount(PropertyVector* self) => 2305843009213693951UL;
 
-    internal unsafe static std.lh* PassThroughAllocatorRef(std.lh* self) => self;
+    internal unsafe static std.PropertyAllocator* PassThroughAllocatorRef(std.PropertyAllocator* self) => self;
 
     /// <summary>
     /// The tag argument only selects this overload; the move is the same as MoveAttributeRange.
@@ -317,13 +317,13 @@ partial class Module1
         LcNwcPropertyAttribute* _Dest,
         std.ci tag)
     {
-      Module1.dil(_First, _Last, _Dest, (std.lh*) self);
+      Module1.UninitializedCopyAttributes(_First, _Last, _Dest, (std.PropertyAllocator*) self);
     }
 
     /// <summary>
     /// Same 2^61 - 1 limit as GetMaxAttributeCount; the allocator argument does not affect it.
     /// </summary>
-    internal unsafe static ulong GetMaxAttributeSize(std.lh* allocator) => 2305843009213693951UL;
+    internal unsafe static ulong GetMaxAttributeSize(std.PropertyAllocator* allocator) => 2305843009213693951UL;
 
     internal unsafe static LcNwcPropertyAttribute* PassThroughAttribute(LcNwcPropertyAttribute* _Arg) => _Arg;
 
@@ -333,7 +333,7 @@ partial class Module1
     /// Same as ConstructPropertyAttribute: the copy takes a fresh reference on the source's handle.
     /// </summary>
     internal unsafe static void CopyConstructAttribute(
-      std.lh* allocator,
+      std.PropertyAllocator* allocator,
       LcNwcPropertyAttribute* _Ptr,
       LcNwcPropertyAttribute* source)
     {
@@ -985,30 +985,6 @@ partial class Module1
     internal unsafe static void ___CxxCallUnwindDelDtor(delegate*<void*, void> pDtor, void* pThis) => pDtor(pThis);
 
     /// <summary>
-    /// Builds each destination slot from the matching source element with its own reference and
-    /// returns the slot after the last one built; the source elements keep theirs.
-    /// </summary>
-    internal unsafe static LcNwcPropertyAttribute* dtd(
-      LcNwcPropertyAttribute* _First,
-      LcNwcPropertyAttribute* _Last,
-      LcNwcPropertyAttribute* _Dest,
-      std.lh* _Al)
-    {
-      for (; _First != _Last; ++_First, ++_Dest)
-        Module1.ConstructPropertyAttribute(_Al, _Dest, _First);
-      return _Dest;
-    }
-
-    internal unsafe static void dil(
-      LcNwcPropertyAttribute* _First,
-      LcNwcPropertyAttribute* _Last,
-      LcNwcPropertyAttribute* _Dest,
-      std.lh* _Al)
-    {
-      Module1.dtd(_First, _Last, _Dest, _Al);
-    }
-
-    /// <summary>
     /// Appends a new reference to _Val. The vector holds its first, last and end pointers; when it
     /// is full the elements move to a buffer twice as large (one slot when empty), and the new slot
     /// is built before the old elements are released, so _Val may point into the vector.
@@ -1018,15 +994,15 @@ partial class Module1
       LcNwcPropertyAttribute** v = (LcNwcPropertyAttribute**) self;
       if (v[1] != v[2])
       {
-        Module1.ConstructPropertyAttribute((std.lh*) self, v[1], _Val);
+        Module1.ConstructPropertyAttribute((std.PropertyAllocator*) self, v[1], _Val);
         ++v[1];
         return;
       }
       ulong count = (ulong) (v[1] - v[0]);
       ulong capacity = count != 0UL ? count * 2UL : 1UL;
       LcNwcPropertyAttribute* buffer = (LcNwcPropertyAttribute*) Module1.@new(capacity * 8UL);
-      Module1.ConstructPropertyAttribute((std.lh*) self, buffer + count, _Val);
-      Module1.dtd(v[0], v[1], buffer, (std.lh*) self);
+      Module1.ConstructPropertyAttribute((std.PropertyAllocator*) self, buffer + count, _Val);
+      Module1.UninitializedCopyAttributes(v[0], v[1], buffer, (std.PropertyAllocator*) self);
       for (LcNwcPropertyAttribute* p = v[0]; p != v[1]; ++p)
         Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*) *(long*) p);
       if (v[0] != null)

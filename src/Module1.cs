@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using ValvaBex;
-using f;
 using std;
 
 internal unsafe partial class Module1

@@ -1414,32 +1414,32 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void DestroyStream(std.lc* p0);
+	internal static extern unsafe void DestroyStream(std.wistream* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe std.ds* ConstructOutputStream(std.ds* p0, int p1);
+	internal static extern unsafe std.wostream* ConstructOutputStream(std.wostream* p0, int p1);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void DestroyIos(std.dt* p0);
+	internal static extern unsafe void DestroyIos(std.wios* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void DestroyWideStreamBuffer(std.eb* p0);
+	internal static extern unsafe void DestroyWideStreamBuffer(std.wstreambuf* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe std.lc* ConstructStream(std.lc* p0, std.eb* p1, int p2);
+	internal static extern unsafe std.wistream* ConstructStream(std.wistream* p0, std.wstreambuf* p1, int p2);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe std.dt* ConstructIos(std.dt* p0);
+	internal static extern unsafe std.wios* ConstructIos(std.wios* p0);
 
 	/// <summary>
 	/// Returned as one 16-bit UTF-16 unit. U2 stops the value from being narrowed to a single byte.
@@ -1450,92 +1450,92 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U2)]
-	internal static extern unsafe char GetFillChar(std.dt* p0);
+	internal static extern unsafe char GetFillChar(std.wios* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe std.eb* GetStreamBuffer(std.dt* p0);
+	internal static extern unsafe std.wstreambuf* GetStreamBuffer(std.wios* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void SetStreamState(std.dt* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	internal static extern unsafe void SetStreamState(std.wios* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe char* GetReadBegin(std.eb* p0);
+	internal static extern unsafe char* GetReadBegin(std.wstreambuf* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void SetWriteArea(std.eb* p0, char* p1, char* p2, char* p3);
+	internal static extern unsafe void SetWriteArea(std.wstreambuf* p0, char* p1, char* p2, char* p3);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe char* GetWriteBegin(std.eb* p0);
+	internal static extern unsafe char* GetWriteBegin(std.wstreambuf* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void SetReadArea(std.eb* p0, char* p1, char* p2, char* p3);
+	internal static extern unsafe void SetReadArea(std.wstreambuf* p0, char* p1, char* p2, char* p3);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void AdvanceWritePointer(std.eb* p0, int p1);
+	internal static extern unsafe void AdvanceWritePointer(std.wstreambuf* p0, int p1);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe char* GetWritePointer(std.eb* p0);
+	internal static extern unsafe char* GetWritePointer(std.wstreambuf* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe char* GetReadEnd(std.eb* p0);
+	internal static extern unsafe char* GetReadEnd(std.wstreambuf* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe char* GetReadPointer(std.eb* p0);
+	internal static extern unsafe char* GetReadPointer(std.wstreambuf* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe char* GetWriteEnd(std.eb* p0);
+	internal static extern unsafe char* GetWriteEnd(std.wstreambuf* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe std.ds* FlushOutputStream(std.ds* p0);
+	internal static extern unsafe std.wostream* FlushOutputStream(std.wostream* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void FinishOutputStream(std.ds* p0);
+	internal static extern unsafe void FinishOutputStream(std.wostream* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe std.ds* GetTiedStream(std.dt* p0);
+	internal static extern unsafe std.wostream* GetTiedStream(std.wios* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void SetWriteArea(std.eb* p0, char* p1, char* p2);
+	internal static extern unsafe void SetWriteArea(std.wstreambuf* p0, char* p1, char* p2);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe char* GetNextWritePointer(std.eb* p0);
+	internal static extern unsafe char* GetNextWritePointer(std.wstreambuf* p0);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe std.eb* ConstructWideStreamBuffer(std.eb* p0);
+	internal static extern unsafe std.wstreambuf* ConstructWideStreamBuffer(std.wstreambuf* p0);
 
 	/// <summary>
 	/// The result is 16 bits wide, matching a wide character, so the C runtime's wide end-of-file
@@ -1544,12 +1544,12 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe ushort Overflow(std.eb* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+	internal static extern unsafe ushort Overflow(std.wstreambuf* p0, [MarshalAs(UnmanagedType.U2)] char p1);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe long WriteChars(std.eb* p0, char* p1, long p2);
+	internal static extern unsafe long WriteChars(std.wstreambuf* p0, char* p1, long p2);
 
 	[DllImport("MSVCP140.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]

@@ -1285,7 +1285,7 @@ public struct _s__ThrowInfo
 
 [StructLayout( LayoutKind.Sequential, Size = 8 )]
 [NativeCppClass]
-public struct dr
+public struct WideStringPtrVector
 {
     private long m_handle;
 }
@@ -1306,7 +1306,7 @@ public struct mx
 
 [StructLayout( LayoutKind.Sequential, Size = 8 )]
 [NativeCppClass]
-public struct nc
+public struct SchemaFieldPtrVector
 {
     private long m_handle;
 }
@@ -1358,7 +1358,7 @@ public enum LtNwcWriteStatus__tag
 }
 
 // Native block and tree types that only Module1.cs names.
-namespace f
+namespace std
 {
     [StructLayout( LayoutKind.Sequential, Size = 8 )]
     [NativeCppClass]
@@ -1610,21 +1610,21 @@ namespace std
 
     [StructLayout( LayoutKind.Sequential, Size = 8 )]
     [NativeCppClass]
-    public struct ds
+    public struct wostream
     {
         private long m_handle;
     }
 
     [StructLayout( LayoutKind.Sequential, Size = 8 )]
     [NativeCppClass]
-    public struct dt
+    public struct wios
     {
         private long m_handle;
     }
 
     [StructLayout( LayoutKind.Sequential, Size = 8 )]
     [NativeCppClass]
-    public struct eb
+    public struct wstreambuf
     {
         private long m_handle;
     }
@@ -1666,14 +1666,7 @@ namespace std
 
     [StructLayout( LayoutKind.Sequential, Size = 8 )]
     [NativeCppClass]
-    public struct lc
-    {
-        private long m_handle;
-    }
-
-    [StructLayout( LayoutKind.Sequential, Size = 8 )]
-    [NativeCppClass]
-    public struct lh
+    public struct wistream
     {
         private long m_handle;
     }
