@@ -193,7 +193,7 @@ internal partial class Module1
 		return (std.PropertyAllocator*)a;
 	}
 
-	internal static unsafe void AttachAttributeItem(ValvaBex.TransformHandle from, ValvaBex.GroupHandle to)
+	internal static unsafe void AttachTransform(ValvaBex.TransformHandle from, ValvaBex.GroupHandle to)
 	{
 		// Null or invalid handles on either side make the attach a silent no-op rather than an
 		// error.
@@ -205,7 +205,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void AttachPropertyItem(ValvaBex.MaterialHandle from, ValvaBex.GroupHandle to)
+	internal static unsafe void AttachMaterial(ValvaBex.MaterialHandle from, ValvaBex.GroupHandle to)
 	{
 		if (from != null && from.IsValid() && to != null && to.IsValid())
 		{
@@ -215,7 +215,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void AttachMaterialItem(ValvaBex.AutodeskMaterialHandle from, ValvaBex.GroupHandle to)
+	internal static unsafe void AttachAutodeskMaterial(ValvaBex.AutodeskMaterialHandle from, ValvaBex.GroupHandle to)
 	{
 		if (from != null && from.IsValid() && to != null && to.IsValid())
 		{
@@ -225,7 +225,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void AttachTransformItem(ValvaBex.UrlAttributeHandle from, ValvaBex.GroupHandle to)
+	internal static unsafe void AttachUrlAttribute(ValvaBex.UrlAttributeHandle from, ValvaBex.GroupHandle to)
 	{
 		if (from != null && from.IsValid() && to != null && to.IsValid())
 		{

@@ -856,7 +856,7 @@ partial class Module1
       LcOglProteinProperty* oglPropertyPtr = Module1.FindAssetProperty(oglasset, name);
       if (oglPropertyPtr == null || Module1.GetPropertyType((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Boolean)
         return;
-      *value = Module1.HasPropertyValue((LcOglProteinProperty*) oglPropertyPtr);
+      *value = Module1.GetPropertyBoolean((LcOglProteinProperty*) oglPropertyPtr);
     }
 
     internal unsafe static LcNwcDistantLight__Handle* GetDistantLightHandle(LcNwcDistantLight* self) => *(LcNwcDistantLight__Handle**) self;

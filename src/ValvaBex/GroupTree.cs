@@ -505,7 +505,7 @@ namespace ValvaBex
             System.Runtime.InteropServices.Marshal.FreeHGlobal(internalName);
             // An aggregate item is one object made of its parts.
             Module1.SetGroupComposite(group, m_type == GroupTreeType.AGG_ITEM);
-            Module1.AttachAttributeItem(m_transform, m_node);
+            Module1.AttachTransform(m_transform, m_node);
             if (m_info.isHidden())
                 Module1.LiNwcNodeSetHidden(Module1.GetNodeHandle(node), true);
             if (m_element != null)
@@ -518,13 +518,13 @@ namespace ValvaBex
                 Module1.AddAttributeToNode(set, m_node);
             foreach (TypeRoomAttribute room in m_room_attributes ?? new List<TypeRoomAttribute>())
                 Module1.AddAttributeToNode(room.attribute, m_node);
-            Module1.AttachTransformItem(m_hyperlink, m_node);
+            Module1.AttachUrlAttribute(m_hyperlink, m_node);
             if (m_guid != null && m_guid.IsValid())
                 Module1.LiNwcNodeSetGuid(Module1.GetNodeHandle(node), Module1.GetGuidHandle(m_guid.Instance()));
             if (!ChildrenHaveMaterials())
             {
-                Module1.AttachPropertyItem(m_material, m_node);
-                Module1.AttachMaterialItem(m_adsk_material, m_node);
+                Module1.AttachMaterial(m_material, m_node);
+                Module1.AttachAutodeskMaterial(m_adsk_material, m_node);
                 Module1.AddAttributeToNode(m_material_prop, m_node);
             }
             foreach (NodeHandle geom in m_geoms)
