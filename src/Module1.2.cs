@@ -13,8 +13,8 @@ internal partial class Module1
 		// Takes a new reference on the source's native attribute rather than sharing the raw
 		// handle, so both wrappers can later be destroyed independently. The old value in a is
 		// overwritten without release, so a must not hold a live handle yet.
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
@@ -25,7 +25,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DeleteMaterial(LcNwcMaterial* a, uint A_0)
 	{
-		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
 		if ((A_0 & 1) != 0)
 		{
 			delete(a, 8uL);
@@ -36,14 +36,14 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe LcNwcMaterial* AssignMaterial(LcNwcMaterial* a, LcNwcMaterial* A_0)
 	{
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
 	internal static unsafe void* DeleteTransform(LcNwcTransform* a, uint A_0)
 	{
-		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
 		if ((A_0 & 1) != 0)
 		{
 			delete(a, 8uL);
@@ -54,8 +54,8 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe LcNwcTransform* AssignTransform(LcNwcTransform* a, LcNwcTransform* A_0)
 	{
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
@@ -65,7 +65,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DeleteGuid(GuidNative* a, uint A_0)
 	{
-		LiNwcGuidDestroy((LcNwcGuid__Handle*)(*(long*)(nint)a));
+		LiNwcGuidDestroy((LcNwcGuid__Handle*)(*(long*)a));
 		if ((A_0 & 1) != 0)
 		{
 			delete(a, 8uL);
@@ -75,7 +75,7 @@ internal partial class Module1
 
 	internal static unsafe void* DeleteUrlAttribute(LcNwcURLAttribute* a, uint A_0)
 	{
-		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
 		if ((A_0 & 1) != 0)
 		{
 			delete(a, 8uL);
@@ -86,8 +86,8 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe LcNwcURLAttribute* AssignUrlAttribute(LcNwcURLAttribute* a, LcNwcURLAttribute* A_0)
 	{
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
@@ -97,7 +97,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DeleteGroup(GroupNative* a, uint A_0)
 	{
-		LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)(nint)a));
+		LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)a));
 		if ((A_0 & 1) != 0)
 		{
 			delete(a, 8uL);
@@ -110,16 +110,16 @@ internal partial class Module1
 	{
 		// Copy-assignment for a group that does not yet own a handle; compare ReassignGroup, which
 		// releases the old one first.
-		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)(nint)A_0);
-		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
+		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)A_0);
+		*(long*)a = (long)LiNwcNodeCreateRef(ptr);
 		return a;
 	}
 
 	[SpecialName]
 	internal static unsafe LcNwcPropertyAttribute* AssignPropertyAttribute(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute* A_0)
 	{
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
@@ -127,7 +127,7 @@ internal partial class Module1
 	{
 		// A zero first word means no block was ever allocated, so an empty storage is freed
 		// without calling the deallocator.
-		ulong num = (ulong)(*(long*)(nint)a);
+		ulong num = (ulong)(*(long*)a);
 		if (num != 0L)
 		{
 			DeallocateBlock(num);
@@ -201,7 +201,7 @@ internal partial class Module1
 		{
 			GroupNative* ptr = to.Instance();
 			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
-			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)(nint)ptr), (LcNwcAttribute__Handle*)(*(long*)(nint)ptr2));
+			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)ptr), (LcNwcAttribute__Handle*)(*(long*)ptr2));
 		}
 	}
 
@@ -211,7 +211,7 @@ internal partial class Module1
 		{
 			GroupNative* ptr = to.Instance();
 			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
-			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)(nint)ptr), (LcNwcAttribute__Handle*)(*(long*)(nint)ptr2));
+			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)ptr), (LcNwcAttribute__Handle*)(*(long*)ptr2));
 		}
 	}
 
@@ -221,7 +221,7 @@ internal partial class Module1
 		{
 			GroupNative* ptr = to.Instance();
 			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
-			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)(nint)ptr), (LcNwcAttribute__Handle*)(*(long*)(nint)ptr2));
+			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)ptr), (LcNwcAttribute__Handle*)(*(long*)ptr2));
 		}
 	}
 
@@ -231,7 +231,7 @@ internal partial class Module1
 		{
 			GroupNative* ptr = to.Instance();
 			LcNwcAttribute* ptr2 = (LcNwcAttribute*)from.Instance();
-			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)(nint)ptr), (LcNwcAttribute__Handle*)(*(long*)(nint)ptr2));
+			LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)ptr), (LcNwcAttribute__Handle*)(*(long*)ptr2));
 		}
 	}
 
@@ -272,7 +272,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void DestroyAttribute(std.PropertyAllocator* __unnamed000, LcNwcPropertyAttribute* _Ptr)
 	{
-		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)_Ptr));
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)_Ptr));
 	}
 
 	internal static unsafe LcNwcPropertyAttribute* ForwardAttributePointer(LcNwcPropertyAttribute* _Ptr)
@@ -291,36 +291,36 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void ConstructAttribute(std.PropertyAllocator* __unnamed000, LcNwcPropertyAttribute* _Ptr, LcNwcPropertyAttribute* a)
 	{
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)a);
-		*(long*)(nint)_Ptr = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)a);
+		*(long*)_Ptr = (long)LiNwcAttributeCreateRef(ptr);
 	}
 
 	internal static unsafe LcNwcURLAttribute__Handle* GetUrlAttributeHandle(LcNwcURLAttribute* a)
 	{
-		return (LcNwcURLAttribute__Handle*)(*(long*)(nint)a);
+		return (LcNwcURLAttribute__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe LcNwcTransform__Handle* GetTransformHandle(LcNwcTransform* a)
 	{
-		return (LcNwcTransform__Handle*)(*(long*)(nint)a);
+		return (LcNwcTransform__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe LcNwcAutodeskMaterial__Handle* GetAutodeskMaterialHandle(LcNwcAutodeskMaterial* a)
 	{
-		return (LcNwcAutodeskMaterial__Handle*)(*(long*)(nint)a);
+		return (LcNwcAutodeskMaterial__Handle*)(*(long*)a);
 	}
 
 	[SpecialName]
 	internal static unsafe LcNwcAttribute* AssignAttribute(LcNwcAttribute* a, LcNwcAttribute* other)
 	{
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)other);
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)other);
+		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
 	internal static unsafe LcNwcPropertyAttribute* CreatePropertyAttribute(LcNwcPropertyAttribute* a)
 	{
-		*(long*)(nint)a = (long)((ulong)LiNwcPropertyAttributeCreate());
+		*(long*)a = (long)LiNwcPropertyAttributeCreate();
 		return a;
 	}
 
@@ -330,13 +330,13 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NodeNative* WrapNodeHandleOwned(NodeNative* a, LcNwcNode__Handle* handle, [MarshalAs(UnmanagedType.U1)] bool __unnamed001)
 	{
-		*(long*)(nint)a = (long)handle;
+		*(long*)a = (long)handle;
 		return a;
 	}
 
 	internal static unsafe GroupNative* CreateGroup(GroupNative* a)
 	{
-		*(long*)(nint)a = (long)((ulong)LiNwcGroupCreate());
+		*(long*)a = (long)LiNwcGroupCreate();
 		return a;
 	}
 
@@ -345,80 +345,80 @@ internal partial class Module1
 	{
 		// Guids are copied through a dedicated copy call, not reference-counted, so each wrapper
 		// owns its own native guid.
-		LcNwcGuid__Handle* ptr = (LcNwcGuid__Handle*)(*(long*)(nint)other);
-		*(long*)(nint)a = (long)((ulong)LiNwcGuidCreateCopy(ptr));
+		LcNwcGuid__Handle* ptr = (LcNwcGuid__Handle*)(*(long*)other);
+		*(long*)a = (long)LiNwcGuidCreateCopy(ptr);
 		return a;
 	}
 
 	internal static unsafe LcNwcGuid__Handle* GetGuidHandle(GuidNative* a)
 	{
-		return (LcNwcGuid__Handle*)(*(long*)(nint)a);
+		return (LcNwcGuid__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe LcNwcGuid__Handle* PeekGuidHandle(GuidNative* a)
 	{
-		return (LcNwcGuid__Handle*)(*(long*)(nint)a);
+		return (LcNwcGuid__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe void SetNodeName(NodeNative* a, char* name)
 	{
-		LiNwcNodeSetName((LcNwcNode__Handle*)(*(long*)(nint)a), name);
+		LiNwcNodeSetName((LcNwcNode__Handle*)(*(long*)a), name);
 	}
 
 	internal static unsafe void SetNat64StableId(LcNwcNat64Attribute* a, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
-		LiNwcNat64AttributeSetStableId((LcNwcNat64Attribute__Handle*)(*(long*)(nint)a), b);
+		LiNwcNat64AttributeSetStableId((LcNwcNat64Attribute__Handle*)(*(long*)a), b);
 	}
 
 	internal static unsafe LcNwcNat64Attribute__Handle* GetNat64AttributeHandle(LcNwcNat64Attribute* a)
 	{
-		return (LcNwcNat64Attribute__Handle*)(*(long*)(nint)a);
+		return (LcNwcNat64Attribute__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe void SetNat64Value(LcNwcNat64Attribute* a, ulong value)
 	{
-		LiNwcNat64AttributeSetValue((LcNwcNat64Attribute__Handle*)(*(long*)(nint)a), value);
+		LiNwcNat64AttributeSetValue((LcNwcNat64Attribute__Handle*)(*(long*)a), value);
 	}
 
 	internal static unsafe LcNwcNat64Attribute* CreateNat64Attribute(LcNwcNat64Attribute* a)
 	{
-		*(long*)(nint)a = (long)((ulong)LiNwcNat64AttributeCreate());
+		*(long*)a = (long)LiNwcNat64AttributeCreate();
 		return a;
 	}
 
 	internal static unsafe void SetNodeClassName(NodeNative* a, char* user_name, sbyte* internal_name)
 	{
-		LiNwcNodeSetClassName((LcNwcNode__Handle*)(*(long*)(nint)a), user_name, internal_name);
+		LiNwcNodeSetClassName((LcNwcNode__Handle*)(*(long*)a), user_name, internal_name);
 	}
 
 	internal static unsafe void SetGroupInsert(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
-		LiNwcGroupSetInsert((LcNwcGroup__Handle*)(*(long*)(nint)a), b);
+		LiNwcGroupSetInsert((LcNwcGroup__Handle*)(*(long*)a), b);
 	}
 
 	internal static unsafe void SetGroupComposite(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
-		LiNwcGroupSetComposite((LcNwcGroup__Handle*)(*(long*)(nint)a), b);
+		LiNwcGroupSetComposite((LcNwcGroup__Handle*)(*(long*)a), b);
 	}
 
 	internal static unsafe int GetGroupChildCount(GroupNative* a)
 	{
-		return LiNwcGroupGetNumChildren((LcNwcGroup__Handle*)(*(long*)(nint)a));
+		return LiNwcGroupGetNumChildren((LcNwcGroup__Handle*)(*(long*)a));
 	}
 
 	internal static unsafe LcNwcNode__Handle* GetNodeHandle(NodeNative* a)
 	{
-		return (LcNwcNode__Handle*)(*(long*)(nint)a);
+		return (LcNwcNode__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe LcNwcGroup__Handle* GetGroupHandle(GroupNative* a)
 	{
-		return (LcNwcGroup__Handle*)(*(long*)(nint)a);
+		return (LcNwcGroup__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe void AddNodeToGroup(GroupNative* a, LcNwcNode__Handle* node)
 	{
-		LiNwcGroupAddNode((LcNwcGroup__Handle*)(*(long*)(nint)a), node);
+		LiNwcGroupAddNode((LcNwcGroup__Handle*)(*(long*)a), node);
 	}
 
 	/// <summary>
@@ -427,7 +427,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NodeNative* CreateNodeFromHandle(NodeNative* a, LcNwcNode__Handle* handle)
 	{
-		*(long*)(nint)a = (long)LiNwcNodeCreateRef(handle);
+		*(long*)a = (long)LiNwcNodeCreateRef(handle);
 		return a;
 	}
 
@@ -437,98 +437,98 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GroupNative* CreateGroupFromHandle(GroupNative* a, LcNwcGroup__Handle* handle)
 	{
-		*(long*)(nint)a = (long)LiNwcNodeCreateRef((LcNwcNode__Handle*)handle);
+		*(long*)a = (long)LiNwcNodeCreateRef((LcNwcNode__Handle*)handle);
 		return a;
 	}
 
 	internal static unsafe void AddTriangleVertex(LcNwcGeometryStream* a, double x, double y, double z)
 	{
-		LiNwcGeometryStreamTriangleVertex((LcNwcGeomStream__Handle*)(*(long*)(nint)a), x, y, z);
+		LiNwcGeometryStreamTriangleVertex((LcNwcGeomStream__Handle*)(*(long*)a), x, y, z);
 	}
 
 	internal static unsafe void SetMaterialDiffuseColor(LcNwcMaterial* a, double r, double g, double b)
 	{
-		LiNwcMaterialSetDiffuseColor((LcNwcMaterial__Handle*)(*(long*)(nint)a), r, g, b);
+		LiNwcMaterialSetDiffuseColor((LcNwcMaterial__Handle*)(*(long*)a), r, g, b);
 	}
 
 	internal static unsafe void SetMaterialTransparency(LcNwcMaterial* a, double t)
 	{
-		LiNwcMaterialSetTransparency((LcNwcMaterial__Handle*)(*(long*)(nint)a), t);
+		LiNwcMaterialSetTransparency((LcNwcMaterial__Handle*)(*(long*)a), t);
 	}
 
 	internal static unsafe LcNwcMaterial* CreateMaterial(LcNwcMaterial* a)
 	{
-		*(long*)(nint)a = (long)((ulong)LiNwcMaterialCreate());
+		*(long*)a = (long)LiNwcMaterialCreate();
 		return a;
 	}
 
 	internal static unsafe LcNwcMaterial* CreateMaterialFromHandle(LcNwcMaterial* a, LcNwcMaterial__Handle* handle)
 	{
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef((LcNwcAttribute__Handle*)handle));
+		*(long*)a = (long)LiNwcAttributeCreateRef((LcNwcAttribute__Handle*)handle);
 		return a;
 	}
 
 	internal static unsafe LcNwcAutodeskMaterial* CreateAutodeskMaterialFromHandle(LcNwcAutodeskMaterial* a, LcNwcAutodeskMaterial__Handle* handle)
 	{
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef((LcNwcAttribute__Handle*)handle));
+		*(long*)a = (long)LiNwcAttributeCreateRef((LcNwcAttribute__Handle*)handle);
 		return a;
 	}
 
 	internal static unsafe LcNwcAttribute* CreateAttributeFromHandle(LcNwcAttribute* a, LcNwcAttribute__Handle* handle)
 	{
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(handle));
+		*(long*)a = (long)LiNwcAttributeCreateRef(handle);
 		return a;
 	}
 
 	internal static unsafe LcNwcPropertyAttribute* CreatePropertyAttributeFromHandle(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute__Handle* handle)
 	{
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef((LcNwcAttribute__Handle*)handle));
+		*(long*)a = (long)LiNwcAttributeCreateRef((LcNwcAttribute__Handle*)handle);
 		return a;
 	}
 
 	internal static unsafe void SetDataNameEnum(DataNative* a, char* user_name, sbyte* type_name, int value)
 	{
-		LiNwcDataSetNameEnum((LcNwcData__Handle*)(*(long*)(nint)a), user_name, type_name, value);
+		LiNwcDataSetNameEnum((LcNwcData__Handle*)(*(long*)a), user_name, type_name, value);
 	}
 
 	internal static unsafe void AddPropertyToAttribute(LcNwcPropertyAttribute* a, char* user_name, sbyte* internal_name, LcNwcData__Handle* property)
 	{
-		LiNwcPropertyAttributeAddProperty((LcNwcPropertyAttribute__Handle*)(*(long*)(nint)a), user_name, internal_name, property);
+		LiNwcPropertyAttributeAddProperty((LcNwcPropertyAttribute__Handle*)(*(long*)a), user_name, internal_name, property);
 	}
 
 	internal static unsafe void SetDataWideString(DataNative* a, char* value)
 	{
-		LiNwcDataSetWideString((LcNwcData__Handle*)(*(long*)(nint)a), value);
+		LiNwcDataSetWideString((LcNwcData__Handle*)(*(long*)a), value);
 	}
 
 	internal static unsafe void SetDataBoolean(DataNative* a, [MarshalAs(UnmanagedType.U1)] bool value)
 	{
-		LiNwcDataSetBoolean((LcNwcData__Handle*)(*(long*)(nint)a), value);
+		LiNwcDataSetBoolean((LcNwcData__Handle*)(*(long*)a), value);
 	}
 
 	internal static unsafe void SetDataInt32(DataNative* a, int value)
 	{
-		LiNwcDataSetInt32((LcNwcData__Handle*)(*(long*)(nint)a), value);
+		LiNwcDataSetInt32((LcNwcData__Handle*)(*(long*)a), value);
 	}
 
 	internal static unsafe void SetDataFloat(DataNative* a, double value)
 	{
-		LiNwcDataSetFloat((LcNwcData__Handle*)(*(long*)(nint)a), value);
+		LiNwcDataSetFloat((LcNwcData__Handle*)(*(long*)a), value);
 	}
 
 	internal static unsafe void SetAttributeClassName(LcNwcAttribute* a, char* user_name, sbyte* internal_name)
 	{
-		LiNwcAttributeSetClassName((LcNwcAttribute__Handle*)(*(long*)(nint)a), user_name, internal_name);
+		LiNwcAttributeSetClassName((LcNwcAttribute__Handle*)(*(long*)a), user_name, internal_name);
 	}
 
 	internal static unsafe void DestroyGuid(GuidNative* a)
 	{
-		LiNwcGuidDestroy((LcNwcGuid__Handle*)(*(long*)(nint)a));
+		LiNwcGuidDestroy((LcNwcGuid__Handle*)(*(long*)a));
 	}
 
 	internal static unsafe GuidNative* CreateGuidCopy(GuidNative* a, LcNwcGuid__Handle* handle)
 	{
-		*(long*)(nint)a = (long)LiNwcGuidCreateCopy(handle);
+		*(long*)a = (long)LiNwcGuidCreateCopy(handle);
 		return a;
 	}
 
@@ -538,64 +538,64 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe LcNwcAttribute* WrapAttributeHandle(LcNwcAttribute* a, LcNwcAttribute__Handle* handle, [MarshalAs(UnmanagedType.U1)] bool __unnamed001)
 	{
-		*(long*)(nint)a = (long)handle;
+		*(long*)a = (long)handle;
 		return a;
 	}
 
 	internal static unsafe LcNwcTransform* CreateAffineTransform(LcNwcTransform* a, double* matrix, [MarshalAs(UnmanagedType.U1)] bool reverses)
 	{
-		*(long*)(nint)a = (long)LiNwcTransformCreateAffine(matrix, reverses);
+		*(long*)a = (long)LiNwcTransformCreateAffine(matrix, reverses);
 		return a;
 	}
 
 	internal static unsafe LcNwcAttribute__Handle* GetAttributeHandle(LcNwcAttribute* a)
 	{
-		return (LcNwcAttribute__Handle*)(*(long*)(nint)a);
+		return (LcNwcAttribute__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe void AddAttributeToNode(NodeNative* a, LcNwcAttribute__Handle* attrib)
 	{
-		LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)(nint)a), attrib);
+		LiNwcNodeAddAttribute((LcNwcNode__Handle*)(*(long*)a), attrib);
 	}
 
 	internal static unsafe LcNwcPropertyAttribute__Handle* GetPropertyAttributeHandle(LcNwcPropertyAttribute* a)
 	{
-		return (LcNwcPropertyAttribute__Handle*)(*(long*)(nint)a);
+		return (LcNwcPropertyAttribute__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe int GetPropertyAttributeSize(LcNwcPropertyAttribute* a)
 	{
-		return LiNwcPropertyAttributeSize((LcNwcPropertyAttribute__Handle*)(*(long*)(nint)a));
+		return LiNwcPropertyAttributeSize((LcNwcPropertyAttribute__Handle*)(*(long*)a));
 	}
 
 	internal static unsafe LcNwcData__Handle* GetDataHandle(DataNative* a)
 	{
-		return (LcNwcData__Handle*)(*(long*)(nint)a);
+		return (LcNwcData__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe void AddSavedSetToScene(SceneNative* a, LcNwcSavedSet__Handle* set)
 	{
-		LiNwcSceneAddSavedSet((LcNwcScene__Handle*)(*(long*)(nint)a), set);
+		LiNwcSceneAddSavedSet((LcNwcScene__Handle*)(*(long*)a), set);
 	}
 
 	internal static unsafe char* GetDataWideString(DataNative* a)
 	{
-		return LiNwcDataGetWideString((LcNwcData__Handle*)(*(long*)(nint)a));
+		return LiNwcDataGetWideString((LcNwcData__Handle*)(*(long*)a));
 	}
 
 	internal static unsafe void SetGroupLayer(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
-		LiNwcGroupSetLayer((LcNwcGroup__Handle*)(*(long*)(nint)a), b);
+		LiNwcGroupSetLayer((LcNwcGroup__Handle*)(*(long*)a), b);
 	}
 
 	internal static unsafe void AddNodeToScene(SceneNative* a, LcNwcNode__Handle* node)
 	{
-		LiNwcSceneAddNode((LcNwcScene__Handle*)(*(long*)(nint)a), node);
+		LiNwcSceneAddNode((LcNwcScene__Handle*)(*(long*)a), node);
 	}
 
 	internal static unsafe LcNwcGroup__Handle* GetGroupNodeHandle(GroupNative* a)
 	{
-		return (LcNwcGroup__Handle*)(*(long*)(nint)a);
+		return (LcNwcGroup__Handle*)(*(long*)a);
 	}
 
 	/// <summary>
@@ -649,155 +649,155 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe GroupNative* ReassignGroup(GroupNative* a, GroupNative* A_0)
 	{
-		LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)(nint)a));
-		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)(nint)A_0);
-		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
+		LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)a));
+		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)A_0);
+		*(long*)a = (long)LiNwcNodeCreateRef(ptr);
 		return a;
 	}
 
 	internal static unsafe GroupNative* CopyGroupNode(GroupNative* a, GroupNative* A_0)
 	{
-		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)(nint)A_0);
-		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
+		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)A_0);
+		*(long*)a = (long)LiNwcNodeCreateRef(ptr);
 		return a;
 	}
 
 	internal static unsafe LcNwcGridSystem__Handle* GetGridSystemHandle(GridSystemNative* a)
 	{
-		return (LcNwcGridSystem__Handle*)(*(long*)(nint)a);
+		return (LcNwcGridSystem__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe void AddGridSystemToScene(SceneNative* a, LcNwcGridSystem__Handle* system)
 	{
-		LiNwcSceneAddGridSystem((LcNwcScene__Handle*)(*(long*)(nint)a), system);
+		LiNwcSceneAddGridSystem((LcNwcScene__Handle*)(*(long*)a), system);
 	}
 
 	internal static unsafe LcNwcGridLine__Handle* GetGridLineHandle(LcNwcGridLine* a)
 	{
-		return (LcNwcGridLine__Handle*)(*(long*)(nint)a);
+		return (LcNwcGridLine__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe void AddGridLineToSystem(GridSystemNative* a, LcNwcGridLine__Handle* line)
 	{
-		LiNwcGridSystemAddGridLine((LcNwcGridSystem__Handle*)(*(long*)(nint)a), line);
+		LiNwcGridSystemAddGridLine((LcNwcGridSystem__Handle*)(*(long*)a), line);
 	}
 
 	internal static unsafe void AddLinearSegment(LcNwcGridLine* a, double* start, double* end)
 	{
-		LiNwcGridLineAddLinearSegment((LcNwcGridLine__Handle*)(*(long*)(nint)a), start, end);
+		LiNwcGridLineAddLinearSegment((LcNwcGridLine__Handle*)(*(long*)a), start, end);
 	}
 
 	internal static unsafe void AddArcSegment(LcNwcGridLine* a, double* centre, double* start, double* end)
 	{
-		LiNwcGridLineAddArcSegment((LcNwcGridLine__Handle*)(*(long*)(nint)a), centre, start, end);
+		LiNwcGridLineAddArcSegment((LcNwcGridLine__Handle*)(*(long*)a), centre, start, end);
 	}
 
 	internal static unsafe void SetVerticalExtents(LcNwcGridLine* a, double min_elevation, double max_elevation)
 	{
-		LiNwcGridLineSetVerticalExtents((LcNwcGridLine__Handle*)(*(long*)(nint)a), min_elevation, max_elevation);
+		LiNwcGridLineSetVerticalExtents((LcNwcGridLine__Handle*)(*(long*)a), min_elevation, max_elevation);
 	}
 
 	internal static unsafe void DestroyGridLine(LcNwcGridLine* a)
 	{
-		LiNwcGridLineDestroy((LcNwcGridLine__Handle*)(*(long*)(nint)a));
+		LiNwcGridLineDestroy((LcNwcGridLine__Handle*)(*(long*)a));
 	}
 
 	internal static unsafe LcNwcGridLine* CreateGridLine(LcNwcGridLine* a, char* label)
 	{
-		*(long*)(nint)a = (long)LiNwcGridLineCreate(label);
+		*(long*)a = (long)LiNwcGridLineCreate(label);
 		return a;
 	}
 
 	internal static unsafe LcNwcGridLevel__Handle* GetGridLevelHandle(GridLevelNative* a)
 	{
-		return (LcNwcGridLevel__Handle*)(*(long*)(nint)a);
+		return (LcNwcGridLevel__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe void AddGridLevelToSystem(GridSystemNative* a, LcNwcGridLevel__Handle* level)
 	{
-		LiNwcGridSystemAddGridLevel((LcNwcGridSystem__Handle*)(*(long*)(nint)a), level);
+		LiNwcGridSystemAddGridLevel((LcNwcGridSystem__Handle*)(*(long*)a), level);
 	}
 
 	internal static unsafe void DestroyGridLevel(GridLevelNative* a)
 	{
-		LiNwcGridLevelDestroy((LcNwcGridLevel__Handle*)(*(long*)(nint)a));
+		LiNwcGridLevelDestroy((LcNwcGridLevel__Handle*)(*(long*)a));
 	}
 
 	internal static unsafe GridLevelNative* CreateGridLevel(GridLevelNative* a, char* label, double elevation)
 	{
-		*(long*)(nint)a = (long)LiNwcGridLevelCreate(label, elevation);
+		*(long*)a = (long)LiNwcGridLevelCreate(label, elevation);
 		return a;
 	}
 
 	internal static unsafe void DestroyGridSystem(GridSystemNative* a)
 	{
-		LiNwcGridSystemDestroy((LcNwcGridSystem__Handle*)(*(long*)(nint)a));
+		LiNwcGridSystemDestroy((LcNwcGridSystem__Handle*)(*(long*)a));
 	}
 
 	internal static unsafe GridSystemNative* CreateGridSystem(GridSystemNative* a, char* label, double* origin, double* x_axis, double* y_axis)
 	{
-		*(long*)(nint)a = (long)LiNwcGridSystemCreate(label, origin, x_axis, y_axis);
+		*(long*)a = (long)LiNwcGridSystemCreate(label, origin, x_axis, y_axis);
 		return a;
 	}
 
 	internal static unsafe void SetDataLinearFloat(DataNative* a, double value)
 	{
-		LiNwcDataSetLinearFloat((LcNwcData__Handle*)(*(long*)(nint)a), value);
+		LiNwcDataSetLinearFloat((LcNwcData__Handle*)(*(long*)a), value);
 	}
 
 	internal static unsafe void SetAttributeName(LcNwcAttribute* a, char* name)
 	{
-		LiNwcAttributeSetName((LcNwcAttribute__Handle*)(*(long*)(nint)a), name);
+		LiNwcAttributeSetName((LcNwcAttribute__Handle*)(*(long*)a), name);
 	}
 
 	internal static unsafe void AddAttributeToScene(SceneNative* a, LcNwcAttribute__Handle* attribute)
 	{
-		LiNwcSceneAddAttribute((LcNwcScene__Handle*)(*(long*)(nint)a), attribute);
+		LiNwcSceneAddAttribute((LcNwcScene__Handle*)(*(long*)a), attribute);
 	}
 
 	internal static unsafe void SetGroupCollection(GroupNative* a, [MarshalAs(UnmanagedType.U1)] bool b)
 	{
-		LiNwcGroupSetCollection((LcNwcGroup__Handle*)(*(long*)(nint)a), b);
+		LiNwcGroupSetCollection((LcNwcGroup__Handle*)(*(long*)a), b);
 	}
 
 	internal static unsafe void SetGraduatedBackground(SceneNative* a, double* colour1, double* colour2)
 	{
-		LiNwcSceneSetGraduatedBackground((LcNwcScene__Handle*)(*(long*)(nint)a), colour1, colour2);
+		LiNwcSceneSetGraduatedBackground((LcNwcScene__Handle*)(*(long*)a), colour1, colour2);
 	}
 
 	internal static unsafe LcNwcView__Handle* GetViewHandle(ViewNative* a)
 	{
-		return (LcNwcView__Handle*)(*(long*)(nint)a);
+		return (LcNwcView__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe void SetSceneCurrentView(SceneNative* a, LcNwcView__Handle* view)
 	{
-		LiNwcSceneSetCurrentView((LcNwcScene__Handle*)(*(long*)(nint)a), view);
+		LiNwcSceneSetCurrentView((LcNwcScene__Handle*)(*(long*)a), view);
 	}
 
 	internal static unsafe void SetViewRenderStyle(ViewNative* a, LtNwcRenderStyle__tag style)
 	{
-		LiNwcViewSetRenderStyle((LcNwcView__Handle*)(*(long*)(nint)a), style);
+		LiNwcViewSetRenderStyle((LcNwcView__Handle*)(*(long*)a), style);
 	}
 
 	internal static unsafe LcNwcSavedView__Handle* GetSavedViewHandle(SavedViewNative* a)
 	{
-		return (LcNwcSavedView__Handle*)(*(long*)(nint)a);
+		return (LcNwcSavedView__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe LcNwcView__Handle* PeekViewHandle(ViewNative* a)
 	{
-		return (LcNwcView__Handle*)(*(long*)(nint)a);
+		return (LcNwcView__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe void SetViewWorldUpVector(ViewNative* a, double x, double y, double z)
 	{
-		LiNwcViewSetWorldUpVector((LcNwcView__Handle*)(*(long*)(nint)a), x, y, z);
+		LiNwcViewSetWorldUpVector((LcNwcView__Handle*)(*(long*)a), x, y, z);
 	}
 
 	internal static unsafe void DescribeSceneXRef(SceneNative* a, char* xref_name, char* resolved_name)
 	{
-		LiNwcSceneDescribeXRef((LcNwcScene__Handle*)(*(long*)(nint)a), xref_name, resolved_name);
+		LiNwcSceneDescribeXRef((LcNwcScene__Handle*)(*(long*)a), xref_name, resolved_name);
 	}
 
 	/// <summary>
@@ -805,30 +805,30 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NodeNative* AssignNode(NodeNative* a, NodeNative* other)
 	{
-		LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)(nint)a));
-		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)(nint)other);
-		*(long*)(nint)a = (long)((ulong)LiNwcNodeCreateRef(ptr));
+		LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)a));
+		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)other);
+		*(long*)a = (long)LiNwcNodeCreateRef(ptr);
 		return a;
 	}
 
 	internal static unsafe LcNwcTransform__Handle* PeekTransformHandle(LcNwcTransform* a)
 	{
-		return (LcNwcTransform__Handle*)(*(long*)(nint)a);
+		return (LcNwcTransform__Handle*)(*(long*)a);
 	}
 
 	internal static unsafe void ApplySceneTransform(SceneNative* a, LcNwcTransform__Handle* transform)
 	{
-		LiNwcSceneApplyTransform((LcNwcScene__Handle*)(*(long*)(nint)a), transform);
+		LiNwcSceneApplyTransform((LcNwcScene__Handle*)(*(long*)a), transform);
 	}
 
 	internal static unsafe void SetSceneLinearUnits(SceneNative* a, LtNwcLinearUnits__tag units)
 	{
-		LiNwcSceneSetLinearUnits((LcNwcScene__Handle*)(*(long*)(nint)a), units);
+		LiNwcSceneSetLinearUnits((LcNwcScene__Handle*)(*(long*)a), units);
 	}
 
 	internal static unsafe void SetSceneWorldUpVector(SceneNative* a, double x, double y, double z)
 	{
-		LiNwcSceneSetWorldUpVector((LcNwcScene__Handle*)(*(long*)(nint)a), x, y, z);
+		LiNwcSceneSetWorldUpVector((LcNwcScene__Handle*)(*(long*)a), x, y, z);
 	}
 
 	internal static unsafe void FreeMemory(void* p)
@@ -844,17 +844,17 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe LcNwcPropertyAttribute* ReassignPropertyAttribute(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute* A_0)
 	{
-		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
 	internal static unsafe LcNwcAutodeskMaterial* ReassignAutodeskMaterial(LcNwcAutodeskMaterial* a, LcNwcAutodeskMaterial* A_0)
 	{
-		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)A_0);
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
@@ -865,36 +865,36 @@ internal partial class Module1
 
 	internal static unsafe LcNwcAutodeskMaterial* CreateAutodeskMaterial(LcNwcAutodeskMaterial* a)
 	{
-		*(long*)(nint)a = (long)((ulong)LiNwcAutodeskMaterialCreate());
+		*(long*)a = (long)LiNwcAutodeskMaterialCreate();
 		return a;
 	}
 
 	internal static unsafe LcNwcAttribute* ReassignAttribute(LcNwcAttribute* a, LcNwcAttribute* other)
 	{
-		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)(nint)a));
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)(nint)other);
-		*(long*)(nint)a = (long)((ulong)LiNwcAttributeCreateRef(ptr));
+		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)other);
+		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
 	internal static unsafe void SetMaterialAsset(LcNwcAutodeskMaterial* a, LcNwcAutodeskAsset__Handle* asset)
 	{
-		LiNwcAutodeskMaterialSetMaterialAsset((LcNwcAutodeskMaterial__Handle*)(*(long*)(nint)a), asset);
+		LiNwcAutodeskMaterialSetMaterialAsset((LcNwcAutodeskMaterial__Handle*)(*(long*)a), asset);
 	}
 
 	internal static unsafe void SetMaterialEmissiveColor(LcNwcMaterial* a, double r, double g, double b)
 	{
-		LiNwcMaterialSetEmissiveColor((LcNwcMaterial__Handle*)(*(long*)(nint)a), r, g, b);
+		LiNwcMaterialSetEmissiveColor((LcNwcMaterial__Handle*)(*(long*)a), r, g, b);
 	}
 
 	internal static unsafe void SetMaterialShininess(LcNwcMaterial* a, double t)
 	{
-		LiNwcMaterialSetShininess((LcNwcMaterial__Handle*)(*(long*)(nint)a), t);
+		LiNwcMaterialSetShininess((LcNwcMaterial__Handle*)(*(long*)a), t);
 	}
 
 	internal static unsafe void SetMaterialAmbientColor(LcNwcMaterial* a, double r, double g, double b)
 	{
-		LiNwcMaterialSetAmbientColor((LcNwcMaterial__Handle*)(*(long*)(nint)a), r, g, b);
+		LiNwcMaterialSetAmbientColor((LcNwcMaterial__Handle*)(*(long*)a), r, g, b);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -907,17 +907,17 @@ internal partial class Module1
 
 	internal static unsafe void SetDataName(DataNative* a, char* user_name, sbyte* internal_name)
 	{
-		LiNwcDataSetName((LcNwcData__Handle*)(*(long*)(nint)a), user_name, internal_name);
+		LiNwcDataSetName((LcNwcData__Handle*)(*(long*)a), user_name, internal_name);
 	}
 
 	internal static unsafe void SetDataVolumeFloat(DataNative* a, double value)
 	{
-		LiNwcDataSetVolumeFloat((LcNwcData__Handle*)(*(long*)(nint)a), value);
+		LiNwcDataSetVolumeFloat((LcNwcData__Handle*)(*(long*)a), value);
 	}
 
 	internal static unsafe void SetDataAreaFloat(DataNative* a, double value)
 	{
-		LiNwcDataSetAreaFloat((LcNwcData__Handle*)(*(long*)(nint)a), value);
+		LiNwcDataSetAreaFloat((LcNwcData__Handle*)(*(long*)a), value);
 	}
 
 	internal static unsafe ValvaBex.TimingTracker* StartTimingTracker(ValvaBex.TimingTracker* a, char* message)
@@ -937,12 +937,12 @@ internal partial class Module1
 	{
 		// Reads only the first double of the vector, which is its x component if the layout is x,
 		// y, z.
-		return *(double*)(nint)a;
+		return *(double*)a;
 	}
 
 	internal static unsafe double ReadPos3FirstValue(LcLPos3f* a)
 	{
-		return *(double*)(nint)a;
+		return *(double*)a;
 	}
 
 	internal static unsafe LcLMatrix3f* SetMatrix3Rotation(LcLMatrix3f* a, LcLRotation3f* rotation)
@@ -955,7 +955,7 @@ internal partial class Module1
 	{
 		// The projection is read from the first 4 bytes of the camera object, which ties this to
 		// that field's layout.
-		return (LcNvCamera.Projection)(*(int*)(nint)a);
+		return (LcNvCamera.Projection)(*(int*)a);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1000,7 +1000,7 @@ internal partial class Module1
 	{
 		// The cast throws if the target is not an ExternalEvent, and gives null when the handle
 		// was allocated without a target.
-		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		IntPtr intPtr = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		return (global::Autodesk.Revit.UI.ExternalEvent)gCHandle.Target;
 	}
@@ -1008,7 +1008,7 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe global::Autodesk.Revit.UI.ExternalEvent ReadExternalEventHandle(ExternalEventHandle* a)
 	{
-		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		IntPtr intPtr = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		return (global::Autodesk.Revit.UI.ExternalEvent)gCHandle.Target;
 	}
@@ -1019,7 +1019,7 @@ internal partial class Module1
 	{
 		// Retargets the existing handle instead of allocating a new one, so the slot must already
 		// hold a live handle from AllocExternalEventHandle.
-		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		IntPtr intPtr = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		gCHandle.Target = t;
 		return a;
@@ -1032,10 +1032,10 @@ internal partial class Module1
 		// The stored value is the GCHandle's IntPtr form, so it converts straight back to the
 		// handle; calling this twice on the same slot, or on a zero slot, fails because the handle
 		// is no longer allocated.
-		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		IntPtr intPtr = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		gCHandle.Free();
-		*(long*)(nint)a = 0L;
+		*(long*)a = 0L;
 	}
 
 	/// <summary>
@@ -1046,14 +1046,14 @@ internal partial class Module1
 	internal static unsafe ExternalEventHandle* AllocExternalEventHandle(ExternalEventHandle* a, global::Autodesk.Revit.UI.ExternalEvent t)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(t);
-		*(long*)(nint)a = (long)intPtr.ToPointer();
+		*(long*)a = (long)intPtr.ToPointer();
 		return a;
 	}
 
 	[SecuritySafeCritical]
 	internal static unsafe global::Autodesk.Revit.UI.UIApplication GetUIApplicationFromHandle(UIApplicationHandle* a)
 	{
-		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		IntPtr intPtr = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		return (global::Autodesk.Revit.UI.UIApplication)gCHandle.Target;
 	}
@@ -1064,7 +1064,7 @@ internal partial class Module1
 	{
 		// Requires a slot filled by AllocUIApplicationHandle; the handle value is kept and only
 		// its target changes.
-		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		IntPtr intPtr = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		gCHandle.Target = t;
 		return a;
@@ -1076,10 +1076,10 @@ internal partial class Module1
 	{
 		// Same rule as the event handle: free once, then zero the slot so later reads see zero
 		// rather than a stale handle value.
-		IntPtr intPtr = new IntPtr(*(long*)(nint)a);
+		IntPtr intPtr = new IntPtr(*(long*)a);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		gCHandle.Free();
-		*(long*)(nint)a = 0L;
+		*(long*)a = 0L;
 	}
 
 	[SecuritySafeCritical]
@@ -1090,7 +1090,7 @@ internal partial class Module1
 		// object is known; SetUIApplicationHandle later fills it in, and
 		// GetUIApplicationFromHandle returns null until then.
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-		*(long*)(nint)a = (long)intPtr.ToPointer();
+		*(long*)a = (long)intPtr.ToPointer();
 		return a;
 	}
 

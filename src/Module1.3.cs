@@ -63,19 +63,14 @@ partial class Module1
     /// Compares one 16-bit char only, not whole strings.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool AreCharsEqual(char* _Left, char* _Right) => (int)*(ushort*) _Left == (int)*(ushort*) _Right;
+    internal unsafe static bool AreCharsEqual(char* _Left, char* _Right) => *(ushort*) _Left == *(ushort*) _Right;
 
     internal unsafe static char* AsCharPointer(char* _Ptr) => _Ptr;
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsNullOrEmptyString(char* s)
     {
-      int num;
-      if (s != null && (int)*(ushort*) s != 0)
-        num = 0;
-      else
-        num = 1;
-      return num != 0;
+      return s == null || *(ushort*) s == 0;
     }
 
     internal unsafe static int GetSceneChildCount(SceneNative* self) => Module1.LiNwcSceneGetNumChildren((LcNwcScene__Handle*)*(ulong*) self);
@@ -92,9 +87,9 @@ partial class Module1
     }
 
     /// <summary>
-    /// Same as AllocateAligned with alignment 1.
+    /// Same as AllocateAligned with the x64_LargePage alignment.
     /// </summary>
-    internal unsafe static void* AllocateMemory(ulong size) => Module1.AllocateAligned(size, (LcUMemory.Alignment) 1, false);
+    internal unsafe static void* AllocateMemory(ulong size) => Module1.AllocateAligned(size, LcUMemory.Alignment.x64_LargePage, false);
 
     internal unsafe static long SendMessage(HWND__* hWnd, uint Msg, ulong wParam, long lParam) => Module1.SendMessageW(hWnd, Msg, wParam, lParam);
 
@@ -119,7 +114,7 @@ partial class Module1
     /// <summary>
     /// Passes a fixed size of 16 to FreeAligned whatever block is freed.
     /// </summary>
-    internal unsafe static void FreeMemoryBlock(void* p) => Module1.FreeAligned(p, 16UL, (LcUMemory.Alignment) 1);
+    internal unsafe static void FreeMemoryBlock(void* p) => Module1.FreeAligned(p, 16UL, LcUMemory.Alignment.x64_LargePage);
 
     internal unsafe static LcOaPathLinkImplicitFragPathIt*
       ResetPathIterator(LcOaPathLinkImplicitFragPathIt* self)
@@ -153,7 +148,7 @@ partial class Module1
       return self;
     }
 
-    internal unsafe static void AddSchemaField(SchemaFieldPtrVector* self, LcUSchemaField* x) => Module1.AppendPointer((LcUVoidPtrVector*) self, (void*) Module1.ConstructSchemaField(x));
+    internal unsafe static void AddSchemaField(SchemaFieldPtrVector* self, LcUSchemaField* x) => Module1.AppendPointer((LcUVoidPtrVector*) self, Module1.ConstructSchemaField(x));
 
     internal unsafe static LcUSchemaField** GetSchemaFieldBegin(SchemaFieldPtrVector* self) => *(LcUSchemaField***) self;
 
@@ -166,7 +161,7 @@ partial class Module1
     /// </summary>
     internal unsafe static void AddWideString(WideStringPtrVector* self, LcUWideString* x)
     {
-      LcUWideString* allocated = (LcUWideString*) Module1.AllocateAligned(8UL, (LcUMemory.Alignment) 1, false);
+      LcUWideString* allocated = (LcUWideString*) Module1.AllocateAligned(8UL, LcUMemory.Alignment.x64_LargePage, false);
       bool flag = false;
       LcUWideString* u;
       try
@@ -189,10 +184,10 @@ partial class Module1
         // FreeRawMemory through the unwind helper so the 8 bytes are released before the
         // exception propagates.
         if (!flag)
-          Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>) &Module1.FreeRawMemory, (void*) allocated);
+          Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>) &Module1.FreeRawMemory, allocated);
       }
       // Runs only on the success path, so the vector never receives a partly built wrapper.
-      Module1.AppendPointer((LcUVoidPtrVector*) self, (void*) u);
+      Module1.AppendPointer((LcUVoidPtrVector*) self, u);
     }
 
     internal unsafe static LcNwcGeomStream__Handle* GetGeometryStreamHandle(LcNwcGeometryStream* self) => *(LcNwcGeomStream__Handle**) self;
@@ -686,7 +681,7 @@ partial class Module1
     /// <summary>
     /// Sentinel value that ReplaceSentinelWithZero turns into 0.
     /// </summary>
-    internal static ushort GetInvalidCharValue() => 65535;
+    internal static ushort GetInvalidCharValue() => ushort.MaxValue;
 
     /// <summary>
     /// 65535 (see GetInvalidCharValue) is the sentinel; it reads back as 0, and any other value
@@ -694,18 +689,14 @@ partial class Module1
     /// </summary>
     internal unsafe static ushort ReplaceSentinelWithZero(ushort* _Meta)
     {
-      ushort num1 = *_Meta;
-      ushort num2;
-      if ((int) num1 == (int) ushort.MaxValue)
-        num2 = (ushort) 0;
-      else
-        num2 = num1;
-      ushort num3 = num2;
-      return num3;
+      ushort value = *_Meta;
+      if (value == ushort.MaxValue)
+        return 0;
+      return value;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool AreUshortsEqual(ushort* _Left, ushort* _Right) => (int)*_Left == (int)*_Right;
+    internal unsafe static bool AreUshortsEqual(ushort* _Left, ushort* _Right) => *_Left == *_Right;
 
     internal unsafe static ushort GetCharCode(char* _Ch) => *(ushort*) _Ch;
 
@@ -719,21 +710,14 @@ partial class Module1
     /// </summary>
     internal static int ComputeOpenModeFlags(int _Mode)
     {
-      int num1 = 0;
-      int num2;
-      if ((_Mode & 1) != 0)
-        num2 = num1;
-      else
-        num2 = 4;
-      int num3 = num2;
-      int num4 = num1 | num3;
+      int flags = (_Mode & 1) != 0 ? 0 : 4;
       if ((_Mode & 2) == 0)
-        num4 |= 2;
+        flags |= 2;
       if ((_Mode & 8) != 0)
-        num4 |= 8;
+        flags |= 8;
       if ((_Mode & 4) != 0)
-        num4 |= 16;
-      return num4;
+        flags |= 16;
+      return flags;
     }
 
     /// <summary>
@@ -816,10 +800,10 @@ partial class Module1
       TryGetChoiceProperty(LcOglProteinAsset* oglasset, char* name, int* value)
     {
       LcOglProteinProperty* oglPropertyPtr = Module1.FindAssetProperty(oglasset, name);
-      if (oglPropertyPtr == null || Module1.GetPropertyType((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Choice)
+      if (oglPropertyPtr == null || Module1.GetPropertyType(oglPropertyPtr) != LcOglProteinProperty.Type.Choice)
         return;
       // The first int stored in the choice list is taken as the value.
-      LcOglProteinProperty.LcOglProteinChoiceList* oglProteinChoiceListPtr = Module1.GetPropertyChoiceList((LcOglProteinProperty*) oglPropertyPtr);
+      LcOglProteinProperty.LcOglProteinChoiceList* oglProteinChoiceListPtr = Module1.GetPropertyChoiceList(oglPropertyPtr);
       *value = *(int*) oglProteinChoiceListPtr;
     }
 
@@ -830,9 +814,9 @@ partial class Module1
       TryGetIntProperty(LcOglProteinAsset* oglasset, char* name, int* value)
     {
       LcOglProteinProperty* oglPropertyPtr = Module1.FindAssetProperty(oglasset, name);
-      if (oglPropertyPtr == null || Module1.GetPropertyType((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Integer)
+      if (oglPropertyPtr == null || Module1.GetPropertyType(oglPropertyPtr) != LcOglProteinProperty.Type.Integer)
         return;
-      *value = Module1.GetPropertyInteger((LcOglProteinProperty*) oglPropertyPtr);
+      *value = Module1.GetPropertyInteger(oglPropertyPtr);
     }
 
     /// <summary>
@@ -842,9 +826,9 @@ partial class Module1
       TryGetDoubleProperty(LcOglProteinAsset* oglasset, char* name, double* value)
     {
       LcOglProteinProperty* oglPropertyPtr = Module1.FindAssetProperty(oglasset, name);
-      if (oglPropertyPtr == null || Module1.GetPropertyType((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Scalar)
+      if (oglPropertyPtr == null || Module1.GetPropertyType(oglPropertyPtr) != LcOglProteinProperty.Type.Scalar)
         return;
-      *value = Module1.GetPropertyFloat((LcOglProteinProperty*) oglPropertyPtr);
+      *value = Module1.GetPropertyFloat(oglPropertyPtr);
     }
 
     /// <summary>
@@ -854,9 +838,9 @@ partial class Module1
       TryGetBoolProperty(LcOglProteinAsset* oglasset, char* name, bool* value)
     {
       LcOglProteinProperty* oglPropertyPtr = Module1.FindAssetProperty(oglasset, name);
-      if (oglPropertyPtr == null || Module1.GetPropertyType((LcOglProteinProperty*) oglPropertyPtr) != LcOglProteinProperty.Type.Boolean)
+      if (oglPropertyPtr == null || Module1.GetPropertyType(oglPropertyPtr) != LcOglProteinProperty.Type.Boolean)
         return;
-      *value = Module1.GetPropertyBoolean((LcOglProteinProperty*) oglPropertyPtr);
+      *value = Module1.GetPropertyBoolean(oglPropertyPtr);
     }
 
     internal unsafe static LcNwcDistantLight__Handle* GetDistantLightHandle(LcNwcDistantLight* self) => *(LcNwcDistantLight__Handle**) self;
@@ -1006,7 +990,7 @@ partial class Module1
       for (LcNwcPropertyAttribute* p = v[0]; p != v[1]; ++p)
         Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*) *(long*) p);
       if (v[0] != null)
-        Module1.delete((void*) v[0], (ulong) (v[2] - v[0]) * 8UL);
+        Module1.delete(v[0], (ulong) (v[2] - v[0]) * 8UL);
       v[0] = buffer;
       v[1] = buffer + count + 1;
       v[2] = buffer + capacity;
@@ -1018,7 +1002,7 @@ partial class Module1
     /// </summary>
     internal unsafe static LcOglProteinAsset* CreateProteinAssetWithSchema(Autodesk.Revit.DB.Visual.Asset asset, string schemaName)
     {
-      LcOglProteinAsset* oglasset = (LcOglProteinAsset*) Module1.AllocateAligned(8UL, (LcUMemory.Alignment) 1, false);
+      LcOglProteinAsset* oglasset = (LcOglProteinAsset*) Module1.AllocateAligned(8UL, LcUMemory.Alignment.x64_LargePage, false);
       *(long*) oglasset = 0L;
       fixed (char* schema = schemaName)
         Module1.SetAssetSchema(oglasset, schema);

@@ -32,13 +32,13 @@ internal unsafe partial class Module1
 
     internal static void DestroyExceptionPtr(exception_ptr* a)
     {
-        __ExceptionPtrDestroy((void*)a);
+        __ExceptionPtrDestroy(a);
     }
 
     [SpecialName]
     internal static exception_ptr* CopyExceptionPtr(exception_ptr* a, exception_ptr* _Rhs)
     {
-        __ExceptionPtrCopy((void*)a, (void*)_Rhs);
+        __ExceptionPtrCopy(a, _Rhs);
         return a;
     }
 
@@ -534,7 +534,7 @@ internal unsafe partial class Module1
 
     internal static ulong GetDeMaxSize(DeBlock* a)
     {
-        return 9223372036854775807UL;
+        return (ulong)long.MaxValue;
     }
 
     /// <summary>
@@ -648,12 +648,12 @@ internal unsafe partial class Module1
         if ((_Flags & 1u) != 0u)
         {
             if ((_Flags & 4u) == 0u)
-                FreeAligned((void*)a, 8UL, LcUMemory.Alignment.x64_LargePage);
+                FreeAligned(a, 8UL, LcUMemory.Alignment.x64_LargePage);
             else
-                delete((void*)a, 8UL);
+                delete(a, 8UL);
         }
 
-        return (void*)a;
+        return a;
     }
 
     internal static ExceptionBoxed* IdentityExceptionBoxed(ExceptionBoxed* a)
@@ -719,7 +719,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static sbyte* MoveBytes(sbyte* _First1, sbyte* _First2, ulong _Count)
     {
-        return (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
+        return (sbyte*)memmove(_First1, _First2, _Count);
     }
 
     internal static EwBlock* IdentityEwBlock(EwBlock* _Val)
@@ -743,7 +743,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static char* wmemmove(char* _S1, char* _S2, ulong _N)
     {
-        return (char*)memmove((void*)_S1, (void*)_S2, _N * 2UL);
+        return (char*)memmove(_S1, _S2, _N * 2UL);
     }
 
     /// <summary>
@@ -751,12 +751,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static char* MoveWideCharsRange(char* _First1, char* _First2, ulong _Count)
     {
-        return (char*)memmove((void*)_First1, (void*)_First2, _Count * 2UL);
+        return (char*)memmove(_First1, _First2, _Count * 2UL);
     }
 
     internal static ulong GetChunkMaxSize(Chunk* A_0)
     {
-        return 9223372036854775807UL;
+        return (ulong)long.MaxValue;
     }
 
     internal static Chunk* EsBlockAsChunk(EsBlock* a)
@@ -780,7 +780,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static ulong WideByteCount(ulong _Count)
     {
-        if (_Count > 9223372036854775807UL)
+        if (_Count > (ulong)long.MaxValue)
         {
             ThrowLengthError(null);
         }
@@ -790,7 +790,7 @@ internal unsafe partial class Module1
 
     internal static char* AllocateWideChars(Chunk* _Al, ulong _Count)
     {
-        if (_Count > 9223372036854775807UL)
+        if (_Count > (ulong)long.MaxValue)
         {
             ThrowLengthError(null);
         }
@@ -888,8 +888,8 @@ internal unsafe partial class Module1
     {
         LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
         if ((_Flags & 1u) != 0u)
-            delete((void*)a, 8UL);
-        return (void*)a;
+            delete(a, 8UL);
+        return a;
     }
 
     internal static void ReleasePropertyAttribute(LcNwcPropertyAttribute* a)
@@ -913,8 +913,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static LcUErrorLogStream CreateErrorLogStream()
     {
-        LcUErrorLogStream _temp = default(LcUErrorLogStream);
-        return _temp;
+        return default(LcUErrorLogStream);
     }
 
     /// <summary>
@@ -1023,8 +1022,8 @@ internal unsafe partial class Module1
     {
         DestroyGeometryNode(a);
         if ((_Flags & 1u) != 0u)
-            delete((void*)a, 16UL);
-        return (void*)a;
+            delete(a, 16UL);
+        return a;
     }
 
     internal static TreeIterator* ResetTreeIterator(TreeIterator* a)
@@ -1082,8 +1081,8 @@ internal unsafe partial class Module1
     {
         LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)a));
         if ((_Flags & 1u) != 0u)
-            delete((void*)a, 8UL);
-        return (void*)a;
+            delete(a, 8UL);
+        return a;
     }
 
     internal static TreeKey* IdentityTreeKey(TreeKey* _Val)
@@ -1219,7 +1218,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void DeallocateTreeNode(TreeAllocator* _Al, TreeNode* _Ptr)
     {
-        delete((void*)_Ptr, 48UL);
+        delete(_Ptr, 48UL);
     }
 
     internal static TreeCompare* IdentityTreeCompare(TreeCompare* _Arg)
@@ -1349,7 +1348,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateTreeNodeAlt(TreeAllocator* _Al, TreeNode* _Ptr)
     {
-        delete((void*)_Ptr, 48UL);
+        delete(_Ptr, 48UL);
     }
 
     internal static void DestroyTreeNodePointerRef(TreeNode** _Obj)
@@ -1521,8 +1520,8 @@ internal unsafe partial class Module1
     {
         LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
         if ((_Flags & 1u) != 0u)
-            delete((void*)a, 8UL);
-        return (void*)a;
+            delete(a, 8UL);
+        return a;
     }
 
     /// <summary>
@@ -1661,7 +1660,7 @@ internal unsafe partial class Module1
         LcNwcPropertyAttribute* last = *(LcNwcPropertyAttribute**)((long)a + 8L);
         for (LcNwcPropertyAttribute* p = first; p != last; p++)
             LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)p));
-        delete((void*)first, (ulong)(*(long*)((long)a + 16L) - (long)first));
+        delete(first, (ulong)(*(long*)((long)a + 16L) - (long)first));
         *(long*)a = 0L;
         *(long*)((long)a + 8L) = 0L;
         *(long*)((long)a + 16L) = 0L;
