@@ -58,7 +58,7 @@ namespace ValvaBex
 			{
 				if (!flag)
 				{
-					Module1.delete((void*)ptr, 8UL);
+					Module1.delete(ptr, 8UL);
 				}
 			}
 			this.m_data = ptr2;
@@ -71,9 +71,8 @@ namespace ValvaBex
 			// only once.
 			if (ptr != null)
 			{
-				LcNwcAutodeskMaterial* ptr2 = ptr;
-				Module1.LiNwcAttributeDestroy(*(LcNwcAttribute__Handle**)ptr2);
-				Module1.delete((void*)ptr2, 8UL);
+				Module1.LiNwcAttributeDestroy(*(LcNwcAttribute__Handle**)ptr);
+				Module1.delete(ptr, 8UL);
 				this.m_data = null;
 			}
 		}
@@ -133,7 +132,7 @@ namespace ValvaBex
 			{
 				if (!flag)
 				{
-					Module1.delete((void*)ptr, 8UL);
+					Module1.delete(ptr, 8UL);
 				}
 			}
 			this.m_data = ptr2;
@@ -144,9 +143,8 @@ namespace ValvaBex
 			LcNwcTransform* ptr = this.m_data;
 			if (ptr != null)
 			{
-				LcNwcTransform* ptr2 = ptr;
-				Module1.LiNwcAttributeDestroy(*(LcNwcAttribute__Handle**)ptr2);
-				Module1.delete((void*)ptr2, 8UL);
+				Module1.LiNwcAttributeDestroy(*(LcNwcAttribute__Handle**)ptr);
+				Module1.delete(ptr, 8UL);
 				this.m_data = null;
 			}
 		}
@@ -206,7 +204,7 @@ namespace ValvaBex
 			{
 				if (!flag)
 				{
-					Module1.delete((void*)ptr, 8UL);
+					Module1.delete(ptr, 8UL);
 				}
 			}
 			this.m_data = ptr2;
@@ -217,9 +215,8 @@ namespace ValvaBex
 			LcNwcURLAttribute* ptr = this.m_data;
 			if (ptr != null)
 			{
-				LcNwcURLAttribute* ptr2 = ptr;
-				Module1.LiNwcAttributeDestroy(*(LcNwcAttribute__Handle**)ptr2);
-				Module1.delete((void*)ptr2, 8UL);
+				Module1.LiNwcAttributeDestroy(*(LcNwcAttribute__Handle**)ptr);
+				Module1.delete(ptr, 8UL);
 				this.m_data = null;
 			}
 		}
@@ -283,7 +280,7 @@ namespace ValvaBex
 			{
 				if (!flag)
 				{
-					Module1.delete((void*)ptr, 8UL);
+					Module1.delete(ptr, 8UL);
 				}
 			}
 			this.m_data = ptr2;
@@ -294,9 +291,8 @@ namespace ValvaBex
 			GuidNative* ptr = this.m_data;
 			if (ptr != null)
 			{
-				GuidNative* ptr2 = ptr;
-				Module1.LiNwcGuidDestroy(*(LcNwcGuid__Handle**)ptr2);
-				Module1.delete((void*)ptr2, 8UL);
+				Module1.LiNwcGuidDestroy(*(LcNwcGuid__Handle**)ptr);
+				Module1.delete(ptr, 8UL);
 				this.m_data = null;
 			}
 		}
@@ -318,10 +314,10 @@ namespace ValvaBex
 
 		private Autodesk.Revit.DB.Element m_element;
 
-		public RevitWarning(string warning, Autodesk.Revit.DB.Element id)
+		public RevitWarning(string warning, Autodesk.Revit.DB.Element element)
 		{
 			this.m_message = warning;
-			this.m_element = id;
+			this.m_element = element;
 		}
 
 		/// <summary>
@@ -330,23 +326,19 @@ namespace ValvaBex
 		/// </summary>
 		public string GetMessage()
 		{
-			string text = this.m_message;
+			string message = this.m_message;
 			Autodesk.Revit.DB.Element element = this.m_element;
 			if (element != null)
 			{
-				string text2 = " (";
-				int integerValue = this.m_element.Id.IntegerValue;
-				string text3 = string.Concat(new object[] { " #", integerValue, text2 });
-				text = text + text3 + element.GetType().Name;
+				message = message + " #" + element.Id.IntegerValue + " (" + element.GetType().Name;
 				string name = this.m_element.Name;
 				if (name != null)
 				{
-					string text4 = " \"" + name;
-					text = text + text4 + '"';
+					message = message + " \"" + name + '"';
 				}
-				text += ")\n";
+				message += ")\n";
 			}
-			return text;
+			return message;
 		}
 
 		public Autodesk.Revit.DB.Element GetElement()
@@ -418,7 +410,7 @@ namespace ValvaBex
 			if (ptr != null)
 			{
 				Module1.LiNwcDataDestroy((LcNwcData__Handle*)(*(long*)ptr));
-				Module1.delete((void*)ptr, 8UL);
+				Module1.delete(ptr, 8UL);
 				this.m_data = null;
 			}
 		}
@@ -509,18 +501,8 @@ namespace ValvaBex
 			this.m_element_ids = new List<ElementItem>();
 			this.m_common_data = new SortedDictionary<string, List<NamedData>>();
 			this.m_type_id = element.GetTypeId();
-			int num;
 			// An element that is itself an ElementType is flagged as a type object.
-			if (element as Autodesk.Revit.DB.ElementType != null)
-			{
-				num = 1;
-			}
-			else
-			{
-				num = 0;
-			}
-			int num2 = num;
-			this.m_isTypeObj = num2 != 0;
+			this.m_isTypeObj = element is Autodesk.Revit.DB.ElementType;
 			this.resolved = false;
 			this.CheckHostRef(element);
 			this.CheckColumnLength(element);
@@ -573,8 +555,7 @@ namespace ValvaBex
 		/// </summary>
 		public void AddProperty(NamedData propData)
 		{
-			int num = this.m_all_props.Count<KeyValuePair<string, NamedData>>();
-			propData.m_prop_order = num;
+			propData.m_prop_order = this.m_all_props.Count;
 			this.m_all_props[propData.m_public_name] = propData;
 		}
 
@@ -657,7 +638,7 @@ namespace ValvaBex
 		/// </summary>
 		private void BuildPropertySet(string setName, string tabName)
 		{
-			bool flag = this.m_common_data.ContainsKey(tabName);
+			bool groupExists = this.m_common_data.ContainsKey(tabName);
 			using (IEnumerator<KeyValuePair<string, NamedData>> enumerator = this.m_all_props.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
@@ -665,15 +646,14 @@ namespace ValvaBex
 					KeyValuePair<string, NamedData> keyValuePair = enumerator.Current;
 					if (keyValuePair.Key.EndsWith(setName))
 					{
-						if (!flag)
+						if (!groupExists)
 						{
 							this.m_common_data.Add(tabName, new List<NamedData>());
-							flag = true;
+							groupExists = true;
 						}
 						NamedData value = keyValuePair.Value;
 						string publicName = value.m_public_name;
-						string text = publicName.Substring(0, publicName.Length - setName.Length);
-						value.m_public_name = text;
+						value.m_public_name = publicName.Substring(0, publicName.Length - setName.Length);
 						value.m_assigned = true;
 						this.m_common_data[tabName].Add(value);
 					}
@@ -689,28 +669,26 @@ namespace ValvaBex
 		private string BuildParameterName(Autodesk.Revit.DB.Parameter param)
 		{
 			Autodesk.Revit.DB.Definition definition = param.Definition;
-			string text;
+			string name;
 			Autodesk.Revit.DB.InternalDefinition internalDefinition = definition as Autodesk.Revit.DB.InternalDefinition;
 			if (internalDefinition != null && internalDefinition.BuiltInParameter != Autodesk.Revit.DB.BuiltInParameter.INVALID)
 			{
-				text = param.Id.ToString();
+				name = param.Id.ToString();
 			}
 			else if (definition.ParameterGroup != Autodesk.Revit.DB.BuiltInParameterGroup.INVALID)
 			{
-				string text2 = definition.ParameterGroup.ToString();
-				text = definition.Name + "_" + text2;
+				name = definition.Name + "_" + definition.ParameterGroup.ToString();
 			}
 			else
 			{
-				text = definition.Name;
+				name = definition.Name;
 			}
-			return "lcldrevit_parameter_" + text;
+			return "lcldrevit_parameter_" + name;
 		}
 
 		private unsafe void AddData(string defName, string intName, NativeData* data, Autodesk.Revit.DB.BuiltInParameterGroup paramGroup)
 		{
-			NamedData namedData = new NamedData(defName, intName, data, paramGroup);
-			this.AddProperty(namedData);
+			this.AddProperty(new NamedData(defName, intName, data, paramGroup));
 		}
 
 		/// <summary>
@@ -799,7 +777,7 @@ namespace ValvaBex
 				if (!stored)
 				{
 					Module1.LiNwcDataDestroy(handle);
-					Module1.delete((void*)data, 8UL);
+					Module1.delete(data, 8UL);
 					continue;
 				}
 				this.AddData(definition.Name, this.BuildParameterName(param), data, definition.ParameterGroup);
@@ -930,7 +908,7 @@ namespace ValvaBex
 		/// Revit element classes that the export treats specially.
 		/// </summary>
 		public static Type[] SpecificTypes;
-		public static Tuple<Type, string>[] SpecificTypes2;
+		public static Tuple<Type, string>[] SpecificTypeMembers;
 
 		static TypeHolder()
 		{
@@ -960,7 +938,7 @@ namespace ValvaBex
 			};
 			// Pairs a class with the name of a member to look up on it, such as RoofType on
 			// RoofBase.
-			SpecificTypes2 = new Tuple<Type, string>[] {
+			SpecificTypeMembers = new Tuple<Type, string>[] {
 				new Tuple<Type, string>(typeof(Autodesk.Revit.DB.RoofBase), "RoofType"),
 				new Tuple<Type, string>(typeof(Autodesk.Revit.DB.TextElement), "Symbol")
 			};
@@ -968,13 +946,13 @@ namespace ValvaBex
 
 		/// <summary>
 		/// The type of an element of a class listed here, read from the member that names it: the
-		/// one SpecificTypes2 gives, else the class's name with "Type" (WallType for a Wall). Null
+		/// one SpecificTypeMembers gives, else the class's name with "Type" (WallType for a Wall). Null
 		/// for other classes, or when the member is missing or empty.
 		/// </summary>
 		public static Autodesk.Revit.DB.Element TypeOf(Autodesk.Revit.DB.Element element)
 		{
 			System.Reflection.PropertyInfo member = null;
-			foreach (Tuple<Type, string> pair in SpecificTypes2)
+			foreach (Tuple<Type, string> pair in SpecificTypeMembers)
 			{
 				if (member == null && pair.Item1.IsInstanceOfType(element))
 					member = pair.Item1.GetProperty(pair.Item2);
@@ -1177,26 +1155,26 @@ namespace ValvaBex
 			{
 				return;
 			}
-			string text = this.ReadHeaderItem();
-			if (!string.IsNullOrEmpty(text))
+			string entityName = this.ReadHeaderItem();
+			if (!string.IsNullOrEmpty(entityName))
 			{
 				do
 				{
-					if (string.Equals(text, "FILE_DESCRIPTION", StringComparison.OrdinalIgnoreCase))
+					if (string.Equals(entityName, "FILE_DESCRIPTION", StringComparison.OrdinalIgnoreCase))
 					{
 						this.ParseHeader_Description();
 					}
-					else if (string.Equals(text, "FILE_NAME", StringComparison.OrdinalIgnoreCase))
+					else if (string.Equals(entityName, "FILE_NAME", StringComparison.OrdinalIgnoreCase))
 					{
 						this.ParseHeader_Name();
 					}
-					else if (string.Equals(text, "FILE_SCHEMA", StringComparison.OrdinalIgnoreCase))
+					else if (string.Equals(entityName, "FILE_SCHEMA", StringComparison.OrdinalIgnoreCase))
 					{
 						this.ParseHeader_Schema();
 					}
-					text = this.ReadHeaderItem();
+					entityName = this.ReadHeaderItem();
 				}
-				while (!string.IsNullOrEmpty(text));
+				while (!string.IsNullOrEmpty(entityName));
 			}
 		}
 
@@ -1242,10 +1220,7 @@ namespace ValvaBex
 			{
 				return '\0';
 			}
-			int num = this.m_buffReadPos;
-			char c = this.m_buff[num];
-			this.m_buffReadPos = num + 1;
-			return c;
+			return this.m_buff[this.m_buffReadPos++];
 		}
 
 		/// <summary>
@@ -1309,24 +1284,24 @@ namespace ValvaBex
 				do
 				{
 					stringBuilder.Append(c);
-					string text = stringBuilder.ToString();
-					if (text.EndsWith(toMatch, StringComparison.OrdinalIgnoreCase))
+					string readSoFar = stringBuilder.ToString();
+					if (readSoFar.EndsWith(toMatch, StringComparison.OrdinalIgnoreCase))
 					{
 						return true;
 					}
-					int num = 0;
+					int i = 0;
 					if (0 < failIf.Length)
 					{
 						do
 						{
-							string text2 = failIf[num];
-							if (text.EndsWith(text2, StringComparison.OrdinalIgnoreCase))
+							string failMarker = failIf[i];
+							if (readSoFar.EndsWith(failMarker, StringComparison.OrdinalIgnoreCase))
 							{
 								return false;
 							}
-							num++;
+							i++;
 						}
-						while (num < failIf.Length);
+						while (i < failIf.Length);
 					}
 					c = this.NextCharConsumeComments();
 				}
@@ -1343,9 +1318,9 @@ namespace ValvaBex
 			{
 				do
 				{
-					char c2 = c;
+					char previous = c;
 					c = this.NextChar();
-					if (c2 == '*' && c == '/')
+					if (previous == '*' && c == '/')
 					{
 						return true;
 					}
@@ -1411,7 +1386,7 @@ namespace ValvaBex
 			{
 				throw new Exception();
 			}
-			string text = this.ParseString();
+			string timeStampText = this.ParseString();
 			if (this.NextCharConsumeComments() != ',')
 			{
 				throw new Exception();
@@ -1439,10 +1414,10 @@ namespace ValvaBex
 			this.Authorization = this.ParseString();
 			// TimeStamp is set only when the second field parses as a date. If it does not parse,
 			// the existing value is kept, which is null on a fresh instance.
-			DateTimeOffset now = default(DateTimeOffset);
-			if (DateTimeOffset.TryParse(text, out now))
+			DateTimeOffset timeStamp = default(DateTimeOffset);
+			if (DateTimeOffset.TryParse(timeStampText, out timeStamp))
 			{
-				this.TimeStamp = new DateTimeOffset?(now);
+				this.TimeStamp = timeStamp;
 			}
 		}
 
@@ -1465,12 +1440,12 @@ namespace ValvaBex
 				if (c == '\'')
 				{
 					StringBuilder stringBuilder = new StringBuilder();
-					char c2 = this.NextChar();
-					if (c2 != '\0')
+					char strChar = this.NextChar();
+					if (strChar != '\0')
 					{
 						do
 						{
-							if (c2 == '\'')
+							if (strChar == '\'')
 							{
 								// Looks one character ahead without consuming it, to tell an
 								// escaped quote from the closing one. This reads the buffer
@@ -1483,10 +1458,10 @@ namespace ValvaBex
 								}
 								this.m_buffReadPos = num + 1;
 							}
-							stringBuilder.Append(c2);
-							c2 = this.NextChar();
+							stringBuilder.Append(strChar);
+							strChar = this.NextChar();
 						}
-						while (c2 != '\0');
+						while (strChar != '\0');
 					}
 					return string.Empty;
 				}
@@ -1516,16 +1491,16 @@ namespace ValvaBex
 						return list;
 					}
 					list.Add(this.ParseString());
-					char c2 = this.NextCharConsumeComments();
-					if (c2 != ')')
+					char separator = this.NextCharConsumeComments();
+					if (separator != ')')
 					{
 						// Stops at the first character that is neither ',' nor ')', keeping the
 						// items already read.
-						while (c2 == ',')
+						while (separator == ',')
 						{
 							list.Add(this.ParseString());
-							c2 = this.NextCharConsumeComments();
-							if (c2 == ')')
+							separator = this.NextCharConsumeComments();
+							if (separator == ')')
 							{
 								break;
 							}
