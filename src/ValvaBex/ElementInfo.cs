@@ -118,7 +118,7 @@ public partial class ElementInfo
 
       // Visibility
 
-      isNeedToHide(element);
+      readVisibility(element);
     }
   }
 
@@ -126,7 +126,7 @@ public partial class ElementInfo
   /// Asks the export parameters how objects of this element's class (its category name) are to be
   /// treated, and keeps the answer as this element's visibility.
   /// </summary>
-  unsafe void isNeedToHide(Element element)
+  unsafe void readVisibility(Element element)
   {
     RevitExportParameters* parameters = (RevitExportParameters*)ExporterStates.GetParameters();
     fixed (char* className = m_category)
@@ -139,9 +139,9 @@ public partial class ElementInfo
 
   public string GetName() { return m_name; }
   /// <summary>
-  /// This hides object.GetType(); it returns the element type name, not the runtime type.
+  /// The element type name, not the runtime type.
   /// </summary>
-  public string GetType() { return m_type; }
+  public string GetTypeName() { return m_type; }
   public string GetFamily() { return m_family; }
   public string GetCategory() { return m_category; }
   public int GetCategoryId() { return m_category_id; }
@@ -177,8 +177,8 @@ public partial class ElementInfo
     {
       // Base on IFC name and type if the relevant parameters are present
 
-      string str = GetStringParameter(element, "IfcName");
-      if (!string.IsNullOrEmpty(str)) { m_name = str; }
+      string ifcName = GetStringParameter(element, "IfcName");
+      if (!string.IsNullOrEmpty(ifcName)) { m_name = ifcName; }
 
       string ifcExportAs = GetStringParameter(element, "IfcExportAs");
       if (!string.IsNullOrEmpty(ifcExportAs))

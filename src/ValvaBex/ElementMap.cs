@@ -53,15 +53,15 @@ namespace ValvaBex
     /// </summary>
     private void cleanup()
     {
-      foreach (var kvp in m_map.Values)
+      foreach (var subMap in m_map.Values)
       {
-        foreach (var v in kvp.Values)
+        foreach (var v in subMap.Values)
         {
           if (v != null)
             v.Dispose();
         }
-        if (kvp is System.IDisposable)
-          (kvp as System.IDisposable).Dispose();
+        if (subMap is System.IDisposable)
+          (subMap as System.IDisposable).Dispose();
       }
 
       if (m_map is System.IDisposable)
@@ -71,9 +71,9 @@ namespace ValvaBex
     public override string ToString()
     {
       int size = 0;
-      foreach (var kvp in m_map.Values)
+      foreach (var subMap in m_map.Values)
       {
-        size += kvp.Count;
+        size += subMap.Count;
       }
       return "size=" + size;
     }
@@ -89,8 +89,7 @@ namespace ValvaBex
     public virtual void Add(ElementId eleId, Document doc, T val)
     {
       Dictionary<int, T> subMap = TryGet(doc, true);
-      int _eleId = eleId.IntegerValue;
-      subMap.Add(_eleId, val);
+      subMap.Add(eleId.IntegerValue, val);
     }
 
     public virtual bool TryGetValue(Element ele, ref T val)
@@ -105,8 +104,7 @@ namespace ValvaBex
       Dictionary<int, T> subMap = null;
       if (m_map.TryGetValue(doc, out subMap))
       {
-        int _eleId = eleId.IntegerValue;
-        return subMap.TryGetValue(_eleId, out val);
+        return subMap.TryGetValue(eleId.IntegerValue, out val);
       }
 
       return false;
@@ -117,7 +115,7 @@ namespace ValvaBex
     /// </summary>
     private Dictionary<int, T> TryGet(Document doc, bool create)
     {
-      var subMap = (Dictionary<int, T>) null;
+      Dictionary<int, T> subMap = null;
       if (!m_map.TryGetValue(doc, out subMap))
       {
         if (create)

@@ -127,9 +127,8 @@ namespace ValvaBex
         /// <returns>Whether the export process should be cancelled</returns>
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool IsCanceled() {
-            bool keepGoing = true;
             // Cancelled whenever the progress object no longer reports keep-going.
-            return ( ExporterStates.GetProgress().GetKeepGoing() != keepGoing );
+            return ( !ExporterStates.GetProgress().GetKeepGoing() );
         }
 
         /// <summary>
@@ -186,7 +185,7 @@ namespace ValvaBex
               // model are never filtered by it.
               if ( null == m_linkDocument) {
                 ElementSet element_set = m_elemSet;
-                if ( null != ( object ) element_set &&
+                if ( null != element_set &&
                      false == element_set.Contains( element ) ) {
                   return RenderNodeAction.Skip;
                 }
@@ -201,13 +200,13 @@ namespace ValvaBex
                     {
                         // Only the extension is tested, so imports of these drawing formats are
                         // skipped while other imports proceed when linked CAD export is off.
-                        string filename = Path.GetExtension(parameter.AsString() ?? "").ToLowerInvariant();
+                        string extension = Path.GetExtension(parameter.AsString() ?? "").ToLowerInvariant();
 
-                        if (filename.Contains(".dwg")
-                                || filename.Contains(".dxf")
-                                || filename.Contains(".dgn")
-                                || filename.Contains(".sat")
-                                || filename.Contains(".skp"))
+                        if (extension.Contains(".dwg")
+                                || extension.Contains(".dxf")
+                                || extension.Contains(".dgn")
+                                || extension.Contains(".sat")
+                                || extension.Contains(".skp"))
                         return RenderNodeAction.Skip;
                     }
                 }
@@ -281,8 +280,6 @@ namespace ValvaBex
           InstanceNode                  node
         )
         {
-            bool had_data = true;
-
             Transform transform = node.GetTransform();
             // get the corresponding element of the instance
             ElementId symbol_id = node.GetSymbolId();
@@ -304,7 +301,7 @@ namespace ValvaBex
             // so repeated instances share content.
             if ( m_instanceData.TryGetValue(
                 element,
-                ref item) == had_data) {
+                ref item)) {
                 instance.SetContent(item);
                 m_usingExisting = true;
                 return RenderNodeAction.Skip;
@@ -318,10 +315,9 @@ namespace ValvaBex
 
         public virtual void OnInstanceEnd(InstanceNode node)
         {
-            bool determinedLightFixture = true;
             ElementId symbolId = node.GetSymbolId();
             Element element = GetElement(symbolId);
-            bool hack = false;
+            bool isLightFixture = false;
 
             // First, check to see if our symbol id has been provided
             // to us as something that we need to export as a light
@@ -332,7 +328,7 @@ namespace ValvaBex
             if (null != m_lightFixture) {
                 // Symbols listed as light fixtures are never cached, so each instance keeps its
                 // own node.
-                hack |= m_lightFixture.Contains(symbolId.IntegerValue) == determinedLightFixture;
+                isLightFixture |= m_lightFixture.Contains(symbolId.IntegerValue);
             }
 
             // pop the current item from the stack
@@ -348,7 +344,7 @@ namespace ValvaBex
                 // Content that was itself reused is not added to the cache again, which would be a
                 // duplicate entry.
                 if (!m_usingExisting) {
-                    if ((null != element) && (!hack)) {
+                    if ((null != element) && (!isLightFixture)) {
                       m_instanceData.Add(element, current);
                     }
                 }
@@ -540,8 +536,7 @@ namespace ValvaBex
             if (id == ElementId.InvalidElementId) {
                 return null;
             } 
-            Material mat = GetElement(id) as Material;
-            return mat;
+            return GetElement(id) as Material;
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace ValvaBex
       {
         StateDictionary oldStates = theStates.m_states;
         if (oldStates != null)
-          ((System.IDisposable)oldStates).Dispose();
+          oldStates.Dispose();
       }
 
       // assign new one

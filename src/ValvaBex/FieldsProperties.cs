@@ -17,23 +17,22 @@ namespace ValvaBex
         /// Field lists are cached per runtime type. The list is added to the cache before it is
         /// filled, so a failure part-way leaves a partial list cached.
         /// </summary>
-        public List<Field> GetFields(object type)
+        public List<Field> GetFields(object element)
         {
             List<Field> fields = null;
-            Type type2 = type.GetType();
-            fields = null;
-            if (!m_cache.TryGetValue(type2, out fields))
+            Type type = element.GetType();
+            if (!m_cache.TryGetValue(type, out fields))
             {
-                fields = (new List<Field>());
-                m_cache.Add(type2, fields);
-                GetFieldsI(type2, fields);
+                fields = new List<Field>();
+                m_cache.Add(type, fields);
+                CollectFields(type, fields);
             }
             return fields;
         }
 
         private readonly Dictionary<System.Type, List<Field>> m_cache = new Dictionary<Type, List<Field>>();
 
-        private void GetFieldsI(System.Type type, List<Field> into)
+        private void CollectFields(System.Type type, List<Field> into)
         {
             PropertyInfo[] properties = type.GetProperties(BindingFlags.Instance | BindingFlags.Public);
             foreach (PropertyInfo propertyInfo in properties)
@@ -57,43 +56,41 @@ namespace ValvaBex
                 MethodInfo getMethod = propertyInfo.GetGetMethod();
                 if (getMethod == null || getMethod.IsAbstract || getMethod.GetParameters().Length != 0)
                     continue;
-                LtNwcDataType__tag type2 = default(LtNwcDataType__tag);
+                LtNwcDataType__tag dataType = default(LtNwcDataType__tag);
                 Type propertyType = propertyInfo.PropertyType;
                 if (propertyType == typeof(bool))
                 {
-                    type2 = LtNwcDataType__tag.LT_NWC_DATA_TYPE_BOOL;
+                    dataType = LtNwcDataType__tag.LT_NWC_DATA_TYPE_BOOL;
                 }
                 else if (propertyType == typeof(int))
                 {
-                    type2 = LtNwcDataType__tag.LT_NWC_DATA_TYPE_I32;
+                    dataType = LtNwcDataType__tag.LT_NWC_DATA_TYPE_I32;
                 }
                 else if (propertyType == typeof(double))
                 {
-                    type2 = LtNwcDataType__tag.LT_NWC_DATA_TYPE_R64;
+                    dataType = LtNwcDataType__tag.LT_NWC_DATA_TYPE_R64;
                 }
                 else if (propertyType == typeof(string))
                 {
-                    type2 = LtNwcDataType__tag.LT_NWC_DATA_TYPE_STRING;
+                    dataType = LtNwcDataType__tag.LT_NWC_DATA_TYPE_STRING;
                 }
                 else if (!propertyType.IsClass)
                 {
-                    Type baseType = propertyType.BaseType;
-                    if (!(baseType != null) || !(baseType == typeof(Enum)))
+                    if (propertyType.BaseType != typeof(Enum))
                         continue;
-                    type2 = LtNwcDataType__tag.LT_NWC_DATA_TYPE_ENUM;
+                    dataType = LtNwcDataType__tag.LT_NWC_DATA_TYPE_ENUM;
                 }
                 else
                 {
                     // Other classes (ids, categories, the document, ...) have no data type.
                     continue;
                 }
-                Field item = new Field
+                into.Add(new Field
                 {
                     m_name = propertyInfo.Name,
                     m_method = getMethod,
-                    m_type = type2
-                };
-                into.Add(item);
+                    m_type = dataType
+                });
             }
         }
     }

@@ -177,10 +177,10 @@ namespace ValvaBex
 
             // Material handles are replaced without freeing any earlier ones, so a second call on
             // the same tree would leak the first set.
-            MaterialData mdata = ExporterStates.GetStates().GetLcMaterial(mat);
-            m_material = new MaterialHandle(mdata.Material());
-            m_adsk_material = new AutodeskMaterialHandle(mdata.AdskMaterial());
-            m_material_prop = new PropertyAttributeHandle(mdata.Properties());
+            MaterialData materialData = ExporterStates.GetStates().GetLcMaterial(mat);
+            m_material = new MaterialHandle(materialData.Material());
+            m_adsk_material = new AutodeskMaterialHandle(materialData.AdskMaterial());
+            m_material_prop = new PropertyAttributeHandle(materialData.Properties());
 
             foreach (GeometryObject obj in objs)
             {
@@ -196,7 +196,7 @@ namespace ValvaBex
                 m_type = GroupTreeType.AGG_ITEM;
         }
 
-        private void ParsePoint(Point pElement, Element element, bool isroomgeom)
+        private void ParsePoint(Point point, Element element, bool isroomgeom)
         {
             ++m_num_primitives;
         }
@@ -205,20 +205,20 @@ namespace ValvaBex
         /// Emits every triangle as three vertices in Revit's internal coordinates; no transform is
         /// applied here, so the stream's transform must come from the owning group.
         /// </summary>
-        private unsafe void ParseMeshCommom(Mesh pInstance, LcNwcGeometryStream* stream)
+        private unsafe void ParseMeshCommon(Mesh mesh, LcNwcGeometryStream* stream)
         {
             Module1.LiNwcGeometryStreamBegin((LcNwcGeomStream__Handle*)(*(long*)stream), 0);
 
-            int count = pInstance.NumTriangles;
+            int count = mesh.NumTriangles;
             for (int i = 0; i < count; i++)
             {
-                MeshTriangle triangle = pInstance.get_Triangle(i);
+                MeshTriangle triangle = mesh.get_Triangle(i);
                 for (int j = 0; j < 3; j++)
                 {
-                    XYZ xYZ = triangle.get_Vertex(j);
-                    double z = xYZ.Z;
-                    double y = xYZ.Y;
-                    double x = xYZ.X;
+                    XYZ vertex = triangle.get_Vertex(j);
+                    double z = vertex.Z;
+                    double y = vertex.Y;
+                    double x = vertex.X;
 
                     Module1.LiNwcGeometryStreamTriangleVertex((LcNwcGeomStream__Handle*)(*(long*)stream), x, y, z);
                 }
@@ -282,7 +282,7 @@ namespace ValvaBex
         {
             using (GeometryHolder holder = new GeometryHolder(AddGeometryNode(isroomgeom)))
             {
-                ParseMeshCommom(pMesh, holder.Stream());
+                ParseMeshCommon(pMesh, holder.Stream());
                 holder.Close();
             }
         }
@@ -302,7 +302,7 @@ namespace ValvaBex
                 {
                     Mesh mesh = face.Triangulate();
                     if (mesh != null)
-                        ParseMeshCommom(mesh, holder.Stream());
+                        ParseMeshCommon(mesh, holder.Stream());
                 }
                 holder.Close();
             }
@@ -610,10 +610,10 @@ namespace ValvaBex
             if (ElementInfo.GetIFC())
             {
                 string ifcClass = m_info.GetIfcClass();
-                string type3 = m_info.GetType();
-                return Module1.StrCat(ifcClass, type3);
+                string typeName = m_info.GetTypeName();
+                return Module1.StrCat(ifcClass, typeName);
             }
-            string type = m_info.GetType();
+            string type = m_info.GetTypeName();
             string family = m_info.GetFamily();
             return Module1.StrCat(m_info.GetCategory(), Module1.StrCat(family, type));
         }

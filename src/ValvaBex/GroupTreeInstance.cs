@@ -80,12 +80,12 @@ namespace ValvaBex
 
         public unsafe LcNwcGeometryStream* AddGeometry(MaterialData material)
         {
-            if (!m_geoms.TryGetValue(material, out var value))
+            if (!m_geoms.TryGetValue(material, out var holder))
             {
-                value = new GeometryHolder(AddGeometryInternal(material));
-                m_geoms.Add(material, value);
+                holder = new GeometryHolder(AddGeometryInternal(material));
+                m_geoms.Add(material, holder);
             }
-            return value.Stream();
+            return holder.Stream();
         }
 
         /// <summary>
@@ -130,29 +130,29 @@ namespace ValvaBex
         public void ClearChildren()
         {
             GroupTree instance = m_instance;
-            GroupTree groupTree = null;
+            GroupTree keptChild = null;
             if (instance != m_composite)
             {
-                foreach (GroupTree groups in instance.m_groups)
+                foreach (GroupTree child in instance.m_groups)
                 {
-                    if (groups != m_composite)
+                    if (child != m_composite)
                     {
-                        groupTree = groups;
+                        keptChild = child;
                         break;
                     }
                 }
             }
-            foreach (GroupTree groups2 in m_instance.m_groups)
+            foreach (GroupTree child in m_instance.m_groups)
             {
-                if (groups2 != groupTree)
+                if (child != keptChild)
                 {
-                    groups2.DestroyShallow();
+                    child.DestroyShallow();
                 }
             }
             m_instance.m_groups.Clear();
-            if (groupTree != null)
+            if (keptChild != null)
             {
-                m_instance.m_groups.Add(groupTree);
+                m_instance.m_groups.Add(keptChild);
             }
         }
 

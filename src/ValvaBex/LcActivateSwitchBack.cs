@@ -53,8 +53,7 @@ namespace ValvaBex
 
 		public virtual string GetName()
 		{
-			string text = 2022.ToString();
-			return "Pelvotor SwitchBack " + text;
+			return "Pelvotor SwitchBack " + 2022.ToString();
 		}
 
 		protected virtual void Dispose(bool disposing)

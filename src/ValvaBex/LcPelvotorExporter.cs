@@ -17,16 +17,14 @@ namespace ValvaBex
 			LcRevitUIExport lcRevitUIExport = new LcRevitUIExport();
 			try
 			{
-				string text = null;
-				ElementSet elementSet = new ElementSet();
+				string message = null;
 				// The target path is folder joined with name; an empty element set and false flag
 				// are passed, and the returned message is discarded.
-				string text2 = System.IO.Path.Combine(folder, name);
-				lcRevitUIExport.Export(document, options, elementSet, ref text, text2, false);
+				lcRevitUIExport.Export(document, options, new ElementSet(), ref message, System.IO.Path.Combine(folder, name), false);
 			}
 			finally
 			{
-				((IDisposable)lcRevitUIExport).Dispose();
+				lcRevitUIExport.Dispose();
 			}
 		}
 
@@ -51,22 +49,19 @@ namespace ValvaBex
 
 		public virtual string GetDescription()
 		{
-			string text = 2022.ToString();
-			return "Autodesk Pelvotor Exporters " + text;
+			return "Autodesk Pelvotor Exporters " + 2022.ToString();
 		}
 
 		public virtual string GetName()
 		{
-			string text = 2022.ToString();
-			return "Pelvotor " + text;
+			return "Pelvotor " + 2022.ToString();
 		}
 
 		public virtual Guid GetServerId()
 		{
 			// This fixed id identifies the exporter to the service; changing it makes the host
 			// treat it as a different server.
-			Guid result = new Guid("68E1934C-EC3B-410C-8C82-434F0CF25446");
-			return result;
+			return new Guid("68E1934C-EC3B-410C-8C82-434F0CF25446");
 		}
 
 		public virtual ExternalServiceId GetServiceId()

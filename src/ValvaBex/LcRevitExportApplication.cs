@@ -44,14 +44,12 @@ namespace ValvaBex
 			LcRevitUIExport lcRevitUIExport = new LcRevitUIExport();
 			try
 			{
-				UIApplication uIApplication = sender as UIApplication;
-				string text = null;
-				ElementSet elementSet = new ElementSet();
-				lcRevitUIExport.Execute(uIApplication, ref text, elementSet, null);
+				string message = null;
+				lcRevitUIExport.Execute(sender as UIApplication, ref message, new ElementSet(), null);
 			}
 			finally
 			{
-				((IDisposable)lcRevitUIExport).Dispose();
+				lcRevitUIExport.Dispose();
 			}
 		}
 

@@ -23,7 +23,7 @@ namespace ValvaBex
 			}
 			finally
 			{
-				((IDisposable)lcRevitUIExport).Dispose();
+				lcRevitUIExport.Dispose();
 			}
 		}
 
@@ -36,7 +36,7 @@ namespace ValvaBex
 			}
 			finally
 			{
-				((IDisposable)lcRevitUIExport).Dispose();
+				lcRevitUIExport.Dispose();
 			}
 		}
 

@@ -21,7 +21,7 @@ namespace ValvaBex
             LcNwcMaterial* material = (LcNwcMaterial*)Module1.@new(8uL);
             try
             {
-                if (material != (LcNwcMaterial*)0)
+                if (material != null)
                     *(long*)material = (long)Module1.LiNwcMaterialCreate();
             }
             catch
@@ -34,7 +34,7 @@ namespace ValvaBex
             LcNwcAutodeskMaterial* adskMaterial = (LcNwcAutodeskMaterial*)Module1.@new(8uL);
             try
             {
-                if (adskMaterial != (LcNwcAutodeskMaterial*)0)
+                if (adskMaterial != null)
                     *(long*)adskMaterial = (long)Module1.LiNwcAutodeskMaterialCreate();
             }
             catch
@@ -47,7 +47,7 @@ namespace ValvaBex
             LcNwcPropertyAttribute* propAttribute = (LcNwcPropertyAttribute*)Module1.@new(8uL);
             try
             {
-                if (propAttribute != (LcNwcPropertyAttribute*)0)
+                if (propAttribute != null)
                     *(long*)propAttribute = (long)Module1.LiNwcPropertyAttributeCreate();
             }
             catch
@@ -76,27 +76,27 @@ namespace ValvaBex
         private unsafe void ReleaseNative()
         {
             LcNwcMaterial* ptr = m_material;
-            if (ptr != (LcNwcMaterial*)0)
+            if (ptr != null)
             {
                 // The native attribute is destroyed before its cell is freed, and the pointer is
                 // nulled so repeated Dispose calls do nothing.
                 Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)ptr));
                 Module1.delete(ptr, 8uL);
-                m_material = (LcNwcMaterial*)0;
+                m_material = null;
             }
             LcNwcAutodeskMaterial* ptr2 = m_adsk_material;
-            if (ptr2 != (LcNwcAutodeskMaterial*)0)
+            if (ptr2 != null)
             {
                 Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)ptr2));
                 Module1.delete(ptr2, 8uL);
-                m_adsk_material = (LcNwcAutodeskMaterial*)0;
+                m_adsk_material = null;
             }
             LcNwcPropertyAttribute* ptr3 = m_prop_attribute;
-            if (ptr3 != (LcNwcPropertyAttribute*)0)
+            if (ptr3 != null)
             {
                 Module1.LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)ptr3));
                 Module1.delete(ptr3, 8uL);
-                m_prop_attribute = (LcNwcPropertyAttribute*)0;
+                m_prop_attribute = null;
             }
         }
 
@@ -121,7 +121,7 @@ namespace ValvaBex
         /// </summary>
         public unsafe bool IsValid()
         {
-            return m_material != (LcNwcMaterial*)0 && *(long*)m_material != 0L;
+            return m_material != null && *(long*)m_material != 0L;
         }
 
         public void SetId(string name, int id)

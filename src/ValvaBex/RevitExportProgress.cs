@@ -61,8 +61,7 @@ namespace ValvaBex
 
 		public override void SetProgressLabel(string str)
 		{
-			ProgressLabel progressLabel = m_status;
-			if (progressLabel != null && m_status_form != null)
+			if (m_status != null && m_status_form != null)
 			{
 				// Controls must be updated on their owning thread; calls from the export thread
 				// are marshalled with Invoke, which blocks until done.
@@ -115,18 +114,16 @@ namespace ValvaBex
 
 		public override bool GetKeepGoing()
 		{
-			bool result;
 			if (!m_guiAvailable)
 			{
-				result = m_serverGoing;
+				return m_serverGoing;
 			}
 			else
 			{
 				ProgressForm status_form = m_status_form;
 				// With a GUI but no form, the answer is false, so the export stops.
-				result = (status_form != null && status_form.m_keep_going);
+				return (status_form != null && status_form.m_keep_going);
 			}
-			return result;
 		}
 
 		public override unsafe void BeginSubOp(float percent, char* msg)
@@ -139,8 +136,7 @@ namespace ValvaBex
 
 		private void SetProgressForm(string str)
 		{
-			ProgressForm status_form = m_status_form;
-			if (status_form != null)
+			if (m_status_form != null)
 			{
 				if (m_status_form.InvokeRequired)
 				{
@@ -159,8 +155,7 @@ namespace ValvaBex
 
 		private void SetProgressBar(double val)
 		{
-			StautsProgressBar progressbar = m_progressbar;
-			if (progressbar != null && m_status_form != null)
+			if (m_progressbar != null && m_status_form != null)
 			{
 				// val is a fraction: 0.5 becomes 50. Values outside the bar's range make the Value
 				// setter throw.

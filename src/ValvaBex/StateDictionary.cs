@@ -285,23 +285,23 @@ namespace ValvaBex
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool GetExistingGeometry(
-          Element                       id ,
-          ref NodeHandle into
+          Element                       element ,
+          ref NodeHandle node
         )
         {
-            PropertiesKey key = new PropertiesKey(id, (char*)0, false);
-            // returns true if the 'into' was found.
-            return m_instances_by_id.TryGetValue(key, out into);
+            PropertiesKey key = new PropertiesKey(element, (char*)0, false);
+            // returns true if the 'node' was found.
+            return m_instances_by_id.TryGetValue(key, out node);
         }
 
         /// <summary>
         /// Dictionary.Add throws on a duplicate key, so callers must check GetExistingGeometry
         /// first.
         /// </summary>
-        public unsafe void AddGeometry(Element id , NodeHandle from )
+        public unsafe void AddGeometry(Element element , NodeHandle node )
         {
-            PropertiesKey key = new PropertiesKey(id, (char*)0, false);
-            m_instances_by_id.Add( key , from );
+            PropertiesKey key = new PropertiesKey(element, (char*)0, false);
+            m_instances_by_id.Add( key , node );
         }
 
         public void SetActiveView( View                  view )
@@ -318,11 +318,10 @@ namespace ValvaBex
         /// </summary>
         public unsafe NwProperties GetNwProperties(Element element)
         {
-            NwProperties into = null;
+            NwProperties properties = null;
 
             PropertiesKey key = new PropertiesKey(element, (char*)0, false);
-            into = null;
-            if (!m_data_by_id.TryGetValue(key, out into)){
+            if (!m_data_by_id.TryGetValue(key, out properties)){
                 // this is a new one, lets create it.
                 NwProperties created;
                 created = new NwProperties(element);
@@ -331,7 +330,7 @@ namespace ValvaBex
             }
             else
             {
-                return into;
+                return properties;
             }
         }
 
