@@ -1357,7 +1357,7 @@ public enum LtNwcWriteStatus__tag
     LT_NWC_WRITE_OK,
 }
 
-// Native block and tree types that only Module1.cs names.
+// Native block and tree types that only Module1.NativeValues.cs names.
 namespace std
 {
     [StructLayout( LayoutKind.Sequential, Size = 8 )]
