@@ -17,7 +17,7 @@ namespace ValvaBex
         /// <summary>
         /// This controls the main dialog's progress bar.
         /// </summary>
-        /// <param name="val">percent (0..100)</param>
+        /// <param name="val">the fraction done (0..1)</param>
         public abstract void SetProgress(double val);
 
         /// <summary>

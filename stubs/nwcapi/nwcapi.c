@@ -1173,7 +1173,6 @@ void LiNwcSceneSetCurrentView(void *scene, void *view)
     s->current = obj_ref(v);
 }
 
-/* The asset is the add-in's wrapper of a protein asset. */
 /* The scene keeps its own reference to the attribute. */
 void LiNwcSceneAddAttribute(void *scene, void *attribute)
 {
@@ -1183,6 +1182,7 @@ void LiNwcSceneAddAttribute(void *scene, void *attribute)
         list_add(&s->attrs, obj_ref(a));
 }
 
+/* The asset is the add-in's wrapper of a protein asset. */
 void LiNwcSceneAddAutodeskEnvironment(void *scene, void *asset)
 {
     struct scene *s = AS_SCENE(scene, "LiNwcSceneAddAutodeskEnvironment");
