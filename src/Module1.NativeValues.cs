@@ -14,13 +14,13 @@ internal unsafe partial class Module1
     }
 
     [SpecialName]
-    internal static LcURawArena* RawArenaAssign(LcURawArena* a, LcURawArena* A_0)
+    internal static LcURawArena* RawArenaAssign(LcURawArena* a, LcURawArena* other)
     {
         return a;
     }
 
     [SpecialName]
-    internal static LcUFastArena* FastArenaAssign(LcUFastArena* a, LcUFastArena* A_0)
+    internal static LcUFastArena* FastArenaAssign(LcUFastArena* a, LcUFastArena* other)
     {
         return a;
     }
@@ -64,8 +64,8 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static _Fake_proxy_ptr_impl* InitFakeProxyPtr(_Fake_proxy_ptr_impl* a, _Fake_allocator* A_0, 
-        _Container_base0* A_1)
+    internal static _Fake_proxy_ptr_impl* InitFakeProxyPtr(_Fake_proxy_ptr_impl* a, _Fake_allocator* _Al, 
+        _Container_base0* _Cont)
     {
         return a;
     }
@@ -75,7 +75,7 @@ internal unsafe partial class Module1
     }
 
     [SpecialName]
-    internal static PrimaryBuffer* AssignPrimaryBuffer(PrimaryBuffer* a, PrimaryBuffer* A_0)
+    internal static PrimaryBuffer* AssignPrimaryBuffer(PrimaryBuffer* a, PrimaryBuffer* other)
     {
         return a;
     }
@@ -215,7 +215,7 @@ internal unsafe partial class Module1
     /// The source is ignored; the new condition is set up by ConstructCondition alone.
     /// </summary>
     [SpecialName]
-    internal static LcUCondition* CreateConditionFrom(LcUCondition* a, LcUCondition* A_0)
+    internal static LcUCondition* CreateConditionFrom(LcUCondition* a, LcUCondition* other)
     {
         ConstructCondition((LcUSysCondition*)a);
         return a;
@@ -225,7 +225,7 @@ internal unsafe partial class Module1
     /// The source is ignored; the new semaphore is set up by ConstructSemaphore alone.
     /// </summary>
     [SpecialName]
-    internal static LcUSemaphore* CreateSemaphoreFrom(LcUSemaphore* a, LcUSemaphore* A_0)
+    internal static LcUSemaphore* CreateSemaphoreFrom(LcUSemaphore* a, LcUSemaphore* other)
     {
         ConstructSemaphore((LcUSysSemaphore*)a);
         return a;
@@ -461,7 +461,7 @@ internal unsafe partial class Module1
     [SpecialName]
     internal static LcUWeakReferenceTarget* CopyWeakReferenceTarget(
         LcUWeakReferenceTarget* a, 
-        LcUWeakReferenceTarget* A_0)
+        LcUWeakReferenceTarget* other)
     {
         *(long*)a = 0L;
         return a;
@@ -584,7 +584,7 @@ internal unsafe partial class Module1
         return (AllocatorCore*)a;
     }
 
-    internal static ulong GetAllocatorCoreMaxSize(AllocatorCore* A_0)
+    internal static ulong GetAllocatorCoreMaxSize(AllocatorCore* _Al)
     {
         return ulong.MaxValue;
     }
@@ -754,7 +754,7 @@ internal unsafe partial class Module1
         return (char*)memmove(_First1, _First2, _Count * 2UL);
     }
 
-    internal static ulong GetChunkMaxSize(Chunk* A_0)
+    internal static ulong GetChunkMaxSize(Chunk* _Al)
     {
         return (ulong)long.MaxValue;
     }
@@ -830,7 +830,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static void InitContainerBase(_Container_base0* a, _Fake_allocator* A_0)
+    internal static void InitContainerBase(_Container_base0* a, _Fake_allocator* _Al)
     {
     }
 
@@ -1305,7 +1305,7 @@ internal unsafe partial class Module1
         return (TreeAllocator*)a;
     }
 
-    internal static ulong TreeAllocatorMaxSize(TreeAllocator* A_0)
+    internal static ulong TreeAllocatorMaxSize(TreeAllocator* _Al)
     {
         return 384307168202282325UL;
     }
@@ -1400,7 +1400,7 @@ internal unsafe partial class Module1
         return _Arg;
     }
 
-    internal static void NoOpIteratorBase(_Iterator_base0* a, void* A_0)
+    internal static void NoOpIteratorBase(_Iterator_base0* a, void* _Parent)
     {
     }
 

@@ -8,25 +8,25 @@ using ValvaBex;
 internal partial class Module1
 {
 	[SpecialName]
-	internal static unsafe LcNwcAutodeskMaterial* AssignAutodeskMaterial(LcNwcAutodeskMaterial* a, LcNwcAutodeskMaterial* A_0)
+	internal static unsafe LcNwcAutodeskMaterial* AssignAutodeskMaterial(LcNwcAutodeskMaterial* a, LcNwcAutodeskMaterial* other)
 	{
 		// Takes a new reference on the source's native attribute rather than sharing the raw
 		// handle, so both wrappers can later be destroyed independently. The old value in a is
 		// overwritten without release, so a must not hold a live handle yet.
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)other);
 		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
 	/// <summary>
-	/// Destructor helper: always releases the native attribute; bit 0 of A_0 also frees the 8-byte
+	/// Destructor helper: always releases the native attribute; bit 0 of _Flags also frees the 8-byte
 	/// wrapper itself, so pass 0 for wrappers that live inside other storage and 1 for
 	/// heap-allocated ones.
 	/// </summary>
-	internal static unsafe void* DeleteMaterial(LcNwcMaterial* a, uint A_0)
+	internal static unsafe void* DeleteMaterial(LcNwcMaterial* a, uint _Flags)
 	{
 		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
-		if ((A_0 & 1) != 0)
+		if ((_Flags & 1) != 0)
 		{
 			delete(a, 8uL);
 		}
@@ -34,17 +34,17 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe LcNwcMaterial* AssignMaterial(LcNwcMaterial* a, LcNwcMaterial* A_0)
+	internal static unsafe LcNwcMaterial* AssignMaterial(LcNwcMaterial* a, LcNwcMaterial* other)
 	{
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)other);
 		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
-	internal static unsafe void* DeleteTransform(LcNwcTransform* a, uint A_0)
+	internal static unsafe void* DeleteTransform(LcNwcTransform* a, uint _Flags)
 	{
 		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
-		if ((A_0 & 1) != 0)
+		if ((_Flags & 1) != 0)
 		{
 			delete(a, 8uL);
 		}
@@ -52,9 +52,9 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe LcNwcTransform* AssignTransform(LcNwcTransform* a, LcNwcTransform* A_0)
+	internal static unsafe LcNwcTransform* AssignTransform(LcNwcTransform* a, LcNwcTransform* other)
 	{
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)other);
 		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
@@ -63,20 +63,20 @@ internal partial class Module1
 	/// Same delete pattern as the attribute wrappers, but guids have their own destroy call and
 	/// must not go through the attribute one.
 	/// </summary>
-	internal static unsafe void* DeleteGuid(GuidNative* a, uint A_0)
+	internal static unsafe void* DeleteGuid(GuidNative* a, uint _Flags)
 	{
 		LiNwcGuidDestroy((LcNwcGuid__Handle*)(*(long*)a));
-		if ((A_0 & 1) != 0)
+		if ((_Flags & 1) != 0)
 		{
 			delete(a, 8uL);
 		}
 		return a;
 	}
 
-	internal static unsafe void* DeleteUrlAttribute(LcNwcURLAttribute* a, uint A_0)
+	internal static unsafe void* DeleteUrlAttribute(LcNwcURLAttribute* a, uint _Flags)
 	{
 		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
-		if ((A_0 & 1) != 0)
+		if ((_Flags & 1) != 0)
 		{
 			delete(a, 8uL);
 		}
@@ -84,9 +84,9 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe LcNwcURLAttribute* AssignUrlAttribute(LcNwcURLAttribute* a, LcNwcURLAttribute* A_0)
+	internal static unsafe LcNwcURLAttribute* AssignUrlAttribute(LcNwcURLAttribute* a, LcNwcURLAttribute* other)
 	{
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)other);
 		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
@@ -95,10 +95,10 @@ internal partial class Module1
 	/// Groups are nodes, so the node destroy call releases them; the 8-byte size matches a wrapper
 	/// that holds one handle.
 	/// </summary>
-	internal static unsafe void* DeleteGroup(GroupNative* a, uint A_0)
+	internal static unsafe void* DeleteGroup(GroupNative* a, uint _Flags)
 	{
 		LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)a));
-		if ((A_0 & 1) != 0)
+		if ((_Flags & 1) != 0)
 		{
 			delete(a, 8uL);
 		}
@@ -106,19 +106,19 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe GroupNative* AssignGroup(GroupNative* a, GroupNative* A_0)
+	internal static unsafe GroupNative* AssignGroup(GroupNative* a, GroupNative* other)
 	{
 		// Copy-assignment for a group that does not yet own a handle; compare ReassignGroup, which
 		// releases the old one first.
-		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)A_0);
+		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)other);
 		*(long*)a = (long)LiNwcNodeCreateRef(ptr);
 		return a;
 	}
 
 	[SpecialName]
-	internal static unsafe LcNwcPropertyAttribute* AssignPropertyAttribute(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute* A_0)
+	internal static unsafe LcNwcPropertyAttribute* AssignPropertyAttribute(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute* other)
 	{
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)other);
 		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
@@ -647,17 +647,17 @@ internal partial class Module1
 	/// itself could destroy the handle before it is copied if that release drops the last
 	/// reference.
 	/// </summary>
-	internal static unsafe GroupNative* ReassignGroup(GroupNative* a, GroupNative* A_0)
+	internal static unsafe GroupNative* ReassignGroup(GroupNative* a, GroupNative* other)
 	{
 		LiNwcNodeDestroy((LcNwcNode__Handle*)(*(long*)a));
-		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)A_0);
+		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)other);
 		*(long*)a = (long)LiNwcNodeCreateRef(ptr);
 		return a;
 	}
 
-	internal static unsafe GroupNative* CopyGroupNode(GroupNative* a, GroupNative* A_0)
+	internal static unsafe GroupNative* CopyGroupNode(GroupNative* a, GroupNative* other)
 	{
-		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)A_0);
+		LcNwcNode__Handle* ptr = (LcNwcNode__Handle*)(*(long*)other);
 		*(long*)a = (long)LiNwcNodeCreateRef(ptr);
 		return a;
 	}
@@ -842,18 +842,18 @@ internal partial class Module1
 	/// Same order as ReassignGroup: the old attribute is released first, then the source is
 	/// referenced.
 	/// </summary>
-	internal static unsafe LcNwcPropertyAttribute* ReassignPropertyAttribute(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute* A_0)
+	internal static unsafe LcNwcPropertyAttribute* ReassignPropertyAttribute(LcNwcPropertyAttribute* a, LcNwcPropertyAttribute* other)
 	{
 		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)other);
 		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
 
-	internal static unsafe LcNwcAutodeskMaterial* ReassignAutodeskMaterial(LcNwcAutodeskMaterial* a, LcNwcAutodeskMaterial* A_0)
+	internal static unsafe LcNwcAutodeskMaterial* ReassignAutodeskMaterial(LcNwcAutodeskMaterial* a, LcNwcAutodeskMaterial* other)
 	{
 		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)a));
-		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)A_0);
+		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)other);
 		*(long*)a = (long)LiNwcAttributeCreateRef(ptr);
 		return a;
 	}
