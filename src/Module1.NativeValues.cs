@@ -1502,12 +1502,12 @@ internal unsafe partial class Module1
         return (LcNwcPropertyAttribute*)((long)(_Pos * 8UL) + *(long*)a);
     }
 
-    internal static LcNwcPropertyAttribute* GetIwData(PropertyVector* a)
+    internal static LcNwcPropertyAttribute* GetPropertyVectorData(PropertyVector* a)
     {
         return (LcNwcPropertyAttribute*)*(long*)a;
     }
 
-    internal static void ClearIwVector(PropertyVector* a)
+    internal static void ClearPropertyVector(PropertyVector* a)
     {
         DestroyPropertyVector(a);
     }

@@ -127,14 +127,14 @@ internal partial class Module1
 	{
 		// A zero first word means no block was ever allocated, so an empty storage is freed
 		// without calling the deallocator.
-		ulong num = (ulong)(*(long*)a);
-		if (num != 0L)
+		ulong block = (ulong)(*(long*)a);
+		if (block != 0L)
 		{
-			DeallocateBlock(num);
+			DeallocateBlock(block);
 		}
 	}
 
-	internal static unsafe std.PropertyAllocator* CastIwToBase(std.PropertyVector* a)
+	internal static unsafe std.PropertyAllocator* PropertyVectorAsAllocator(std.PropertyVector* a)
 	{
 		return (std.PropertyAllocator*)a;
 	}
@@ -149,12 +149,12 @@ internal partial class Module1
 		return AssignContainerCore(a, _Right);
 	}
 
-	internal static unsafe std.PropertyAllocator* CastLjToBase(std.PropertyVectorData* a)
+	internal static unsafe std.PropertyAllocator* PropertyVectorDataAsAllocator(std.PropertyVectorData* a)
 	{
 		return (std.PropertyAllocator*)a;
 	}
 
-	internal static unsafe std.PropertyAllocator* CastIwView(std.PropertyVector* a)
+	internal static unsafe std.PropertyAllocator* GetPropertyVectorAllocator(std.PropertyVector* a)
 	{
 		return (std.PropertyAllocator*)a;
 	}
@@ -167,17 +167,17 @@ internal partial class Module1
 		{
 			ThrowLengthError(null);
 		}
-		ulong num = _Count * 8;
+		ulong bytes = _Count * 8;
 		void* result;
 		// Requests of 4096 bytes or more take the large-block allocator. For example 600 entries
 		// (4800 bytes) go there, while 100 entries (800 bytes) use plain new.
-		if (num >= 4096)
+		if (bytes >= 4096)
 		{
-			result = AllocateLargeBlock(num);
+			result = AllocateLargeBlock(bytes);
 		}
-		else if (num != 0L)
+		else if (bytes != 0L)
 		{
-			result = @new(num);
+			result = @new(bytes);
 		}
 		else
 		{
@@ -188,7 +188,7 @@ internal partial class Module1
 		return (LcNwcPropertyAttribute*)result;
 	}
 
-	internal static unsafe std.PropertyAllocator* CastLjView(std.PropertyVectorData* a)
+	internal static unsafe std.PropertyAllocator* GetPropertyVectorDataAllocator(std.PropertyVectorData* a)
 	{
 		return (std.PropertyAllocator*)a;
 	}
@@ -270,7 +270,7 @@ internal partial class Module1
 	/// Releases only the native reference held in the slot; the slot memory itself belongs to the
 	/// caller's buffer.
 	/// </summary>
-	internal static unsafe void DestroyAttribute(std.PropertyAllocator* __unnamed000, LcNwcPropertyAttribute* _Ptr)
+	internal static unsafe void DestroyAttribute(std.PropertyAllocator* _Al, LcNwcPropertyAttribute* _Ptr)
 	{
 		LiNwcAttributeDestroy((LcNwcAttribute__Handle*)(*(long*)_Ptr));
 	}
@@ -289,7 +289,7 @@ internal partial class Module1
 	/// Builds the slot with its own reference, so the source element stays valid and must still be
 	/// released by its owner.
 	/// </summary>
-	internal static unsafe void ConstructAttribute(std.PropertyAllocator* __unnamed000, LcNwcPropertyAttribute* _Ptr, LcNwcPropertyAttribute* a)
+	internal static unsafe void ConstructAttribute(std.PropertyAllocator* _Al, LcNwcPropertyAttribute* _Ptr, LcNwcPropertyAttribute* a)
 	{
 		LcNwcAttribute__Handle* ptr = (LcNwcAttribute__Handle*)(*(long*)a);
 		*(long*)_Ptr = (long)LiNwcAttributeCreateRef(ptr);
