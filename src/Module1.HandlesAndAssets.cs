@@ -174,7 +174,7 @@ partial class Module1
           u = allocated;
         }
         else
-          u = (LcUWideString*) 0;
+          u = null;
         // Set only after construction finishes; the finally block relies on this flag.
         flag = true;
       }

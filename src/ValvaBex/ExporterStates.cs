@@ -63,7 +63,7 @@ namespace ValvaBex
     {
       SetProgress(null);
       SetStates(null);
-      theStates.m_parameters = (LcIRevitParameters*)0;
+      theStates.m_parameters = null;
       theStates.m_warnings.ClearWarnings();
     }
 

@@ -29,13 +29,13 @@ namespace ValvaBex
         private unsafe void ReleaseGeometry()
         {
             NativeGeometry* ptr = m_geom;
-            if (ptr != (NativeGeometry*)0)
+            if (ptr != null)
             {
                 Module1.DestroyGeometry((LcNwcGeometry*)ptr);
                 // Frees the 16-byte wrapper block after the geometry inside it is destroyed, and
                 // nulls the pointer so a second Dispose does nothing.
                 Module1.delete(ptr, 16uL);
-                m_geom = (NativeGeometry*)0;
+                m_geom = null;
             }
         }
 
